@@ -295,7 +295,7 @@ namespace Bramero.Tools.DataAccess
 
                 // The test connection uses a fixed 5 second timeout rather than txtTimeout. If
                 // Open throws, nothing is saved and DialogResult becomes Cancel.
-                using (SqlConnection Connection = new SqlConnection(ConnectionConfig.PrepareSQLConnectionString(txtServer.Text, txtUsername.Text, txtPassword.Text, txtDatabase.Text, 5L, txtApplicationName.Text)))
+                using (SqlConnection Connection = new SqlConnection(ConnectionConfig.PrepareSQLConnectionString(txtServer.Text, txtUsername.Text, txtPassword.Text, cmbDatabase.Text, 5L, txtApplicationName.Text)))
                 {
 
                     Connection.Open();
@@ -363,7 +363,7 @@ namespace Bramero.Tools.DataAccess
             string sMessage = "";
             try
             {
-                string ConnectionString = ConnectionConfig.PrepareSQLConnectionString(txtServer.Text, txtUsername.Text, txtPassword.Text, txtDatabase.Text, 5L, txtApplicationName.Text);
+                string ConnectionString = ConnectionConfig.PrepareSQLConnectionString(txtServer.Text, txtUsername.Text, txtPassword.Text, cmbDatabase.Text, 5L, txtApplicationName.Text);
                 SqlConnection Connection = new SqlConnection(ConnectionString);
                 Connection.Open();
                 try
