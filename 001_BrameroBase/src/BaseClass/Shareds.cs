@@ -628,4 +628,15 @@ namespace Bramero.Base.BaseClass
         }
         #endregion
     }
+
+    /// <summary>
+    /// Lets a script string be shortened in place, as Shareds.JSCompress does.
+    /// </summary>
+    public static class SharedsExtensions
+    {
+        public static string JSCompress(this string JSScript)
+        {
+            return Shareds.JSCompress(JSScript);
+        }
+    }
 }

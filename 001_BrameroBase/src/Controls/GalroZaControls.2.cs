@@ -8,7 +8,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Data.OleDb;
-using Bramero.Base.Support;
 using Bramero.Base.Configuration;
 using Bramero.Base.BaseClass;
 using Bramero.Base.Controls.Support;

@@ -182,7 +182,7 @@ namespace Bramero.Base.Controls {
 			GalroZaNumericBox n = (GalroZaNumericBox)sender;
 			GridViewRow gvr = (GridViewRow)n.NamingContainer;
 			n.ID = _f.FieldName + gvr.DataItemIndex.ToString();
-			((GalroZaGridGV)gvr.NamingContainer).OnConfigureEditor(n, _f.FieldName);
+			((GalroZaGridGV2)gvr.NamingContainer).OnConfigureEditor(n, _f.FieldName);
 			n.GalroZaValidateReq = "";
 			// The value is formatted with the column's DataFormatString before GetValue reads it;
 			// format "N2" gives the pattern "{0:N2}".

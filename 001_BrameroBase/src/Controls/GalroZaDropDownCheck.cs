@@ -145,7 +145,7 @@ namespace Bramero.Base.Controls
                 case GalroZaControlTextCase.Password:
                     oRETURN.Append("");
                     break;
-                case GalroZaControlTextCase.Wordcap:
+                case GalroZaControlTextCase.Title:
                     oRETURN.Append("text-transform: capitalize;");
                     break;
             }

@@ -562,6 +562,11 @@ namespace Bramero.Base.Controls
         }
 
         public event EventHandler BindParams;
+        public void onBindParams()
+        {
+            if (BindParams != null)
+                BindParams(this, new EventArgs());
+        }
         public SqlParameter[] GalroZaBindedParams { get; set; }
 
         public bool GalroZaACEnable { get; set; }

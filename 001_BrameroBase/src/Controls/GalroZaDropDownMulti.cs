@@ -12,7 +12,6 @@ using System.Security.Cryptography;
 
 using AjaxControlToolkit;
 
-using Bramero.Base.Controls.Design;
 using Bramero.Base.Controls.Support;
 using Bramero.Base.Configuration;
 
@@ -974,6 +973,31 @@ namespace Bramero.Base.Controls
             set
             {
             }
+        }
+        public string GalroZaACServicePath
+        {
+            get { return ""; }
+            set { }
+        }
+        public string GalroZaACServiceMethod
+        {
+            get { return ""; }
+            set { }
+        }
+        public int GalroZaACMinPrefixLength
+        {
+            get { return 0; }
+            set { }
+        }
+        public string GalroZaACContextKey
+        {
+            get { return ""; }
+            set { }
+        }
+        public int GalroZaACCompletionSetCount
+        {
+            get { return 0; }
+            set { }
         }
 
         #endregion

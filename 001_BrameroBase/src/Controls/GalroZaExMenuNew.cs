@@ -11,7 +11,6 @@ using System.Web.UI.HtmlControls;
 
 using AjaxControlToolkit;
 
-using Bramero.Base.Controls.Design;
 using Bramero.Base.Controls.Support;
 using Bramero.Base.Configuration;
 

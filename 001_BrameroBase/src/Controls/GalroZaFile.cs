@@ -9,7 +9,6 @@ using System.Data.SqlClient;
 using System.Drawing.Design;
 
 using Bramero.Tools;
-using Bramero.Tools.GridView;
 using Bramero.Base.Controls.Support;
 using Bramero.Base.Data;
 namespace Bramero.Base.Controls

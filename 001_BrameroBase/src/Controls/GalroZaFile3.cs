@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Web.Script.Serialization;
 using System.Data.SqlClient;
-using BrameroTools;
 using System.Web.UI.HtmlControls;
 using Bramero.Base.Data;
 using Bramero.Base.Controls.Support;

@@ -76,6 +76,17 @@ namespace Bramero.Base.Controls
         public event PageChangedHandler PageChanged;
 
         /// <summary>
+        /// Raised for each editor that a grid column template makes, so the page can set it up.
+        /// </summary>
+        public event EditControlConfigure ConfigureEditor;
+
+        public virtual void OnConfigureEditor(IARxControl ctrl, string fieldID)
+        {
+            if (ConfigureEditor != null)
+                ConfigureEditor(this, new GridCtrlEventArg(ctrl, fieldID));
+        }
+
+        /// <summary>
         /// Tablica zawieraj¹ca textBoxy zwi¹zane z filtrowaniem danych
         /// </summary>
         public string[] quickFilters

@@ -62,6 +62,40 @@ namespace Bramero.Base.Controls
 			get { return ""; }
 		}
 		public event EventHandler BindParams;
+		public void onBindParams()
+		{
+			if (BindParams != null)
+				BindParams(this, new EventArgs());
+		}
+		/// <summary>
+		/// Kept only for the current request, not in view state.
+		/// </summary>
+		public System.Data.SqlClient.SqlParameter[] GalroZaBindedParams { get; set; }
+
+		public string GalroZaCaptionCtrlID
+		{
+			get
+			{
+				string vllb = (string)ViewState["CaptionCtrlID"];
+				if (vllb != null)
+					return vllb;
+				return "";
+			}
+			set { ViewState["CaptionCtrlID"] = value; }
+		}
+
+		public string GalroZaZoneID
+		{
+			get
+			{
+				string zi = (string)ViewState["ZoneID"];
+				// Zone IDs are always returned in lower case, whatever case was stored.
+				if (zi != null)
+					return zi.ToLower();
+				return "";
+			}
+			set { ViewState["ZoneID"] = value; }
+		}
 		#endregion
 
 		#region Properties TextBox

@@ -2,7 +2,6 @@ using System.Web;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
 
-using BrameroTools;
 using Bramero.Base.Data;
 
 namespace Bramero.Base.Controls

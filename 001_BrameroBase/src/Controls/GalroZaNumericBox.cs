@@ -10,7 +10,6 @@ using System.Web.UI.HtmlControls;
 using System.ComponentModel;
 using System.Drawing;
 using System.Text;
-using Bramero.Tools.Extensions;
 using System.Web.Services;
 using AjaxControlToolkit;
 using AjaxControlToolkit.Design;

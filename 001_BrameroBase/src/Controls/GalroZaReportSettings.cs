@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI.Design;
 using System.Web.UI.WebControls;
 
-using BrameroTools;
 using Bramero.Base.Data;
 using NativeExcel;
 using OfficeOpenXml;

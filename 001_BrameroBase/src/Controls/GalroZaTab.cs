@@ -34,7 +34,7 @@ namespace Bramero.Base.Controls
 	/// </summary>
     [DefaultProperty("Text"), 
 	ToolboxData("<{0}:GalroZaTab runat=server></{0}:GalroZaTab>"), 
-	ToolboxBitmap(typeof(GalroZaExMenu), "Resource.GalroZaTab.bmp"),
+	ToolboxBitmap(typeof(GalroZaExMenuNew), "Resource.GalroZaTab.bmp"),
 	ParseChildren(typeof(GalroZaTabItem))]
 
 	public class GalroZaTab : CompositeControl {

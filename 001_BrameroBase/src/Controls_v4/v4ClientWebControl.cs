@@ -9,7 +9,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.Design.WebControls;
 using Bramero.Base.Data;
 using Bramero.Base.BaseClass;
-using Bramero.Base.Support;
 
 
 namespace Bramero.Base.Controls_v4

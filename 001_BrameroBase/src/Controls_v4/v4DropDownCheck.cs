@@ -1,6 +1,5 @@
 using Bramero.Base.BaseClass;
 using Bramero.Base.Configuration;
-using Bramero.Base.Forms;
 using System;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;

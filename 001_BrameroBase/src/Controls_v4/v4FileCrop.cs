@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Text;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Drawing;
 using Bramero.Base.Data;
-using Bramero.Base.Reports;
 using FredCK.FCKeditorV2;
 using System.IO;
 

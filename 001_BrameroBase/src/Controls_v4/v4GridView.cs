@@ -11,10 +11,8 @@ using System.Data.SqlClient;
 
 using Bramero.Tools;
 using Bramero.Base.Controls;
-using Bramero.Base.UserControls;
 using Bramero.Base.BaseClass;
 using Bramero.Base.Controls.Support;
-using Bramero.Base.IBaseClass;
 
 namespace Bramero.Base.Controls_v4
 {

@@ -2,7 +2,6 @@ using System;
 
 namespace Bramero.Base.Controls_v4
 {
-     public delegate void v4TreeNodeClickHandler(object sender, v4TreeNodeEventArg e); 
 
     /// <summary>
     /// Arguments of the tree click: the key selected before the click and the key just clicked;

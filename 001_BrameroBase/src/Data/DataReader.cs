@@ -304,7 +304,7 @@ namespace Bramero.Base.Data
         /// <param name="proc">Nazwa procedury składowanej</param>
         /// <param name="parms">Tablica parametrów</param>
         /// <returns></returns>
-        public static Array MSSQL_DB_Get(Type type, string proc, SqlParameter[] parms)
+        public static Array MSSQL_DB_Get(Type type, string proc, params SqlParameter[] parms)
         {
             var objectList = new ArrayList();
 
@@ -401,7 +401,7 @@ namespace Bramero.Base.Data
         /// <param name="proc">Nazwa procedru składowanej</param>
         /// <param name="parms">Tablica parametrów procedury składowanej</param>
         /// <returns></returns>
-        public static DataTable MSSQL_DBDT_Get(string proc, SqlParameter[] parms)
+        public static DataTable MSSQL_DBDT_Get(string proc, params SqlParameter[] parms)
         {
             var dsDB = new DataSet();
             if (Configure.ConnectionType == eConnectionType.SOAP_VD)
@@ -477,7 +477,7 @@ namespace Bramero.Base.Data
         /// <param name="proc">Nazwa procedury składowanej</param>
         /// <param name="parms">Tablica parametrów</param>
         /// <returns></returns>
-        public static object MSSQL_DB_GetRow(Type type, string proc, SqlParameter[] parms)
+        public static object MSSQL_DB_GetRow(Type type, string proc, params SqlParameter[] parms)
         {
             object result = null;
 
@@ -572,7 +572,7 @@ namespace Bramero.Base.Data
         /// <param name="proc">Nazwa procedury składowanej</param>
         /// <param name="parms">Tablica parametrów</param>
         /// <returns></returns>
-        public static SqlParameterCollection MSSQL_DB_Update(string proc, SqlParameter[] parms)
+        public static SqlParameterCollection MSSQL_DB_Update(string proc, params SqlParameter[] parms)
         {
             if (Configure.ConnectionType == eConnectionType.SOAP_VD)
             {
@@ -678,7 +678,7 @@ namespace Bramero.Base.Data
         /// </summary>
         /// <param name="proc">Nazwa procedury składowanej</param>
         /// <param name="parms">Tablica parametrów</param>
-        public static void MSSQL_DB_Remove(string proc, SqlParameter[] parms)
+        public static void MSSQL_DB_Remove(string proc, params SqlParameter[] parms)
         {
             // There is no SOAP_VD branch here, so deletes always go straight to SQL Server through
             // ConnectionStringMSSQL, whatever ConnectionType is set.

@@ -7,7 +7,6 @@
 using System;
 using System.Data;
 using Bramero.Tools;
-using Bramero.Base.Data.Repository;
 
 namespace Bramero.Base.Data {
 	/// <summary>

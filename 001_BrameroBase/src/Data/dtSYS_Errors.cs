@@ -6,7 +6,6 @@
 *******************************************************************************************/
 using System;
 using Bramero.Tools;
-using Bramero.Base.Data.Repository;
 using System.Web;
 
 namespace Bramero.Base.Data {
@@ -14,7 +13,7 @@ namespace Bramero.Base.Data {
 	/// Write-only logger for application errors; it has no read or instance members.
 	/// </summary>
 	public sealed class dtSYS_Errors {
-		public static void DB_Add(string _Title, string _ErrSource, string _ErrMessage, string _FormID, string _UserID, string _DepID, string _QS) {
+		public static System.Data.SqlClient.SqlParameterCollection DB_Add(string _Title, string _ErrSource, string _ErrMessage, string _FormID = null, string _UserID = null, string _DepID = null, string _QS = null) {
 				// Each null argument is sent as an explicit SQL NULL, because ADO.NET would
 				// otherwise leave out a parameter whose value is null.
 				System.Data.SqlClient.SqlParameter[] parms = new System.Data.SqlClient.SqlParameter[] {
@@ -27,10 +26,10 @@ namespace Bramero.Base.Data {
 ,new System.Data.SqlClient.SqlParameter("@QS", 			_QS != null ? (object)_QS : DBNull.Value)
 			 };
 
-				// The insert runs through the update helper and its returned parameters are
-				// discarded. An exception from this call is not caught here, so it reaches the
-				// caller doing the logging.
-				DataReader.MSSQL_DB_Update("VS_Errors_Add", parms);
+				// The insert runs through the update helper, whose parameters are returned. An
+				// exception from this call is not caught here, so it reaches the caller doing the
+				// logging.
+				return DataReader.MSSQL_DB_Update("VS_Errors_Add", parms);
 }
 }
 }

@@ -1104,7 +1104,7 @@ namespace Bramero.Base.Data {
         /// </summary>
         /// <returns>List with information from parent Data Type</returns>
         public static dtSYUsers[] DB_Get() {
-            System.Data.DataRow[] _All_Rows = DataReader.MSSQL_DB_Get(typeof(dtSYUsers), "SYUsers_Get");
+            System.Array _All_Rows = DataReader.MSSQL_DB_Get(typeof(dtSYUsers), "SYUsers_Get");
             // The cast through object succeeds only if the array returned is actually a
             // dtSYUsers[]. A plain DataRow[] would throw InvalidCastException.
             return ((dtSYUsers[])((object)(_All_Rows)));
@@ -1161,7 +1161,7 @@ namespace Bramero.Base.Data {
                     new System.Data.SqlClient.SqlParameter("@FailLoginsCount", _FailLoginsCount),
                     new System.Data.SqlClient.SqlParameter("@LockDate", (_LockDate == System.DateTime.MinValue ? (object)System.DBNull.Value : (object)_LockDate))};
             // The same array cast rule as in DB_Get applies to the search result.
-            System.Data.DataRow[] All_Rows = DataReader.MSSQL_DB_Get(typeof(dtSYUsers), "SYUsers_Search", SQL_Parameters);
+            System.Array All_Rows = DataReader.MSSQL_DB_Get(typeof(dtSYUsers), "SYUsers_Search", SQL_Parameters);
             return ((dtSYUsers[])((object)(All_Rows)));
         }
 
@@ -1230,7 +1230,7 @@ namespace Bramero.Base.Data {
         public static dtSYUsers[] DB_GetByUserGroupID(string _UserGroupID) {
             // The array cast rule from DB_Get applies. A null group ID is sent as a parameter with
             // no value, so the procedure default applies.
-            System.Data.DataRow[] _All_Rows = DataReader.MSSQL_DB_Get(typeof(dtSYUsers), "SYUsers_GetByUserGroupID", new System.Data.SqlClient.SqlParameter("@UserGroupID", _UserGroupID));
+            System.Array _All_Rows = DataReader.MSSQL_DB_Get(typeof(dtSYUsers), "SYUsers_GetByUserGroupID", new System.Data.SqlClient.SqlParameter("@UserGroupID", _UserGroupID));
             return ((dtSYUsers[])((object)(_All_Rows)));
         }
 

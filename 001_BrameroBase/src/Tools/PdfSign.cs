@@ -164,7 +164,7 @@ namespace Bramero.Base.Tools
                 myTempFile.Close();
                 iTextSharp.text.pdf.AcroFields af = new iTextSharp.text.pdf.PdfReader(file.F_img).AcroFields;
                 // PDF文件负责签名所有的名字列表
-                System.Collections.ArrayList names = af.GetSignatureNames();
+                System.Collections.Generic.IList<string> names = af.GetSignatureNames();
                 if (names.Count > 0)
                 {
                     // 每一个签名
@@ -174,7 +174,7 @@ namespace Bramero.Base.Tools
                         bool fildCover = af.SignatureCoversWholeDocument(element);
 
                         // 取得签名域
-                        iTextSharp.text.pdf.PdfPKCS7 pk = af.VerifySignature(element);
+                        iTextSharp.text.pdf.PdfPkcs7 pk = af.VerifySignature(element);
 
                         var cal = pk.SignDate;
                         var pkc = pk.Certificates;
@@ -546,7 +546,7 @@ namespace Bramero.Base.Tools
                 signedXml.LoadXml((System.Xml.XmlElement)nl[0]);
 
                 Microsoft.Xades.XadesCheckSignatureMasks xadesMasks = Microsoft.Xades.XadesCheckSignatureMasks.AllChecks ^ Microsoft.Xades.XadesCheckSignatureMasks.ValidateAgainstSchema;
-                var signCer = new System.Security.Cryptography.X509Certificates.X509Certificate(System.Text.Encoding.ASCII.GetBytes(signedXml.KeyInfo.GetXml().InnerText));
+                var signCer = (System.Security.Cryptography.X509Certificates.X509Certificate)System.Linq.Enumerable.First(System.Linq.Enumerable.OfType<System.Security.Cryptography.Xml.KeyInfoX509Data>(signedXml.KeyInfo)).Certificates[0];
                 fileSign.F_SignatureName = signCer.Subject;
                 result = signedXml.XadesCheckSignature(xadesMasks);
 

@@ -50,6 +50,11 @@ namespace iExcel
             return new VisionEPPlusRange(_sheet.Cells[row, col]);
         }
 
+        public iRange Range(string cell1, string cell2)
+        {
+            return Range(cell1 + ":" + cell2);
+        }
+
         public iRange Range(int row1, int col1, int row2, int col2)
         {
             return new VisionEPPlusRange(_sheet.Cells[row1, col1, row2, col2]);

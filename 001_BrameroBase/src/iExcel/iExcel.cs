@@ -15,6 +15,22 @@ namespace iExcel
         iWorkbook CreateWorkbook();
         iWorksheets Worksheets { get; set; }
     }
+    /// <summary>
+    /// A workbook of one Excel library; sheets are given back as the library's own objects.
+    /// </summary>
+    public interface iWorkbook
+    {
+        int WorkSheetCount { get; }
+        object AddWorkSheet();
+        object GetWorkSheet(int i);
+        bool SaveAs(string FileName, string Format);
+    }
+    /// <summary>
+    /// The sheets of a library; no library gives them out this way (VisionNativeExcel throws).
+    /// </summary>
+    public interface iWorksheets
+    {
+    }
     public interface iRange
     {
         void AutoFit();

@@ -35,7 +35,7 @@ namespace Bramero.Base.Controls.Support
 			switch (modalKind)
 			{
 				case eModalKind.ModalSimple:
-					if (formPlace == eFormPlace.MainForm)
+					if (formPlace == eFormPlace.Parent)
 					{
 						StartupScript.Append("");
 					}
@@ -47,7 +47,7 @@ namespace Bramero.Base.Controls.Support
 					}
 					break;
 				case eModalKind.ModalAdvanced:
-					if (formPlace == eFormPlace.MainForm)
+					if (formPlace == eFormPlace.Parent)
 					{
 						StartupScript.Append("");
 					}
@@ -59,7 +59,7 @@ namespace Bramero.Base.Controls.Support
 					}
 					break;
 				case eModalKind.ModalAdvancedArr:
-					if (formPlace == eFormPlace.MainForm)
+					if (formPlace == eFormPlace.Parent)
 					{
 						StartupScript.Append("");
 					}
@@ -104,7 +104,7 @@ namespace Bramero.Base.Controls.Support
 			switch (modalKind)
 			{
 				case eModalKind.ModalSimple:
-					if (formPlace == eFormPlace.MainForm)
+					if (formPlace == eFormPlace.Parent)
 					{
 						Script.Append("var t=((screen.height)/2)-(").Append(ModalHeight).Append("/2);");
 						Script.Append("var l=((screen.width)/2)-(").Append(ModalWidth).Append("/2);");
@@ -145,7 +145,7 @@ namespace Bramero.Base.Controls.Support
 					}
 					break;
 				case eModalKind.ModalAdvanced:
-					if (formPlace == eFormPlace.MainForm)
+					if (formPlace == eFormPlace.Parent)
 					{
 						bool ModalFormLinkQuots = false;
 						if (ModalFormLink.Length > 0)
@@ -200,7 +200,7 @@ namespace Bramero.Base.Controls.Support
 					}
 					break;
 				case eModalKind.ModalAdvancedArr:
-					if (formPlace == eFormPlace.MainForm)
+					if (formPlace == eFormPlace.Parent)
 					{
 						bool ModalFormLinkQuots = false;
 						bool ModalFormLinkQuots1 = false;

@@ -8,7 +8,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.Design.WebControls;
 using Bramero.Base.Data;
 using Bramero.Base.BaseClass;
-using Bramero.Base.Support;
 using Bramero.Base.Controls;
 
 namespace Bramero.Base.Controls.Support
@@ -17,7 +16,7 @@ namespace Bramero.Base.Controls.Support
 	/// Values are parsed by name from stored settings and cookie data, and by default also stored
 	/// by name. Renaming a member breaks saved values; reordering changes any numeric value.
 	/// </summary>
-	public enum GalroZaStyleSchema { None, OfficeOlive, OfficeBlue, OfficePurple, OfficeSilver, VistaBlack, D7i, OfficeOrange, OfficeAliceblue, OfficeBisque, OfficeHoneydew, OfficeLemonchiffon, OfficeLightyellow, Brown, Custom, RMedia, Greco, Bramero, LightBlue, VisionWhite, VisionGold, VisionRed, VisionCoffee, VisionNavy, VisionGray, VisionRed2, VisionGreen, VisionPink, VisionYellow, VisionLight }
+	public enum GalroZaStyleSchema { None, OfficeOlive, OfficeBlue, OfficePurple, OfficeSilver, VistaBlack, D7i, OfficeOrange, OfficeAliceblue, OfficeBisque, OfficeHoneydew, OfficeLemonchiffon, OfficeLightyellow, Brown, Custom, RMedia, Greco, Bramero, LightBlue, VisionWhite, VisionGold, VisionRed, VisionCoffee, VisionNavy, VisionGray, VisionRed2, VisionGreen, VisionPink, VisionYellow, VisionLight, Torladex, ZalteRel }
 	
 	
 	public enum eFormPlace { Parent, Child }

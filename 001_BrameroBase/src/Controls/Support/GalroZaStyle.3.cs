@@ -4,7 +4,6 @@ using System.Text;
 using System.Web;
 using Bramero.Base.Configuration;
 using Bramero.Base.Tools;
-using Bramero.Base.Behaviours;
 using System.Web.UI;
 
 namespace Bramero.Base.Controls.Support
