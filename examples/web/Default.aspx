@@ -10,6 +10,9 @@
         vTable.Columns.Add("Name");
         vTable.Rows.Add("1", "Anna");
         vTable.Rows.Add("2", "Jan");
+        grid.ColumnsGV.Clear();
+        grid.ColumnsGV.Add(new Bramero.Base.Controls.GalroZaGridColumn("ID", "ID", 40, 0));
+        grid.ColumnsGV.Add(new Bramero.Base.Controls.GalroZaGridColumn("Name", "Imię", 120, 1));
         grid.DataSource = vTable;
         grid.DataBind();
         if (!IsPostBack)
@@ -26,6 +29,7 @@
 </script>
 <html>
 <head runat="server">
+    <meta charset="utf-8" />
     <title>Bramero controls</title>
 </head>
 <body>

@@ -47,7 +47,20 @@ namespace Bramero.Tests
             try
             {
                 while (true)
-                    Answer(mListener.GetContext());
+                {
+                    HttpListenerContext vContext = mListener.GetContext();
+                    try
+                    {
+                        Answer(vContext);
+                    }
+                    catch (Exception vError)
+                    {
+                        // A failing reply reaches the client as a server error, not a hang.
+                        vContext.Response.StatusCode = 500;
+                        vContext.Response.StatusDescription = vError.GetType().Name;
+                        vContext.Response.Close();
+                    }
+                }
             }
             catch (HttpListenerException) { }
             catch (ObjectDisposedException) { }
@@ -72,7 +85,7 @@ namespace Bramero.Tests
             if (vDs != null)
             {
                 vCall.Data = new DataSet();
-                vCall.Data.ReadXml(new XmlNodeReader(vDs), XmlReadMode.ReadSchema);
+                vCall.Data.ReadXml(new XmlNodeReader(vDs), XmlReadMode.Auto);
             }
             lock (Calls)
                 Calls.Add(vCall);
@@ -84,7 +97,8 @@ namespace Bramero.Tests
             else
                 vBody.Write("<CheckConnectionResult>" + SecurityElementEscape(CheckConnectionReply) + "</CheckConnectionResult>");
             string vXml = vBody.ToString();
-            vXml = vXml.Substring(vXml.IndexOf("?>", StringComparison.Ordinal) + 2);
+            if (vXml.StartsWith("<?xml", StringComparison.Ordinal))
+                vXml = vXml.Substring(vXml.IndexOf("?>", StringComparison.Ordinal) + 2);
             byte[] vAnswer = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><"
                 + vCall.Method + "Response xmlns=\"http://tempuri.org/\">" + vXml + "</" + vCall.Method + "Response></soap:Body></soap:Envelope>");
             vContext.Response.ContentType = "text/xml; charset=utf-8";
