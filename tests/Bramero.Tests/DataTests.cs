@@ -85,7 +85,7 @@ namespace Bramero.Tests
         }
 
         // One row with a column per FName_ constant of vType (text), the named ones set.
-        private static DataTable Rows(Type vType, params object[] vValues)
+        internal static DataTable Rows(Type vType, params object[] vValues)
         {
             DataTable vTable = new DataTable();
             foreach (FieldInfo vField in vType.GetFields().Where(f => f.Name.StartsWith("FName_", StringComparison.OrdinalIgnoreCase)))
@@ -96,7 +96,7 @@ namespace Bramero.Tests
             return vTable;
         }
 
-        private static DataSet Set(params DataTable[] vTables)
+        internal static DataSet Set(params DataTable[] vTables)
         {
             DataSet vSet = new DataSet();
             foreach (DataTable vTable in vTables)
@@ -105,7 +105,7 @@ namespace Bramero.Tests
         }
 
         // The sent parameter table as "name=value ...".
-        private static string Sent(DataSet vSet)
+        internal static string Sent(DataSet vSet)
         {
             DataTable vTable = vSet.Tables.Cast<DataTable>().Single();
             return vTable.TableName + ": " + string.Join(" ", vTable.Columns.Cast<DataColumn>().Select(c => c.ColumnName + "=" + vTable.Rows.Cast<DataRow>().Single()[c]));
