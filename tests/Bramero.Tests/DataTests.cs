@@ -2,14 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Globalization;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
-using System.Threading;
-using System.Xml;
 using Bramero.Base.Configuration;
 using Bramero.Base.Data;
 using Xunit;
@@ -19,67 +13,34 @@ namespace Bramero.Tests
     public class DataTests
     {
         /// <summary>
-        /// SOAP_VD mode against a SoapServer behind a relay that keeps each request's parameter
-        /// DataSet whole (SoapServer reads it with XmlReadMode.ReadSchema, which under Mono drops the
-        /// diffgram row) and answers CheckConnection itself (SoapServer's answer loses the "&lt;" of
-        /// CheckConnectionResult). Reply gets the call and the DataSet that was sent.
+        /// SOAP_VD mode against a SoapServer; Reply gets the call and the DataSet that was sent.
         /// </summary>
         internal sealed class Soap : IDisposable
         {
             public readonly SoapServer Server = new SoapServer();
-            public readonly List<DataSet> Sent = new List<DataSet>();
-            public string CheckConnectionReply;
-            private readonly HttpListener mListener = new HttpListener();
 
             public Soap(Func<SoapServer.Call, DataSet, DataSet> vReply)
             {
-                Server.Reply = c => vReply(c, Sent[Sent.Count - 1]);
-                TcpListener vFree = new TcpListener(IPAddress.Loopback, 0);
-                vFree.Start();
-                Configure.SOAPUrl = "http://127.0.0.1:" + ((IPEndPoint)vFree.LocalEndpoint).Port + "/";
-                vFree.Stop();
+                Server.Reply = c => vReply(c, c.Data);
+                Configure.SOAPUrl = Server.Url;
                 Configure.ConnectionType = eConnectionType.SOAP_VD;
                 Configure.SOAPUserName = "soapuser";
                 Configure.SOAPPassword = "soappass";
-                mListener.Prefixes.Add(Configure.SOAPUrl);
-                mListener.Start();
-                new Thread(() =>
-                {
-                    try { while (true) Pass(mListener.GetContext()); }
-                    catch (HttpListenerException) { }
-                    catch (ObjectDisposedException) { }
-                }) { IsBackground = true }.Start();
             }
 
-            private void Pass(HttpListenerContext vContext)
+            public List<DataSet> Sent
             {
-                MemoryStream vBody = new MemoryStream();
-                vContext.Request.InputStream.CopyTo(vBody);
-                XmlDocument vRequest = new XmlDocument();
-                vRequest.LoadXml(Encoding.UTF8.GetString(vBody.ToArray()));
-                XmlNode vDs = vRequest.SelectSingleNode("//*[local-name()='ds']");
-                DataSet vSet = vDs == null ? null : new DataSet();
-                vSet?.ReadXml(new XmlNodeReader(vDs));
-                lock (Sent)
-                    Sent.Add(vSet);
-                byte[] vAnswer = Encoding.UTF8.GetBytes("<soap:Envelope xmlns:soap=\"http://schemas.xmlsoap.org/soap/envelope/\"><soap:Body><CheckConnectionResponse xmlns=\"http://tempuri.org/\"><CheckConnectionResult>"
-                    + CheckConnectionReply + "</CheckConnectionResult></CheckConnectionResponse></soap:Body></soap:Envelope>");
-                if (vDs != null)
-                {
-                    WebClient vClient = new WebClient();
-                    vClient.Headers["Content-Type"] = vContext.Request.ContentType;
-                    vClient.Headers["SOAPAction"] = vContext.Request.Headers["SOAPAction"];
-                    vAnswer = vClient.UploadData(Server.Url, vBody.ToArray());
-                }
-                vContext.Response.ContentType = "text/xml; charset=utf-8";
-                vContext.Response.OutputStream.Write(vAnswer, 0, vAnswer.Length);
-                vContext.Response.Close();
+                get { return Server.Calls.Select(c => c.Data).ToList(); }
+            }
+
+            public string CheckConnectionReply
+            {
+                set { Server.CheckConnectionReply = value; }
             }
 
             public void Dispose()
             {
                 Configure.ConnectionType = eConnectionType.SQLClient;
-                mListener.Close();
                 Server.Dispose();
             }
         }
