@@ -451,6 +451,7 @@ namespace Bramero.Base.Data
         public static dtSYMenus[] DB_GetVisibleItemsByGroupForUser(string _ModuleName, string _MenuKey, string _GroupID, string _LangID, string _AppCode, string _DepID)
         {
             return (dtSYMenus[])  DataReader.MSSQL_DB_Get(typeof(dtSYMenus), "SYMenus_GetVisibleItemsByGroupForUser", 
+                new SqlParameter("@ModuleName", _ModuleName),
                 new SqlParameter("@MenuKey", _MenuKey),
                 new SqlParameter("@GroupID", _GroupID),
                 new SqlParameter("@LangID", _LangID),
