@@ -387,7 +387,11 @@ namespace Bramero.Base.Controls
                     }
                     else
                     {
-                        _row = int.Parse(vStrToParse.Split('$')[1]);
+                        aux = vStrToParse.Split('$')[1];
+                        if (!int.TryParse(aux, out _row))
+                        {
+                            _row = evalExpression(aux);
+                        }
                     }
                     break;
                 case eExCell.ROW2:
