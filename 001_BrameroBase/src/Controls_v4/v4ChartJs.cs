@@ -15,12 +15,12 @@ namespace Bramero.Base.Controls_v4
         {
             Panel pnl = new Panel();
             pnl.ID = this.ID.Trim() + "_pnl";
-            // A zero unit falls back to 100% so the panel fills its container.
-            if (v4Width == 0)
+            // An unset or zero unit falls back to 100% so the panel fills its container.
+            if (v4Width.Value == 0)
                 pnl.Style.Add("width", "100%");
             else
                 pnl.Style.Add("width", v4Width.ToString());
-            pnl.Style.Add("height", v4Height == 0 ? "100%" : v4Height.ToString());
+            pnl.Style.Add("height", v4Height.Value == 0 ? "100%" : v4Height.ToString());
             Panel loading = new Panel();
             loading.ID = this.ID.Trim() + "_loading";
             loading.CssClass = "chartBoxLoading";
