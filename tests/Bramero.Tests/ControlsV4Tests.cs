@@ -17,29 +17,6 @@ namespace Bramero.Tests
 {
     public class ControlsV4Tests
     {
-        /// <summary>
-        /// Posts the page back as a browser would: the hidden state fields of the page rendered
-        /// before, then the given name/value pairs. A browser's post also fills Request.Form, which
-        /// several controls read themselves, so the fields go there too.
-        /// </summary>
-        private static string Post(Action<WebForm> vBuild, string vHtml, params string[] vFields)
-        {
-            NameValueCollection vPost = new NameValueCollection();
-            foreach (Match m in Regex.Matches(vHtml, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
-                vPost.Add(m.Groups[1].Value, HttpUtility.HtmlDecode(m.Groups[2].Value));
-            for (int i = 0; i < vFields.Length; i += 2)
-                vPost[vFields[i]] = vFields[i + 1];
-            return WebForm.Run(p =>
-            {
-                typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Request.Form, false);
-                p.Request.Form.Add(vPost);
-                // Mono restores the posted view state only where its own DeterminePostBackMode
-                // allowed it, and WebForm replaces that method.
-                typeof(Page).GetField("allow_load", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(p, true);
-                vBuild(p);
-            }, vPost);
-        }
-
         [Fact]
         public void InputsRenderTheirValuesAndTakeBackPostedOnes()
         {
@@ -98,7 +75,7 @@ namespace Bramero.Tests
             Assert.Contains("url: 'AutoComplete.asmx/Find',", vHtml);
             Assert.Contains("contextKey: 'K'", vHtml);
 
-            Post(vBuild, vHtml, "txt", "abc", "multi", "a\r\nb", "pop", "P1", "num", "12", "date", "2024-05-17", "color", "#ff0000",
+            WebForm.Post(vBuild, vHtml, "txt", "abc", "multi", "a\r\nb", "pop", "P1", "num", "12", "date", "2024-05-17", "color", "#ff0000",
                 "list", "B", "ddc_vals", "A;B", "hid", "h2", "html", "<i>y</i>", "word", "w", "auto", "au");
             Assert.Equal("ABC", vText.v4Value);
             Assert.Equal("a\r\nb", vMulti.v4Value);
@@ -138,7 +115,7 @@ namespace Bramero.Tests
             Assert.Contains("<button type=\"button\" pwidth=\"\" pheight=\"\" id=\"bh\" onclick=\"if(!$('form').valid()){return false;}print();return false;\">Drukuj</button>", vText);
 
             foreach (string vTarget in new[] { "btn", "img" })
-                Post(vBuild, vHtml, "__EVENTTARGET", vTarget);
+                WebForm.Post(vBuild, vHtml, "__EVENTTARGET", vTarget);
             Assert.Equal(new[] { "btn", "img" }, vClicks);
         }
 
@@ -188,14 +165,14 @@ namespace Bramero.Tests
             Assert.Contains("Rekordów: 3", vHtml);
 
             vEvents.Clear();
-            Post(vBuild, vHtml, "__EVENTTARGET", "grid", "__EVENTARGUMENT", "page$1");
+            WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "grid", "__EVENTARGUMENT", "page$1");
             Assert.Equal("page 0>1", vEvents[0]);
             Assert.Equal(1, vGrid.v4PageIndex);
             vEvents.Clear();
-            Post(vBuild, vHtml, "__EVENTTARGET", "grid", "__EVENTARGUMENT", "sort$Name");
+            WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "grid", "__EVENTARGUMENT", "sort$Name");
             Assert.Equal("sort Name Ascending", vEvents[0]);
             vEvents.Clear();
-            string vSelected = Post(vBuild, vHtml, "__EVENTTARGET", "grid", "__EVENTARGUMENT", "Select$1", "grid$ctl03$Qty1", "9");
+            string vSelected = WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "grid", "__EVENTARGUMENT", "Select$1", "grid$ctl03$Qty1", "9");
             Assert.Equal(new[] { "click 1", "editor QtyF Qty0", "editor QtyF Qty1" }, vEvents);
             // After a click of the grid the data reload keeps what the user typed in the editors.
             Assert.Contains("value=\"9\" name=\"grid$ctl03$Qty1\"", vSelected);
@@ -217,7 +194,7 @@ namespace Bramero.Tests
                 p.Form1.Controls.Add(vTree);
             };
             // Clicks post the argument that the node's link carries.
-            Func<string, string, string> vClick = (vHtml, vText) => Post(vBuild, vHtml, "__EVENTTARGET", "tree",
+            Func<string, string, string> vClick = (vHtml, vText) => WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "tree",
                 "__EVENTARGUMENT", Regex.Match(vHtml, "__doPostBack\\(&#39;tree&#39;,&#39;([^&]+)&#39;\\)\">" + vText + "<").Groups[1].Value);
             string vPage = WebForm.Run(vBuild);
             Assert.Contains("<input type=\"hidden\" id=\"tree_ID\" name=\"tree_ID\" value=\"KR\"/>", vPage);
@@ -308,7 +285,7 @@ namespace Bramero.Tests
                     Assert.Contains("multiple: true,", vHtml);
                     Assert.Empty(vServer.Calls);
 
-                    vHtml = Post(vBuild, vHtml, "file_h", "9", "crop_h", "F8", "fim_h", "1,2,3", "__EVENTTARGET", "crop");
+                    vHtml = WebForm.Post(vBuild, vHtml, "file_h", "9", "crop_h", "F8", "fim_h", "1,2,3", "__EVENTTARGET", "crop");
                     Assert.Equal("9", vFile.v4Value);
                     Assert.Equal("F8", vCrop.v4Value);
                     Assert.Equal("1,2,3", vMulti.v4Value);

@@ -27,7 +27,7 @@ namespace Bramero.Tests
                 { UseShellExecute = false, RedirectStandardOutput = true });
                 mProcess.OutputDataReceived += (s, e) => { lock (mOutput) mOutput.AppendLine(e.Data); };
                 mProcess.BeginOutputReadLine();
-                for (int i = 0; i < 100; i++)
+                for (int i = 0; i < 600; i++)
                 {
                     try { new TcpClient("127.0.0.1", Port).Close(); return; }
                     catch (SocketException) { Thread.Sleep(100); }
@@ -50,6 +50,7 @@ namespace Bramero.Tests
             public void Dispose()
             {
                 mProcess.Kill();
+                mProcess.WaitForExit();
             }
         }
 

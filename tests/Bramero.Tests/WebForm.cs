@@ -2,6 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Specialized;
 using System.IO;
+using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -76,6 +78,29 @@ namespace Bramero.Tests
                 HttpContext.Current = null;
             }
             return vHtml.ToString();
+        }
+
+        /// <summary>
+        /// Posts the page back as a browser would: the hidden state fields of the page rendered
+        /// before, then the given name/value pairs. A browser's post also fills Request.Form, which
+        /// several controls read themselves, so the fields go there too.
+        /// </summary>
+        public static string Post(Action<WebForm> vBuild, string vHtml, params string[] vFields)
+        {
+            NameValueCollection vPost = new NameValueCollection();
+            foreach (Match m in Regex.Matches(vHtml, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
+                vPost.Add(m.Groups[1].Value, HttpUtility.HtmlDecode(m.Groups[2].Value));
+            for (int i = 0; i < vFields.Length; i += 2)
+                vPost[vFields[i]] = vFields[i + 1];
+            return Run(p =>
+            {
+                typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Request.Form, false);
+                p.Request.Form.Add(vPost);
+                // Mono restores the posted view state only where its own DeterminePostBackMode
+                // allowed it, and WebForm replaces that method.
+                typeof(Page).GetField("allow_load", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(p, true);
+                vBuild(p);
+            }, vPost);
         }
     }
 }
