@@ -134,8 +134,9 @@ namespace Bramero.Base.BaseClass
         }
 
 		/// <summary>
-		/// Writes VISION/Properties in order. SessionID goes first, OnLoging adds the user fields,
-		/// and UserID is written last. The cookie is issued only when OnLoging set LogIn.
+		/// Writes VISION/Properties in order. SessionID goes first, OnLoging adds the user fields
+		/// (the database's UserID among them, which the string constructor reads), and the login as
+		/// typed is written last, also as UserID. The cookie is issued only when OnLoging set LogIn.
 		/// </summary>
 		public LoginUser(string username, string pass, HttpApplication vApplication, string vTokenID, string vSiteID, bool PassIsEncrypted)
 		{
@@ -209,7 +210,7 @@ namespace Bramero.Base.BaseClass
 						break;
 					default:
 						this.UserID = d.F_UserID;
-						this.writer.WriteElementString("UserName", UserID);
+						this.writer.WriteElementString("UserID", UserID);
 						this.GroupID = d.F_UserGroupID;
 						this.writer.WriteElementString("GroupID", GroupID);
 						this.LangID = d.F_LangID;
