@@ -27,7 +27,7 @@ namespace Bramero.Tests
             private sealed class Worker : SimpleWorkerRequest
             {
                 private readonly byte[] mBody;
-                public Worker(string vPost) : base("Default.aspx", "wn=okno", new StringWriter()) { mBody = Encoding.UTF8.GetBytes(vPost); }
+                public Worker(string vPost) : base("Default.aspx", "", new StringWriter()) { mBody = Encoding.UTF8.GetBytes(vPost); }
                 public override string GetHttpVerbName() { return "POST"; }
                 public override byte[] GetPreloadedEntityBody() { return mBody; }
                 public override bool IsEntireEntityBodyIsPreloaded() { return true; }
@@ -129,17 +129,13 @@ namespace Bramero.Tests
                 Assert.True(vUser.LogIn);
                 Assert.Equal("Zalogowano", vUser.loginInfo);
 
-                HttpCookie vCookie = vRequest.App.Response.Cookies[FormsAuthentication.FormsCookieName];
-                FormsAuthenticationTicket vTicket = FormsAuthentication.Decrypt(vCookie.Value);
+                FormsAuthenticationTicket vTicket = FormsAuthentication.Decrypt(vRequest.App.Response.Cookies[FormsAuthentication.FormsCookieName].Value);
                 Assert.InRange((vTicket.Expiration - DateTime.Now).TotalMinutes, 29, 30);
                 LoginUser vRebuilt = new LoginUser(vTicket.UserData);
-                foreach (string vName in new[] { "UserID", "GroupID", "LangID", "DepID", "SecID", "DefUrl", "TokenID", "SiteID", "SessionID", "BootstrapTheme", "UserReadOnly", "DisableShortcuts", "UIVersion", "Skin", "Browser" })
-                {
-                    MemberInfo vMember = typeof(LoginUser).GetMember(vName)[0];
-                    Func<LoginUser, object> vGet = u => vMember is FieldInfo ? ((FieldInfo)vMember).GetValue(u) : ((PropertyInfo)vMember).GetValue(u);
-                    Assert.Equal(vName + "=" + vGet(vUser), vName + "=" + vGet(vRebuilt));
-                }
-                Assert.Equal("JAN|ADM|S1|True|V40", vRebuilt.UserID + "|" + vRebuilt.GroupID + "|" + vRebuilt.SessionID + "|" + vRebuilt.DisableShortcuts + "|" + vRebuilt.UIVersion);
+                Func<LoginUser, string> vShow = u => string.Join("|", u.UserID, u.GroupID, u.LangID, u.DepID, u.SecID, u.DefUrl, u.TokenID, u.SiteID,
+                    u.SessionID, u.BootstrapTheme, u.UserReadOnly, u.DisableShortcuts, u.UIVersion, u.Skin, u.Browser);
+                Assert.Equal("JAN|ADM|PL|D1|S1|/start.aspx|T1|SITE|S1|cerulean|True|True|V40|OfficeBlue|Other", vShow(vUser));
+                Assert.Equal(vShow(vUser), vShow(vRebuilt));
 
                 vRebuilt.Rights = 2;
                 Assert.True(vRebuilt.Allow(LoginUser.eRights.IsUser));
@@ -160,7 +156,7 @@ namespace Bramero.Tests
                 Assert.Null(vMaster.LoginUser);
                 HttpContext.Current.User = new GenericPrincipal(new FormsIdentity(vTicket), new string[0]);
                 foreach (LoginUser vFromTicket in new[] { vPage.LoginUser, vControl.LoginUser, vMaster.LoginUser })
-                    Assert.Equal("JAN|D1|T1", vFromTicket.UserID + "|" + vFromTicket.DepID + "|" + vFromTicket.TokenID);
+                    Assert.Equal(vShow(vUser), vShow(vFromTicket));
             }
         }
 
