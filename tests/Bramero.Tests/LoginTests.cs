@@ -40,8 +40,15 @@ namespace Bramero.Tests
                 }
             }
 
+            // Mono's first use of System.Web makes the domain read its settings as a web
+            // application's (SmtpClient then loses the port of App.config); Dispose puts them back.
+            private static readonly FieldInfo mConfig = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            private readonly object mOwnConfig = mConfig.GetValue(null);
             // Mono's HttpApplication gives its Request only once the application has started.
-            private static readonly FieldInfo mFactory = typeof(HttpApplication).Assembly.GetType("System.Web.HttpApplicationFactory").GetField("theFactory", BindingFlags.NonPublic | BindingFlags.Static);
+            private static readonly Type mFactory = typeof(HttpApplication).Assembly.GetType("System.Web.HttpApplicationFactory");
+            private static readonly FieldInfo mStartNeeded = mFactory.GetField("app_start_needed", BindingFlags.NonPublic | BindingFlags.Instance);
+            private readonly object mApplications = mFactory.GetField("theFactory", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            private readonly object mWasStarted;
             public readonly HttpApplication App = new HttpApplication();
 
             public Request(string vPost)
@@ -51,16 +58,16 @@ namespace Bramero.Tests
                 vContext.Request.Browser = new HttpBrowserCapabilities { Capabilities = new Hashtable { { "browser", "IE" }, { "majorversion", "8" }, { "platform", "WinNT" } } };
                 SessionStateUtility.AddHttpSessionStateToContext(vContext, new HttpSessionStateContainer("S1", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true, HttpCookieMode.UseCookies, SessionStateMode.InProc, false));
                 typeof(HttpApplication).GetField("context", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(App, vContext);
-                object vStarted = Activator.CreateInstance(mFactory.FieldType, true);
-                mFactory.FieldType.GetField("app_start_needed", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(vStarted, false);
-                mFactory.SetValue(null, vStarted);
+                mWasStarted = mStartNeeded.GetValue(mApplications);
+                mStartNeeded.SetValue(mApplications, false);
                 HttpContext.Current = vContext;
             }
 
             public void Dispose()
             {
                 HttpContext.Current = null;
-                mFactory.SetValue(null, null);
+                mStartNeeded.SetValue(mApplications, mWasStarted);
+                mConfig.SetValue(null, mOwnConfig);
             }
         }
 
