@@ -40,10 +40,6 @@ namespace Bramero.Tests
                 }
             }
 
-            // Mono's first use of System.Web makes the domain read its settings as a web
-            // application's (SmtpClient then loses the port of App.config); Dispose puts them back.
-            private static readonly FieldInfo mConfig = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-            private readonly object mOwnConfig = mConfig.GetValue(null);
             // Mono's HttpApplication gives its Request only once the application has started.
             private static readonly Type mFactory = typeof(HttpApplication).Assembly.GetType("System.Web.HttpApplicationFactory");
             private static readonly FieldInfo mStartNeeded = mFactory.GetField("app_start_needed", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -67,7 +63,6 @@ namespace Bramero.Tests
             {
                 HttpContext.Current = null;
                 mStartNeeded.SetValue(mApplications, mWasStarted);
-                mConfig.SetValue(null, mOwnConfig);
             }
         }
 

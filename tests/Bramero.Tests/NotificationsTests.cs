@@ -21,8 +21,9 @@ namespace Bramero.Tests
 
             public SmtpServer()
             {
-                // The port that App.config gives SmtpClient.
-                Port = 2525;
+                // SmtpClient(host) takes the default port: once System.Web is loaded, Mono reads the
+                // mail settings of the web configuration, not of the test's own.
+                Port = 25;
                 mProcess = Process.Start(new ProcessStartInfo("/usr/bin/python3", "-u -m aiosmtpd -n -l 127.0.0.1:" + Port)
                 { UseShellExecute = false, RedirectStandardOutput = true });
                 mProcess.OutputDataReceived += (s, e) => { lock (mOutput) mOutput.AppendLine(e.Data); };
