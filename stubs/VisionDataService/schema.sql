@@ -469,3 +469,579 @@ BEGIN
                m.DisableInsert, m.DisableEdit, m.DisableDelete, m.HTTPLink, m.ActionName, m.Orders, m.ToolTip
         FROM SYMenus m WHERE m.ModuleName = ModuleName AND m.MenuKey = MenuKey;
 END $$;
+
+-- =============================================================================================
+-- Lists (GalroZaListLightSettings): dtSYDocListSQL, dtSYDocListSQLFD, dtSYDocListFilters,
+-- dtSYDocListSQLCond, dtSYDocListSQLDV.
+
+CREATE TABLE SYDocListSQL (
+    DocType text PRIMARY KEY,
+    DocSQL text,
+    DocSQLWhere text,
+    DocSQLOrderBy text,
+    Comment text,
+    DocSQLGroupBy text,
+    DocSQLIDValue text,
+    NotAutoLoad boolean NOT NULL DEFAULT false,
+    AutoReload boolean NOT NULL DEFAULT false,
+    Buttons text,
+    Caption text,
+    GroupOn boolean NOT NULL DEFAULT false,
+    PageSize integer NOT NULL DEFAULT 0
+);
+
+-- A list's columns (DocID = the list's DocType).
+CREATE TABLE SYDocListSQLFD (
+    DocID text NOT NULL,
+    FieldID text NOT NULL,
+    Caption text,
+    Width integer NOT NULL DEFAULT 0,
+    Format text,
+    Visible boolean NOT NULL DEFAULT true,
+    Justification text,
+    Calculate text,
+    Remarks text,
+    ColOrder integer NOT NULL DEFAULT 0,
+    FType text,
+    ColTop integer NOT NULL DEFAULT 0,
+    ColLeft integer NOT NULL DEFAULT 0,
+    ColWidth integer NOT NULL DEFAULT 0,
+    ColHeight integer NOT NULL DEFAULT 0,
+    ColSetNmbr integer NOT NULL DEFAULT 0,
+    ColBackColor text,
+    ColForeColor text,
+    ColBold boolean NOT NULL DEFAULT false,
+    SumaryDisplayFormat text,
+    SumaryType integer NOT NULL DEFAULT 0,
+    GroupSumaryDisplayFormat text,
+    GroupSumaryType integer NOT NULL DEFAULT 0,
+    GroupSumaryColumnOnly integer NOT NULL DEFAULT 0,
+    PRIMARY KEY (DocID, FieldID)
+);
+
+-- A list's filter fields (DocTypeID = the list's DocType).
+CREATE TABLE SYDocListFilters (
+    FilterID text PRIMARY KEY,
+    DocTypeID text,
+    LabelText text,
+    LabelWidth bigint NOT NULL DEFAULT 0,
+    FilterType text,
+    FilterWidth bigint NOT NULL DEFAULT 0,
+    DefaultValue text,
+    FilterOrder integer NOT NULL DEFAULT 0,
+    Visible boolean NOT NULL DEFAULT true,
+    Roles text,
+    DataSource text
+);
+
+-- A list's colouring conditions.
+CREATE TABLE SYDocListSQLCond (
+    ConditionID text PRIMARY KEY,
+    DocID text,
+    FieldID text,
+    Operator integer NOT NULL DEFAULT 0,
+    Value1 text,
+    Value1Type text,
+    Value2 text,
+    Value2Type text,
+    ForeColor text,
+    BackColor text,
+    FontBold boolean NOT NULL DEFAULT false
+);
+
+-- A list's display value (keyed by DocID alone, as its DB_GetByID and DB_Remove take it).
+CREATE TABLE SYDocListSQLDV (
+    DocID text PRIMARY KEY,
+    FieldName text,
+    FieldValue text,
+    Display text,
+    Remarks text
+);
+
+-- The list's columns in their display order.
+CREATE OR REPLACE FUNCTION "SYDocListSQLFD_GetByDocID"(DocID text)
+RETURNS SETOF SYDocListSQLFD LANGUAGE sql STABLE AS $$
+    SELECT f.* FROM SYDocListSQLFD f WHERE f.DocID = $1 ORDER BY f.ColOrder, f.FieldID
+$$;
+
+-- The list's filters (their DocTypeID is the list's DocID) in their order.
+CREATE OR REPLACE FUNCTION "SYDocListFilters_GetByDocID"(DocID text)
+RETURNS SETOF SYDocListFilters LANGUAGE sql STABLE AS $$
+    SELECT f.* FROM SYDocListFilters f WHERE f.DocTypeID = $1 ORDER BY f.FilterOrder, f.FilterID
+$$;
+
+-- =============================================================================================
+-- Reports (GalroZaReportSettings, the report charts of VisionEPPlusWorkSheet.AddCharts):
+-- dtSYReports, dtSYReportGroup, dtSYReportSelects, dtSYReportFields, dtSYExMaps, dtSYPrintouts,
+-- dtSYAddPrintOuts, dtSYS_ReportCharts, dtSYS_ReportChartSeries. A select or field with NoUsed,
+-- and a report that is not IsVisible, is left out of the *ToUse reads. SYReports_Copy* have no
+-- SOAP branch (DataReader.MSSQL_DB_Remove), so they have no function here.
+
+CREATE TABLE SYReports (
+    ReportID text PRIMARY KEY,
+    ReportGroupID text,
+    ReportName text,
+    VisibilityFlags text,
+    OrderByClause double precision NOT NULL DEFAULT 0,
+    ReportCaption text,
+    IsVisible boolean NOT NULL DEFAULT true,
+    ReportType text,
+    DescAdmin text,
+    DescUser text,
+    ConnType text,
+    RptFileID integer NOT NULL DEFAULT 0,
+    FileInDB boolean NOT NULL DEFAULT false,
+    OutputType text,
+    RptFileID2 text,
+    Timeout integer NOT NULL DEFAULT 0,
+    AdvOptions text
+);
+
+CREATE TABLE SYReportGroup (
+    ReportGroupId text PRIMARY KEY,
+    ReportGroupName text,
+    VisibilityFlags text,
+    OrderByClause double precision NOT NULL DEFAULT 0,
+    MenuItemID text,
+    IsVisible boolean NOT NULL DEFAULT true,
+    DefaultReport text
+);
+
+-- A report's query (one per sheet section, TableName names it).
+CREATE TABLE SYReportSelects (
+    ReportID text NOT NULL,
+    TableName text NOT NULL,
+    SQLStmt text,
+    HostFieldName text,
+    Sheet integer NOT NULL DEFAULT 0,
+    GlobalSett boolean NOT NULL DEFAULT false,
+    BLeft boolean NOT NULL DEFAULT false,
+    BTop boolean NOT NULL DEFAULT false,
+    BBottom boolean NOT NULL DEFAULT false,
+    BRight boolean NOT NULL DEFAULT false,
+    ForeColor text,
+    ForeColorAlt text,
+    Font text,
+    FontSize integer NOT NULL DEFAULT 0,
+    BGColor text,
+    BGColorAlt text,
+    SheetName text,
+    MainObject text,
+    OrderBy integer NOT NULL DEFAULT 0,
+    Dynamic boolean NOT NULL DEFAULT false,
+    DynamicStartPos text,
+    Description text,
+    BLeftWeight text,
+    BTopWeight text,
+    BBottomWeight text,
+    BRightWeight text,
+    BLeftLineStyle text,
+    BTopLineStyle text,
+    BBottomLineStyle text,
+    BRightLineStyle text,
+    TextQuantifier text,
+    NoUsed boolean NOT NULL DEFAULT false,
+    ConditionWhere text,
+    ConditionReplace text,
+    PRIMARY KEY (ReportID, TableName)
+);
+
+-- A report's parameter field.
+CREATE TABLE SYReportFields (
+    ReportID text NOT NULL,
+    FieldID text NOT NULL,
+    Caption text,
+    FieldType text,
+    RowSQL text,
+    AllowEmpty boolean NOT NULL DEFAULT false,
+    EmptyValue text,
+    OrderByClause double precision NOT NULL DEFAULT 0,
+    DefLength double precision NOT NULL DEFAULT 0,
+    DefListHeight double precision NOT NULL DEFAULT 0,
+    SQLFieldToDisp text,
+    SQLFieldToKey text,
+    HostFieldName text,
+    DefaultValue text,
+    Height integer NOT NULL DEFAULT 0,
+    NoUsed boolean NOT NULL DEFAULT false,
+    Description text,
+    Autopostback boolean NOT NULL DEFAULT false,
+    PRIMARY KEY (ReportID, FieldID)
+);
+
+-- A report's export map: one per field of a select (GalroZaReportSettings.getExMapsByName finds
+-- it by report, table and field; dtSYExMaps has no DB_GetByID).
+CREATE TABLE SYExMaps (
+    ReportID text NOT NULL,
+    TableName text NOT NULL,
+    Type text,
+    FieldName text NOT NULL,
+    PRIMARY KEY (ReportID, TableName, FieldName)
+);
+
+CREATE TABLE SYPrintouts (
+    RptName text PRIMARY KEY,
+    RptTable text,
+    RptSQL text,
+    RptWhere text,
+    RptOrderBy text,
+    RptGroupBy text,
+    ExtendedWhere boolean NOT NULL DEFAULT false,
+    Remarks text,
+    VisibilityFlags text
+);
+
+-- An item's additional printouts: DB_GetByItemKey (procedure SYAddPrintOuts_GetByID) gives them
+-- as an array and DB_GetCountByID counts them, so an item has several, one per printout name.
+CREATE TABLE SYAddPrintOuts (
+    ItemKey text NOT NULL,
+    PrintOutName text NOT NULL,
+    ButtonCaption text,
+    PRIMARY KEY (ItemKey, PrintOutName)
+);
+
+-- A chart placed by VisionEPPlusWorkSheet.AddCharts under the select (ReportID, TableName).
+CREATE TABLE SYS_ReportCharts (
+    ReportChartID text PRIMARY KEY,
+    ReportID text,
+    TableName text,
+    Title text,
+    Type text,
+    PositionRow text,
+    PositionRowOffset integer NOT NULL DEFAULT 0,
+    PositionCol text,
+    PositionColOffset integer NOT NULL DEFAULT 0,
+    Width integer NOT NULL DEFAULT 0,
+    Height integer NOT NULL DEFAULT 0,
+    BgStyle text,
+    BgColor text,
+    StaticCategories boolean NOT NULL DEFAULT false,
+    CategoriesAddress text,
+    CategoriesEx text,
+    CREDATE timestamp,
+    CREUSER text,
+    UPDDATE timestamp,
+    UPDUSER text
+);
+
+-- A chart's series; LP is its place in the chart.
+CREATE TABLE SYS_ReportChartSeries (
+    ReportChartSeriesID text PRIMARY KEY,
+    ReportChartID text,
+    TableName text,
+    ReportID text,
+    LP integer NOT NULL DEFAULT 0,
+    SeriesName text,
+    FieldName text,
+    FirstHeader boolean NOT NULL DEFAULT false,
+    CREDATE timestamp,
+    CREUSER text,
+    UPDDATE timestamp,
+    UPDUSER text
+);
+
+-- The visible reports of the group whose name or caption holds Filtr (all when it is empty).
+CREATE OR REPLACE FUNCTION "SYReports_GetByReportGroupID"(ReportGroupID text, Filtr text DEFAULT NULL)
+RETURNS SETOF SYReports LANGUAGE sql STABLE AS $$
+    SELECT r.* FROM SYReports r
+    WHERE r.ReportGroupID = $1
+      AND (COALESCE($2, '') = '' OR concat_ws(' ', r.ReportName, r.ReportCaption) ILIKE '%' || $2 || '%')
+    ORDER BY r.OrderByClause, r.ReportID
+$$;
+
+CREATE OR REPLACE FUNCTION "SYReports_GetByReportGroupIDToUse"(ReportGroupID text)
+RETURNS SETOF SYReports LANGUAGE sql STABLE AS $$
+    SELECT r.* FROM SYReports r WHERE r.ReportGroupID = $1 AND r.IsVisible ORDER BY r.OrderByClause, r.ReportID
+$$;
+
+-- The group ReportGroupId (every group when it is empty) when its name holds Filtr (or Filtr is
+-- empty).
+CREATE OR REPLACE FUNCTION "SYReportGroup_GetGroupsByID"(ReportGroupId text, Filtr text DEFAULT NULL)
+RETURNS SETOF SYReportGroup LANGUAGE sql STABLE AS $$
+    SELECT g.* FROM SYReportGroup g
+    WHERE (COALESCE($1, '') = '' OR g.ReportGroupId = $1)
+      AND (COALESCE($2, '') = '' OR g.ReportGroupName ILIKE '%' || $2 || '%')
+    ORDER BY g.OrderByClause, g.ReportGroupId
+$$;
+
+-- ReportID becomes the default report of group ReportGroupId.
+CREATE OR REPLACE FUNCTION "SYReportGroup_SetDefaultReport"(ReportGroupId text, ReportID text)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE SYReportGroup SET DefaultReport = $2 WHERE ReportGroupId = $1
+$$;
+
+-- One row: the default report of the group that report ReportID belongs to (NULL when there is
+-- none).
+CREATE OR REPLACE FUNCTION "SYReportGroup_GetDefaultReport"(ReportID text)
+RETURNS TABLE (DefaultReport text) LANGUAGE sql STABLE AS $$
+    SELECT (SELECT g.DefaultReport FROM SYReportGroup g JOIN SYReports r ON r.ReportGroupID = g.ReportGroupId
+            WHERE r.ReportID = $1)
+$$;
+
+CREATE OR REPLACE FUNCTION "SYReportSelects_GetByIDToUse"(ReportID text, TableName text)
+RETURNS SETOF SYReportSelects LANGUAGE sql STABLE AS $$
+    SELECT s.* FROM SYReportSelects s WHERE s.ReportID = $1 AND s.TableName = $2 AND NOT s.NoUsed
+$$;
+
+CREATE OR REPLACE FUNCTION "SYReportSelects_GetByReportIDToUse"(ReportID text)
+RETURNS SETOF SYReportSelects LANGUAGE sql STABLE AS $$
+    SELECT s.* FROM SYReportSelects s WHERE s.ReportID = $1 AND NOT s.NoUsed ORDER BY s.OrderBy, s.TableName
+$$;
+
+CREATE OR REPLACE FUNCTION "SYReportFields_GetByReportIDToUse"(ReportID text)
+RETURNS SETOF SYReportFields LANGUAGE sql STABLE AS $$
+    SELECT f.* FROM SYReportFields f WHERE f.ReportID = $1 AND NOT f.NoUsed ORDER BY f.OrderByClause, f.FieldID
+$$;
+
+-- The report's export maps, but those of a select that is not used.
+CREATE OR REPLACE FUNCTION "SYExMaps_GetByReportIDToUse"(ReportID text)
+RETURNS SETOF SYExMaps LANGUAGE sql STABLE AS $$
+    SELECT m.* FROM SYExMaps m
+    LEFT JOIN SYReportSelects s ON s.ReportID = m.ReportID AND s.TableName = m.TableName
+    WHERE m.ReportID = $1 AND NOT COALESCE(s.NoUsed, false)
+    ORDER BY m.TableName, m.FieldName
+$$;
+
+CREATE OR REPLACE FUNCTION "SYPrintouts_GetByReportName"(RptName text)
+RETURNS SETOF SYPrintouts LANGUAGE sql STABLE AS $$
+    SELECT p.* FROM SYPrintouts p WHERE p.RptName = $1
+$$;
+
+-- dtSYAddPrintOuts.DB_GetCountByID: the number of the item's printouts. (Its caller runs it with
+-- SqlHelper.ExecuteScalar on SQL Server, not through this service.)
+CREATE OR REPLACE FUNCTION "SYAddPrintOuts_GetCountByID"(ItemKey text)
+RETURNS integer LANGUAGE sql STABLE AS $$
+    SELECT count(*)::integer FROM SYAddPrintOuts p WHERE p.ItemKey = $1
+$$;
+
+-- The charts of a select, in the order they were made.
+CREATE OR REPLACE FUNCTION "SYS_ReportCharts_GetByReportTable"(ReportID text, TableName text)
+RETURNS SETOF SYS_ReportCharts LANGUAGE sql STABLE AS $$
+    SELECT c.* FROM SYS_ReportCharts c WHERE c.ReportID = $1 AND c.TableName = $2
+    ORDER BY c.CREDATE NULLS LAST, c.ReportChartID
+$$;
+
+-- A chart's series by LP.
+CREATE OR REPLACE FUNCTION "SYS_ReportChartSeries_GetByReportChartID"(ReportChartID text)
+RETURNS SETOF SYS_ReportChartSeries LANGUAGE sql STABLE AS $$
+    SELECT s.* FROM SYS_ReportChartSeries s WHERE s.ReportChartID = $1 ORDER BY s.LP, s.ReportChartSeriesID
+$$;
+
+-- =============================================================================================
+-- Files (the file controls, PdfSign): dtSYFiles. FileID is the numeric key; FileID2 the key that
+-- the controls and DB_Update2 use (the product writes it as an upper-case GUID).
+
+CREATE TABLE SYFiles (
+    FileID serial PRIMARY KEY,
+    FileName text,
+    FileSize integer NOT NULL DEFAULT 0,
+    img bytea,
+    TableName text,
+    ID text,
+    Alt text,
+    FilePath text,
+    FileID2 text NOT NULL UNIQUE DEFAULT upper(gen_random_uuid()::text),
+    CreateDate timestamp DEFAULT LOCALTIMESTAMP,
+    Description text,
+    CREUSER text,
+    FileContentType text,
+    ImgWidth integer NOT NULL DEFAULT 0,
+    ImgHeight integer NOT NULL DEFAULT 0,
+    UPDDATE timestamp,
+    UPDUSER text,
+    OrgFileID text,
+    IsPublic boolean NOT NULL DEFAULT false,
+    IsSignature boolean NOT NULL DEFAULT false,
+    SignatureName text,
+    IsSignatureVeryfity boolean NOT NULL DEFAULT false,
+    FileBigID text,
+    FileSmallID text,
+    HyperLink text,
+    RSTATUS integer NOT NULL DEFAULT 0,
+    SourceCode text,
+    Description2 text,
+    SourceCode2 text
+);
+
+-- dtSYFiles.DB_Update2: inserts the file (FileID2 empty: a new upper-case GUID) or updates the
+-- one of that FileID2. Img, and the seven columns that only the longer overload sends, keep their
+-- stored value when they are not sent or are null (SqlClient does not send a parameter whose value
+-- is null); CreateDate is the time of the insert. FileID is taken and not used: the numeric key
+-- stays the table's own.
+CREATE OR REPLACE FUNCTION "SYFiles_Update2"(INOUT FileID2 text, FileName text DEFAULT NULL,
+    FileSize integer DEFAULT 0, FileContentType text DEFAULT NULL, Img bytea DEFAULT NULL,
+    TableName text DEFAULT NULL, ID text DEFAULT NULL, Alt text DEFAULT NULL,
+    Description text DEFAULT NULL, FilePath text DEFAULT NULL, FileID integer DEFAULT 0,
+    CREUSER text DEFAULT NULL, ImgWidth integer DEFAULT 0, ImgHeight integer DEFAULT 0,
+    UPDDATE timestamp DEFAULT NULL, UPDUSER text DEFAULT NULL, OrgFileID text DEFAULT NULL,
+    IsPublic boolean DEFAULT false, IsSignature boolean DEFAULT false, SignatureName text DEFAULT NULL,
+    IsSignatureVeryfity boolean DEFAULT false, FileBigID text DEFAULT NULL, FileSmallID text DEFAULT NULL,
+    HyperLink text DEFAULT NULL, RSTATUS integer DEFAULT NULL, SourceCode text DEFAULT NULL,
+    Description2 text DEFAULT NULL, SourceCode2 text DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF COALESCE(FileID2, '') = '' THEN
+        FileID2 := upper(gen_random_uuid()::text);
+    END IF;
+    INSERT INTO SYFiles AS f (FileID2, FileName, FileSize, FileContentType, img, TableName, ID, Alt, Description,
+            FilePath, CREUSER, ImgWidth, ImgHeight, UPDDATE, UPDUSER, OrgFileID, IsPublic, IsSignature,
+            SignatureName, IsSignatureVeryfity, FileBigID, FileSmallID, HyperLink, RSTATUS, SourceCode,
+            Description2, SourceCode2)
+        VALUES (FileID2, FileName, COALESCE(FileSize, 0), FileContentType, Img, TableName, ID, Alt, Description,
+            FilePath, CREUSER, COALESCE(ImgWidth, 0), COALESCE(ImgHeight, 0), UPDDATE, UPDUSER, OrgFileID,
+            COALESCE(IsPublic, false), COALESCE(IsSignature, false), SignatureName, COALESCE(IsSignatureVeryfity, false),
+            FileBigID, FileSmallID, HyperLink, COALESCE(RSTATUS, 0), SourceCode, Description2, SourceCode2)
+    ON CONFLICT ON CONSTRAINT syfiles_fileid2_key DO UPDATE SET FileName = EXCLUDED.FileName, FileSize = EXCLUDED.FileSize,
+        FileContentType = EXCLUDED.FileContentType, img = COALESCE(Img, f.img), TableName = EXCLUDED.TableName,
+        ID = EXCLUDED.ID, Alt = EXCLUDED.Alt, Description = EXCLUDED.Description, FilePath = EXCLUDED.FilePath,
+        CREUSER = EXCLUDED.CREUSER, ImgWidth = EXCLUDED.ImgWidth, ImgHeight = EXCLUDED.ImgHeight,
+        UPDDATE = EXCLUDED.UPDDATE, UPDUSER = EXCLUDED.UPDUSER, OrgFileID = EXCLUDED.OrgFileID,
+        IsPublic = EXCLUDED.IsPublic, IsSignature = EXCLUDED.IsSignature, SignatureName = EXCLUDED.SignatureName,
+        IsSignatureVeryfity = EXCLUDED.IsSignatureVeryfity, FileBigID = COALESCE(FileBigID, f.FileBigID),
+        FileSmallID = COALESCE(FileSmallID, f.FileSmallID), HyperLink = COALESCE(HyperLink, f.HyperLink),
+        RSTATUS = COALESCE(RSTATUS, f.RSTATUS), SourceCode = COALESCE(SourceCode, f.SourceCode),
+        Description2 = COALESCE(Description2, f.Description2), SourceCode2 = COALESCE(SourceCode2, f.SourceCode2);
+END $$;
+
+CREATE OR REPLACE FUNCTION "SYFiles_GetByID2"(FileID2 text)
+RETURNS SETOF SYFiles LANGUAGE sql STABLE AS $$
+    SELECT f.* FROM SYFiles f WHERE f.FileID2 = $1
+$$;
+
+-- The file's row with a null img (every column is there: the DataRow constructor reads img).
+CREATE OR REPLACE FUNCTION "SYFiles_GetByID2WithoutData"(FileID2 text)
+RETURNS SETOF SYFiles LANGUAGE plpgsql STABLE AS $$
+DECLARE
+    f SYFiles;
+BEGIN
+    FOR f IN SELECT * FROM SYFiles s WHERE s.FileID2 = $1 LOOP
+        f.img := NULL;
+        RETURN NEXT f;
+    END LOOP;
+END $$;
+
+-- =============================================================================================
+-- Signing (PdfSign): dtSYS_Certyficate. StoreType is a PdfSign.eCertificateStore name (pfxFile:
+-- CAName is the PFX file's path and pwd its password).
+
+CREATE TABLE SYS_Certyficate (
+    CertyficateID text PRIMARY KEY,
+    IsActive boolean NOT NULL DEFAULT true,
+    UserID text,
+    DateFrom timestamp,
+    DateTo timestamp,
+    StoreType text,
+    CAName text,
+    pwd text,
+    SignReason text,
+    SignContactInfo text,
+    SignLocation text,
+    SignCaption text,
+    SignText text,
+    IsSql boolean NOT NULL DEFAULT false,
+    PublicKey text,
+    SignTop integer NOT NULL DEFAULT 0,
+    SignLeft integer NOT NULL DEFAULT 0,
+    SignHeight integer NOT NULL DEFAULT 0,
+    SignWidth integer NOT NULL DEFAULT 0,
+    SignFontSize integer NOT NULL DEFAULT 0,
+    SignFontName text,
+    SignFontColor text,
+    CREUSER text,
+    CREDATE timestamp,
+    UPDUSER text,
+    UPDDATE timestamp,
+    CertFileID text
+);
+
+-- =============================================================================================
+-- Errors: dtSYS_Errors.DB_Add and dtSYReports.DB_ErrorAdd (procedure VS_Errors_Add).
+
+CREATE TABLE VS_Errors (
+    ErrorID serial PRIMARY KEY,
+    Title text,
+    ErrSource text,
+    ErrMessage text,
+    FormID text,
+    UserID text,
+    DepID text,
+    QS text,
+    CREDATE timestamp NOT NULL DEFAULT LOCALTIMESTAMP
+);
+
+CREATE OR REPLACE FUNCTION "VS_Errors_Add"(Title text, ErrSource text, ErrMessage text, FormID text DEFAULT NULL,
+    UserID text DEFAULT NULL, DepID text DEFAULT NULL, QS text DEFAULT NULL)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO VS_Errors (Title, ErrSource, ErrMessage, FormID, UserID, DepID, QS) VALUES ($1, $2, $3, $4, $5, $6, $7)
+$$;
+
+-- =============================================================================================
+-- Add-ins (AddinManager): dtVS_Addins (the DLL: Path, relative to the caller's
+-- ServerAbsolutePath unless it has a drive letter, and AddinName, the class), dtVS_AddinsMethod
+-- (a method of it that may be called; Params names its parameters in the order of the command's
+-- arguments), dtVS_AddinsReturn (a call's serialized result under its TranID). An add-in or
+-- method that is not IsActive counts as not registered.
+
+CREATE TABLE VS_Addins (
+    ID text PRIMARY KEY,
+    IsActive boolean NOT NULL DEFAULT true,
+    AddinName text,
+    Path text,
+    CREDATE timestamp,
+    CREUSER text,
+    UPDDATE timestamp,
+    UPDUSER text
+);
+
+CREATE TABLE VS_AddinsMethod (
+    AddinID text NOT NULL,
+    Method text NOT NULL,
+    Params text,
+    Description text,
+    IsActive boolean NOT NULL DEFAULT true,
+    CREDATE timestamp,
+    CREUSER text,
+    UPDDATE timestamp,
+    UPDUSER text,
+    PRIMARY KEY (AddinID, Method)
+);
+
+CREATE TABLE VS_AddinsReturn (
+    TranID text PRIMARY KEY,
+    AddinID text,
+    Method text,
+    Params text,
+    ReturnValue text,
+    CREDATE timestamp,
+    CREUSER text,
+    UPDDATE timestamp,
+    UPDUSER text
+);
+
+CREATE OR REPLACE FUNCTION "VS_Addins_GetByID"(ID text)
+RETURNS SETOF VS_Addins LANGUAGE sql STABLE AS $$
+    SELECT a.* FROM VS_Addins a WHERE a.ID = $1 AND a.IsActive
+$$;
+
+CREATE OR REPLACE FUNCTION "VS_AddinsMethod_GetByID"(AddinID text, Method text)
+RETURNS SETOF VS_AddinsMethod LANGUAGE sql STABLE AS $$
+    SELECT m.* FROM VS_AddinsMethod m WHERE m.AddinID = $1 AND m.Method = $2 AND m.IsActive
+$$;
+
+-- The result of call TranID (empty: a new GUID), stored or replaced; a replaced one keeps its
+-- CREDATE and CREUSER. CREDATE defaults to now.
+CREATE OR REPLACE FUNCTION "VS_AddinsReturn_Update"(INOUT TranID text, AddinID text, Method text, Params text,
+    ReturnValue text, CREDATE timestamp DEFAULT NULL, CREUSER text DEFAULT NULL, UPDDATE timestamp DEFAULT NULL,
+    UPDUSER text DEFAULT NULL)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF COALESCE(TranID, '') = '' THEN
+        TranID := gen_random_uuid()::text;
+    END IF;
+    INSERT INTO VS_AddinsReturn AS r (TranID, AddinID, Method, Params, ReturnValue, CREDATE, CREUSER, UPDDATE, UPDUSER)
+        VALUES (TranID, AddinID, Method, Params, ReturnValue, COALESCE(CREDATE, LOCALTIMESTAMP), CREUSER, UPDDATE, UPDUSER)
+    ON CONFLICT ON CONSTRAINT vs_addinsreturn_pkey DO UPDATE SET AddinID = EXCLUDED.AddinID, Method = EXCLUDED.Method, Params = EXCLUDED.Params,
+        ReturnValue = EXCLUDED.ReturnValue, UPDDATE = COALESCE(EXCLUDED.UPDDATE, LOCALTIMESTAMP), UPDUSER = EXCLUDED.UPDUSER;
+END $$;
