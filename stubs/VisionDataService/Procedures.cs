@@ -293,11 +293,11 @@ namespace VisionDataService
         }
 
         /// <summary>
-        /// A parameter of the PostgreSQL type vType. The client sends every value as text (the
-        /// DataSet columns are untyped, so .NET wrote them with ToString in its culture), or DBNull;
-        /// the text is read back into the type's .NET value, in this culture first and then the
-        /// invariant one. A type not handled here goes as text of unknown type for PostgreSQL to
-        /// cast.
+        /// A parameter of the PostgreSQL type vType. The client sends a string as text and any
+        /// other value typed (DataReader gives each column the type of its value), or DBNull; a
+        /// typed value goes as it is, text is read back into the type's .NET value, in this
+        /// culture first and then the invariant one. A type not handled here goes as text of
+        /// unknown type for PostgreSQL to cast.
         /// </summary>
         private static NpgsqlParameter MakeParam(string vName, object vValue, string vType)
         {

@@ -333,6 +333,7 @@ namespace Bramero.Base.Data
                         // one-character prefix, or its first letter is lost. Two parameters with
                         // the same name make Columns.Add throw DuplicateNameException.
                         dataColumn.ColumnName = parms[i].ParameterName.Substring(1);
+                        if (parms[i].Value != null && parms[i].Value != DBNull.Value) dataColumn.DataType = parms[i].Value.GetType();
                         newDataTable.Columns.Add(dataColumn);
                     }
 
@@ -419,6 +420,7 @@ namespace Bramero.Base.Data
                     for (int i = 0; i < parms.Length; i++) { //all parms are sql params
                         var dataColumn = new DataColumn();
                         dataColumn.ColumnName = parms[i].ParameterName.Substring(1);
+                        if (parms[i].Value != null && parms[i].Value != DBNull.Value) dataColumn.DataType = parms[i].Value.GetType();
                         newDataTable.Columns.Add(dataColumn);
                     }
 
@@ -498,6 +500,7 @@ namespace Bramero.Base.Data
                     for (int i = 0; i < parms.Length; i++) { //all parms are sql params
                         var dataColumn = new DataColumn();
                         dataColumn.ColumnName = parms[i].ParameterName.Substring(1);
+                        if (parms[i].Value != null && parms[i].Value != DBNull.Value) dataColumn.DataType = parms[i].Value.GetType();
                         newDataTable.Columns.Add(dataColumn);
                     }
 
@@ -594,6 +597,7 @@ namespace Bramero.Base.Data
                         {
                             ColumnName = parms[i].ParameterName.Substring(1)
                         };
+                        if (parms[i].Value != null && parms[i].Value != DBNull.Value) dataColumn.DataType = parms[i].Value.GetType();
                         newDataTable.Columns.Add(dataColumn);
                     }
 
