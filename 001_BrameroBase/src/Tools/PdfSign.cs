@@ -283,6 +283,7 @@ namespace Bramero.Base.Tools
             // Create a reference to be signed.
             System.Security.Cryptography.Xml.Reference reference = new System.Security.Cryptography.Xml.Reference();
             reference.Uri = "";
+            reference.AddTransform(new System.Security.Cryptography.Xml.XmlDsigEnvelopedSignatureTransform());
 
             // Add the reference to the SignedXml object.
             signedXml.AddReference(reference);
