@@ -793,18 +793,13 @@ RETURNS SETOF SYReportFields LANGUAGE sql STABLE AS $$
     SELECT f.* FROM SYReportFields f WHERE f.ReportID = $1 AND NOT f.NoUsed ORDER BY f.OrderByClause, f.FieldID
 $$;
 
--- The report's export maps, but those of a select that is not used.
+-- The report's export maps, except those of a select marked NoUsed.
 CREATE OR REPLACE FUNCTION "SYExMaps_GetByReportIDToUse"(ReportID text)
 RETURNS SETOF SYExMaps LANGUAGE sql STABLE AS $$
     SELECT m.* FROM SYExMaps m
     LEFT JOIN SYReportSelects s ON s.ReportID = m.ReportID AND s.TableName = m.TableName
     WHERE m.ReportID = $1 AND NOT COALESCE(s.NoUsed, false)
     ORDER BY m.TableName, m.FieldName
-$$;
-
-CREATE OR REPLACE FUNCTION "SYPrintouts_GetByReportName"(RptName text)
-RETURNS SETOF SYPrintouts LANGUAGE sql STABLE AS $$
-    SELECT p.* FROM SYPrintouts p WHERE p.RptName = $1
 $$;
 
 -- dtSYAddPrintOuts.DB_GetCountByID: the number of the item's printouts. (Its caller runs it with
