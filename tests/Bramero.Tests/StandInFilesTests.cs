@@ -1,11 +1,9 @@
 using System;
-using System.Collections.Specialized;
 using System.Data.SqlClient;
 using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Reflection;
 using System.Text;
 using System.Web.UI;
 using Bramero.Base.Controls;
@@ -77,14 +75,8 @@ namespace Bramero.Tests
                 using (Bitmap vBitmap = new Bitmap(200, 100))
                     vBitmap.Save(vPng, ImageFormat.Png);
                 string vID = Save(Guid.NewGuid() + ".png", vPng.ToArray(), "image/png", 200, 100).F_FileID2;
-                WebForm.Run(p =>
-                {
-                    // The crop controls read the posted file id from Request.Form.
-                    NameValueCollection vForm = p.Request.Form;
-                    typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(vForm, false);
-                    vForm["c_h"] = vID;
-                    p.Form1.Controls.Add(vCrop());
-                }, new NameValueCollection { { "__EVENTTARGET", "c" }, { "__EVENTARGUMENT", "0$0$50$50$50$50" } });
+                // The crop controls read the posted file id from Request.Form.
+                WebForm.Post(p => p.Form1.Controls.Add(vCrop()), "", "c_h", vID, "__EVENTTARGET", "c", "__EVENTARGUMENT", "0$0$50$50$50$50");
                 dtSYFiles vSmall = dtSYFiles.DB_GetByID2(vID);
                 dtSYFiles vBig = dtSYFiles.DB_GetByID2(vSmall.F_FileBigID);
                 Assert.Equal("100x100 100x100 " + vID + " 200x100 50x50", vSmall.F_ImgWidth + "x" + vSmall.F_ImgHeight + " " + vSize(vSmall.F_img) + " "
