@@ -24,7 +24,7 @@
 
     protected void save_Click(object sender, EventArgs e)
     {
-        result.Text = "Zapisano: " + name.GalroZaValue + ", " + list.SelectedValue + ", " + date.GalroZaValue;
+        result.Text = "Zapisano: " + name.GalroZaValue + ", " + list.SelectedValue + ", " + date.GalroZaValue + ", " + note.v4Value + ", " + agree.v4Value;
     }
 </script>
 <html>
@@ -38,6 +38,8 @@
         <p>Imię: <gz:GalroZaTextBox ID="name" runat="server" GalroZaRequire="true" /></p>
         <p>Miasto: <gz:GalroZaDropDownList ID="list" runat="server" /></p>
         <p>Data: <gz:GalroZaDateEditStd ID="date" runat="server" /></p>
+        <p>Uwagi (v4): <v4:v4TextBox ID="note" runat="server" /></p>
+        <p>Zgoda (v4): <v4:v4CheckBox ID="agree" runat="server" /></p>
         <p><gz:GalroZaButton ID="save" runat="server" Text="Zapisz" OnClick="save_Click" /></p>
         <p><v4:v4Label ID="result" runat="server" /></p>
         <gz:GalroZaGridGV2 ID="grid" runat="server" />
