@@ -142,7 +142,7 @@ namespace Bramero.Base.Controls
 
         protected override void OnPreRender(EventArgs e)
         {
-            ConfigureStyle();
+            Page.PreRenderComplete += (s, a) => ConfigureStyle();
             try { Page.Header.Controls.Add(liStyle); }
             catch (Exception) { Controls.Add(liStyle); }
             base.OnPreRender(e);

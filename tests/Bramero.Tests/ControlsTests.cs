@@ -1,0 +1,195 @@
+using System;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Reflection;
+using System.IO;
+using System.Text.RegularExpressions;
+using System.Web;
+using System.Web.Handlers;
+using System.Web.Hosting;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using Bramero.Base.Controls;
+using Bramero.Base.Controls.Support;
+using Xunit;
+
+namespace Bramero.Tests
+{
+    public class ControlsTests
+    {
+        /// <summary>
+        /// Post data of a form sent back from the page of vHtml: its view state and event
+        /// validation fields, then the given name, value pairs.
+        /// </summary>
+        private static NameValueCollection Post(string vHtml, params string[] vPairs)
+        {
+            NameValueCollection vPost = new NameValueCollection();
+            foreach (Match m in Regex.Matches(vHtml, "name=\"(__VIEWSTATE|__EVENTVALIDATION)\" id=\"\\w+\" value=\"([^\"]*)\""))
+                vPost.Add(m.Groups[1].Value, m.Groups[2].Value);
+            for (int i = 0; i < vPairs.Length; i += 2)
+                vPost.Add(vPairs[i], vPairs[i + 1]);
+            return vPost;
+        }
+
+        /// <summary>
+        /// WebForm.Run whose post data is also the request's form, as in a browser's post: some
+        /// controls read their fields from Request.Form.
+        /// </summary>
+        private static string Run(Action<WebForm> vBuild, NameValueCollection vPost = null)
+        {
+            return WebForm.Run(p =>
+            {
+                if (vPost != null)
+                {
+                    typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Request.Form, false);
+                    p.Request.Form.Add(vPost);
+                }
+                vBuild(p);
+            }, vPost);
+        }
+
+        /// <summary>The file that the page's address WebResource.axd?... serves.</summary>
+        private static string Resource(string vUrl)
+        {
+            StringWriter vOut = new StringWriter();
+            HttpContext vContext = new HttpContext(new SimpleWorkerRequest("WebResource.axd", vUrl.Substring(16).Replace("&amp;", "&"), vOut));
+            ((IHttpHandler)new AssemblyResourceLoader()).ProcessRequest(vContext);
+            vContext.Response.Flush();
+            return vOut.ToString();
+        }
+
+        [Fact]
+        public void LookAndFeelWritesSchemaStyleAndButtonScriptForControlsOnThePage()
+        {
+            string vHtml = Run(p =>
+            {
+                p.Form1.Controls.Add(new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1", GalroZaStyle = GalroZaStyleSchema.VisionNavy });
+                p.Form1.Controls.Add(new GalroZaButton { ID = "b1", Text = "OK" });
+            });
+            string vHead = vHtml.Substring(0, vHtml.IndexOf("</head>"));
+            Assert.Contains("<style type=\"text/css\" >", vHead);
+            Assert.Contains(".loading {color:", vHead);
+            Assert.Contains("function over(obj) {}", vHtml);
+            // The button took the VisionNavy schema from the page: it gets no hover handlers.
+            Assert.Contains("class=\"btn\"", vHtml);
+            Assert.DoesNotContain("onmousemove", vHtml);
+
+            vHtml = Run(p =>
+            {
+                p.Form1.Controls.Add(new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1", GalroZaStyle = GalroZaStyleSchema.OfficeBlue });
+                p.Form1.Controls.Add(new GalroZaButton { ID = "b1", Text = "OK" });
+            });
+            Assert.Contains("function over(obj) {galrozaBtnLook(obj, \"#6787B8\"", vHtml);
+            Assert.Contains("onmousemove=\"over(this);\"", vHtml);
+        }
+
+        [Fact]
+        public void TextInputsRenderTakeBackTheirPostedValuesAndValidate()
+        {
+            GalroZaTextBox vText = null;
+            GalroZaTextMulti vMulti = null;
+            GalroZaNumericBox vNumeric = null;
+            GalroZaMaskBox vMask = null;
+            GalroZaTextBoxPopup vPopup = null;
+            GalroZaHiddenField vHidden = null;
+            GalroZaSpinBox vSpin = null;
+            GalroZaHTMLEditor vEditor = null;
+            GalroZaWord vWord = null;
+            string vInvalid = null;
+            Action<WebForm> vBuild = p =>
+            {
+                // The AJAX controls register their scripts through the page's ScriptManager.
+                p.Form1.Controls.Add(new teltaVik.Controls.eVToolkitScriptManager { ID = "sm" });
+                vText = new GalroZaTextBox { ID = "t1", GalroZaValue = "a", GalroZaRequire = true, GalroZaACEnable = true, GalroZaACServicePath = "TABLE_V2" };
+                vMulti = new GalroZaTextMulti { ID = "t2", GalroZaValue = "1", GalroZaValidateReq = "\\d+" };
+                vNumeric = new GalroZaNumericBox { ID = "t3", GalroZaFormat = "000", GalroZaValue = 5 };
+                vMask = new GalroZaMaskBox { ID = "t4", GalroZaValue = "11-111", GalroZaValidateReq = "99-999;Number", GalroZaRequire = true };
+                vPopup = new GalroZaTextBoxPopup { ID = "t5", GalroZaValue = "c", GalroZaOnClick = "pop();", GalroZaValidateReq = "[a-z]+", GalroZaRequire = true };
+                vHidden = new GalroZaHiddenField { ID = "t6", GalroZaValue = "d" };
+                vSpin = new GalroZaSpinBox { ID = "t7", GalroZaValue = 3 };
+                vEditor = new GalroZaHTMLEditor { ID = "t9", GalroZaValue = "<p>e</p>" };
+                vWord = new GalroZaWord { ID = "t10", Value = "<p>f</p>" };
+                foreach (Control c in new Control[] { vText, vMulti, vNumeric, vMask, vPopup, vHidden, vSpin, new GalroZaSQLEditor { ID = "t8" }, vEditor, vWord })
+                    p.Form1.Controls.Add(c);
+                // The controls make their validators while the page prerenders.
+                p.PreRenderComplete += (s, e) =>
+                {
+                    p.Validate();
+                    vInvalid = string.Join(",", p.Validators.Cast<BaseValidator>().Where(v => !v.IsValid).Select(v => v.ID));
+                };
+            };
+            string vHtml = Run(vBuild);
+            Assert.Contains("<input class=\"txt\" type=\"text\" value=\"a\" name=\"t1\"", vHtml);
+            Assert.Contains("$('#t1').autocomplete(", vHtml);
+            Assert.Matches("<textarea class=\"txt\"[^>]* name=\"t2\"[^>]*>\\s*1</textarea>", vHtml);
+            Assert.Matches("value=\"005\" name=\"t3\"[^>]* type=\"numeric\"", vHtml);
+            Assert.Contains("value=\"11-111\" name=\"t4\"", vHtml);
+            Assert.Matches("value=\"c\" name=\"t5\"[^<]*</td><td[^>]*><img alt=\"\" src=\"WebResource.axd[^\"]*\" onclick=\"pop\\(\\);\"", vHtml);
+            Assert.Contains("<input type=\"hidden\" id=\"t6\" name=\"t6\" value=\"d\" />", vHtml);
+            Assert.Contains("value=\"3\" name=\"t7\"", vHtml);
+            Assert.Contains("<div id=\"divsql\"", vHtml);
+            Assert.Contains("var language = 'sql';", vHtml.Substring(0, vHtml.IndexOf("</head>")));
+            Assert.Matches("<textarea name=\"t9\" id=\"t9\">\\s*&lt;p&gt;e&lt;/p&gt;</textarea>", vHtml);
+            Assert.Matches("<textarea id=\"t10\" name=\"t10\">\\s*&lt;p&gt;f&lt;/p&gt;</textarea>", vHtml);
+            Assert.Contains("function FCKeditor_OnComplete(editorInstance)", vHtml);
+            Assert.Equal("", vInvalid);
+
+            Run(vBuild, Post(vHtml, "t1", "", "t2", "abc", "t3", "12", "t4", "12-345", "t5", "xyz", "t6", "h", "t7", "7", "t9", "<b>x</b>", "t10", "<i>w</i>"));
+            Assert.Null(vText.GalroZaValue);
+            Assert.Equal("abc", vMulti.GalroZaValue);
+            Assert.Equal(12.0, vNumeric.GalroZaValue);
+            Assert.Equal("12-345", vMask.GalroZaValue);
+            Assert.Equal("xyz", vPopup.GalroZaValue);
+            Assert.Equal("h", vHidden.GalroZaValue);
+            Assert.Equal(7, vSpin.GalroZaValue);
+            Assert.Equal("<b>x</b>", vEditor.GalroZaValue);
+            Assert.Equal("<i>w</i>", vWord.Value);
+            // The required box posted empty and the multi-line box against its pattern.
+            Assert.Equal("t1_rf,t2_rv", vInvalid);
+        }
+
+        [Fact]
+        public void DateControlsRenderTheirPickersAndTakeBackPostedDates()
+        {
+            GalroZaDateEdit vDate = null;
+            GalroZaDateTimeEdit vDateTime = null;
+            GalroZaDateEditStd vStd = null;
+            GalroZaCalendar vCalendar = null;
+            Action<WebForm> vBuild = p =>
+            {
+                p.Form1.Controls.Add(new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1" });
+                vDate = new GalroZaDateEdit { ID = "d1", GalroZaValue = new DateTime(2024, 5, 10), GalroZaRequire = true };
+                vDateTime = new GalroZaDateTimeEdit { ID = "d2", GalroZaMaskType = eMaskType.DateTime, GalroZaValue = new DateTime(2024, 5, 10, 14, 30, 0) };
+                vStd = new GalroZaDateEditStd { ID = "d3", GalroZaValue = new DateTime(2024, 5, 11) };
+                vCalendar = new GalroZaCalendar { ID = "d5", SelectedDate = new DateTime(2024, 5, 15), VisibleDate = new DateTime(2024, 5, 1) };
+                foreach (Control c in new Control[] { vDate, vDateTime, vStd, new GalroZaDatePicker { ID = "d4" }, vCalendar })
+                    p.Form1.Controls.Add(c);
+            };
+            string vHtml = Run(vBuild);
+            Assert.Contains("value=\"2024-05-10\" name=\"d1\"", vHtml);
+            Assert.Contains("<input type=\"image\" name=\"d1_ib\"", vHtml);
+            Assert.Contains("<input class=\"dtj txt\" type=\"text\" value=\"2024-05-10 14:30\" name=\"d2\"", vHtml);
+            Assert.Contains("$('input.dtj').datetimepicker(", vHtml);
+            Assert.Contains("value=\"2024-05-11\" name=\"d3dt\"", vHtml);
+            // GalroZaDateEditStd's week calendar script, its style sheet and icon are served from the assembly.
+            string vFiles = string.Concat(Regex.Matches(vHtml, "WebResource\\.axd\\?[^\"']*").Cast<Match>().Select(m => Resource(m.Value)));
+            Assert.Contains("function w_displayCalendar(", vFiles);
+            Assert.Contains(".w_calendar {", vFiles);
+            Assert.Contains("PNG", vFiles);
+            Assert.Contains("<input type=\"text\" name=\"d4$d4_d\"", vHtml);
+            Assert.Matches("class=\"GalroZaMon_select\"[^>]*><a href=\"javascript:__doPostBack\\('d5','8901'\\)", vHtml);
+
+            vHtml = Run(vBuild, Post(vHtml, "d1", "2024-06-01", "d2", "2024-06-02 08:15", "d3dt", "2024-06-03", "__EVENTTARGET", "d5", "__EVENTARGUMENT", "8900"));
+            Assert.Equal(new DateTime(2024, 6, 1), vDate.GalroZaValue);
+            Assert.Equal(new DateTime(2024, 6, 2, 8, 15, 0), vDateTime.GalroZaValue);
+            Assert.Equal(new DateTime(2024, 6, 3), vStd.GalroZaValue);
+            Assert.Equal(new DateTime(2024, 5, 14), vCalendar.SelectedDate);
+
+            // GalroZaDatePicker: its button opens the calendar, whose day goes into the text box.
+            vHtml = Run(vBuild, Post(vHtml, "d4$d4_bt", "..."));
+            string vDay = Regex.Match(vHtml, "__doPostBack\\('d4\\$d4_cal','(\\d+)'\\)").Groups[1].Value;
+            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "d4$d4_cal", "__EVENTARGUMENT", vDay));
+            Assert.Contains("value=\"" + new DateTime(2000, 1, 1).AddDays(int.Parse(vDay)).ToString("yyyy-MM-dd") + "\" name=\"d4$d4_d\"", vHtml);
+        }
+    }
+}
