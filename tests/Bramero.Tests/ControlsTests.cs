@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Data;
 using System.Linq;
 using System.Reflection;
 using System.IO;
@@ -190,6 +191,67 @@ namespace Bramero.Tests
             string vDay = Regex.Match(vHtml, "__doPostBack\\('d4\\$d4_cal','(\\d+)'\\)").Groups[1].Value;
             vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "d4$d4_cal", "__EVENTARGUMENT", vDay));
             Assert.Contains("value=\"" + new DateTime(2000, 1, 1).AddDays(int.Parse(vDay)).ToString("yyyy-MM-dd") + "\" name=\"d4$d4_d\"", vHtml);
+        }
+
+        [Fact]
+        public void ListsRenderTheirItemsAndTakeBackThePostedChoice()
+        {
+            GalroZaDropDown vDrop = null;
+            GalroZaDropDownList vList = null;
+            GalroZaDropDownList2 vList2 = null;
+            GalroZaDropDownListAJAX vAjax = null;
+            GalroZaDropDownListX vListX = null;
+            GalroZaDropDownCheck vCheckList = null;
+            GalroZaDropDownMulti vMulti = null;
+            GalroZaCheckBox vCheck = null;
+            DataTable vRows = new DataTable();
+            vRows.Columns.Add("v");
+            vRows.Rows.Add("x");
+            vRows.Rows.Add("y");
+            Action<WebForm> vBuild = p =>
+            {
+                p.Form1.Controls.Add(new teltaVik.Controls.eVToolkitScriptManager { ID = "sm" });
+                vDrop = new GalroZaDropDown { ID = "l1", Width = 200 };
+                vList = new GalroZaDropDownList { ID = "l2" };
+                vList2 = new GalroZaDropDownList2 { ID = "l3", GalroZaRequire = true };
+                vAjax = new GalroZaDropDownListAJAX { ID = "l4" };
+                vListX = new GalroZaDropDownListX { ID = "l5" };
+                vCheckList = new GalroZaDropDownCheck { ID = "l6", GalroZaFormat = "," };
+                vMulti = new GalroZaDropDownMulti { ID = "l7" };
+                vCheck = new GalroZaCheckBox { ID = "l8", GalroZaValue = "false" };
+                foreach (ListControl c in new ListControl[] { vDrop, vList, vAjax, vCheckList })
+                    c.Items.AddRange(new[] { new ListItem("A", "a"), new ListItem("B", "b") });
+                vList2.Items.AddRange(new[] { new ListItem("A", "a"), new ListItem("B", "b") });
+                vListX.GalroZaItems.Add(new ListItem("A", "a"));
+                foreach (Control c in new Control[] { vDrop, vList, vList2, vAjax, vListX, vCheckList, vMulti, vCheck, new GalroZaCheckBoxList { ID = "l9", DataSource = vRows } })
+                    p.Form1.Controls.Add(c);
+            };
+            string vHtml = Run(vBuild);
+            Assert.Contains("value=\"[Please Select]\" name=\"l1$l1tx\"", vHtml);
+            Assert.Contains("<input type=\"text\" name=\"l1$l1hd\"", vHtml);
+            Assert.Matches("<select id=\"l1_ListBox\"[^>]*>\\s*<option selected=\"selected\" value=\"-1\">\\[Please Select\\]</option>\\s*<option value=\"a\">A</option>", vHtml);
+            Assert.Matches("<select class=\"txt\" name=\"l2\" id=\"l2\"[^>]*>\\s*<option value=\"a\">A</option>", vHtml);
+            Assert.Matches("<select class=\"txt\" name=\"l3_d\" id=\"l3_d\"[^>]*>\\s*<option value=\"a\">A</option>", vHtml);
+            Assert.Contains("<input type=\"text\" name=\"l4$TextBox\"", vHtml);
+            Assert.Contains("<li>B</li>", vHtml);
+            Assert.Contains("<input type=\"hidden\" id=\"l5_h\" name=\"l5_h\" />", vHtml);
+            Assert.Contains("document.getElementById('l5_h').value='a';", vHtml);
+            Assert.Matches("<select class=\"chl\" multiple=\"multiple\"[^>]* name=\"l6\"", vHtml);
+            Assert.Contains("<input type=\"hidden\" id=\"l6_vals\" name=\"l6_vals\" />", vHtml);
+            Assert.Contains("<input class=\"txt\" type=\"text\" name=\"l7\"", vHtml);
+            Assert.Contains("<input class=\"txt\" id=\"l8\" type=\"checkbox\" name=\"l8\" style=\"\" />", vHtml);
+            Assert.Contains("<input id=\"l9_Item1_chk\" type=\"checkbox\" name=\"l9$Item1$chk\" />", vHtml);
+
+            vHtml = Run(vBuild, Post(vHtml, "l1$l1tx", "B", "l1$l1hd", "b", "l2", "b", "l3_d", "b", "l4$TextBox", "B", "l5", "A", "l5_h", "a", "l6", "a", "l6", "b", "l6_vals", "a,b", "l7", "q", "l8", "on", "l9$Item1$chk", "on"));
+            Assert.Equal("b", vDrop.GalroZaValue);
+            Assert.Equal("b", vList.GalroZaValue);
+            Assert.Equal("b", vList2.GalroZaValue);
+            Assert.Equal("b", vAjax.GalroZaValue);
+            Assert.Equal("A", vListX.GalroZaValue);
+            Assert.Equal("a,b", vCheckList.GalroZaValue);
+            Assert.Equal("q", vMulti.GalroZaValue);
+            Assert.Equal(1, vCheck.GalroZaValue);
+            Assert.Contains("name=\"l9$Item1$chk\" checked=\"checked\"", vHtml);
         }
     }
 }
