@@ -33,8 +33,9 @@ namespace Bramero.Tests
         }
 
         /// <summary>
-        /// WebForm.Run whose post data is also the request's form, as in a browser's post: some
-        /// controls read their fields from Request.Form.
+        /// WebForm.Run as a browser's post of the page's form: the post data is also the
+        /// request's form, which some controls read, and Mono loads the posted view state, which
+        /// it does only for the request's own form (Page.allow_load).
         /// </summary>
         private static string Run(Action<WebForm> vBuild, NameValueCollection vPost = null)
         {
@@ -44,6 +45,7 @@ namespace Bramero.Tests
                 {
                     typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Request.Form, false);
                     p.Request.Form.Add(vPost);
+                    typeof(Page).GetField("allow_load", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, true);
                 }
                 vBuild(p);
             }, vPost);
@@ -252,6 +254,69 @@ namespace Bramero.Tests
             Assert.Equal("q", vMulti.GalroZaValue);
             Assert.Equal(1, vCheck.GalroZaValue);
             Assert.Contains("name=\"l9$Item1$chk\" checked=\"checked\"", vHtml);
+        }
+
+        [Fact]
+        public void ButtonsAndWindowsRenderTheirScriptsAndRaiseTheirServerEvents()
+        {
+            string vEvents = "";
+            GalroZaPopUp vPopUp = null;
+            Action<WebForm> vBuild = p =>
+            {
+                p.Form1.Controls.Add(new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1" });
+                GalroZaButton vButton = new GalroZaButton { ID = "b1", Text = "Zapisz" };
+                vButton.Click += (s, e) => vEvents += "b1,";
+                GalroZaButtonOneClick vOneClick = new GalroZaButtonOneClick { ID = "b2", Text = "Raz" };
+                vOneClick.Click += (s, e) => vEvents += "b2,";
+                GalroZaImageButton vImage = new GalroZaImageButton { ID = "b3", GalroZaSrc = "i.png" };
+                vImage.Click += (s, e) => vEvents += "b3,";
+                GalroZaDialogControl vDialog = new GalroZaDialogControl { ID = "b10" };
+                vDialog.OnDialogReturn += a => vEvents += "b10:" + a + ",";
+                vPopUp = new GalroZaPopUp { ID = "p1", GalroZaHeaderText = "Okno", GalroZaTop = 10, GalroZaLeft = 20 };
+                vPopUp.Controls.Add(new LiteralControl("treść"));
+                GalroZaPanel vPanel = new GalroZaPanel { ID = "p2", GalroZaHeaderText = "Panel" };
+                vPanel.Controls.Add(new LiteralControl("zawartość"));
+                foreach (Control c in new Control[] { vButton, vOneClick, vImage,
+                    new GalroZaButtonHTML { ID = "b4", GalroZaText = "Html", GalroZaOnClick = "go()" },
+                    new GalroZaButtonStd { ID = "b5", GalroZaText = "Std", GalroZaPopup = "p1" },
+                    new GalroZaButtonPopup { ID = "b6", GalroZaText = "Wybierz", GalroZaFormPlace = eFormPlace.Child, GalroZaReturnToControl = "t1" },
+                    new GalroZaImageButtonHTML { ID = "b7", GalroZaSrc = "h.png", GalroZaOnClick = "go()" },
+                    new GalroZaImagePopup { ID = "b8", GalroZaSrc = "p.png", GalroZaModalFormLink = "Lista.aspx", GalroZaReturnToControl = "t1" },
+                    new GalroZaLinkPopup { ID = "b9", GalroZaText = "Link", GalroZaModalKind = eModalKind.NoModal, GalroZaModalFormLink = "Karta.aspx" },
+                    vDialog, vPopUp, vPanel, new GalroZaLabel { ID = "b11", GalroZaValue = 5, GalroZaAssignControlID = "c7" } })
+                    p.Form1.Controls.Add(c);
+                vPopUp.GalroZaFireButton = vButton;
+                p.Load += (s, e) => { if (!p.IsPostBack) vDialog.ShowDialog("Wybor.aspx?a=1", "x", 300, 200, false); };
+            };
+            string vHtml = Run(vBuild);
+            Assert.Contains("<button type=\"submit\" name=\"b1\" value=\"\" id=\"b1\" class=\"btn\" onmousemove=\"over(this);\"", vHtml);
+            Assert.Contains("<input type=\"submit\" name=\"b2\" value=\"Raz\" onclick=\"document.getElementById(&#39;b2&#39;).disabled = true;__doPostBack(&#39;b2&#39;,&#39;&#39;);\"", vHtml);
+            Assert.Contains("<input type=\"image\" name=\"b3\" id=\"b3\" class=\"ibtn\" onmousemove=\"overI(this);\"", vHtml);
+            Assert.Matches("<button [^>]*onclick=\"go\\(\\)\" class=\"btn\" id=\"b4\"[^>]*>Html</button>", vHtml);
+            Assert.Contains("onclick=\"p1_show(this, event)\" type=\"button\" value=\"Std\"", vHtml);
+            Assert.Contains("function p1_show(obj,e){", vHtml);
+            // A popup button of a child form brings the request object that its start-up script reads.
+            Assert.Contains("<script>// Request object for the page's own address", vHtml);
+            Assert.Contains("document.getElementById('t1').value = w.document.getElementById(Request.QueryString(\"dialogArguments\")).value;", vHtml);
+            Assert.Contains("<input id=\"b6\" onmousemove=\"over(this);\" onmouseout=\"out(this);\" onmousedown=\"press(this);\" onclick=\"var strReturnValue=t1.value;", vHtml);
+            Assert.Contains("onclick=\"go()\" src=\"h.png\" type=\"image\"", vHtml);
+            Assert.Matches("<img onclick=\"[^\"]*window.open\\(&#39;Lista.aspx\\?dialogArguments=t1&#39;[^\"]*\" src=\"p.png\"", vHtml);
+            Assert.Matches("<a id=\"b9\" onclick=\"[^\"]*window.open\\(&#39;Karta.aspx&#39;[^>]*>Link</a>", vHtml);
+            Assert.Contains("<input type=\"hidden\" name=\"__DIALOGHELPEREVENTTARGET\" id=\"__DIALOGHELPEREVENTTARGET\" value=\"MODALDIALOG\" />", vHtml);
+            Assert.Contains("showModalDialog(\"Wybor.aspx?", vHtml);
+            Assert.Contains("<div id=\"p1\" style=\"position:absolute; top:10px; left:20px; display:none;\">", vHtml);
+            Assert.Matches("(?s)<td style=\"color:Black;font-weight:bold;\">Okno</td>.*?<td>treść</td>", vHtml);
+            Assert.Matches("(?s)<table id=\"p2\".*?>Panel</td>.*?<table id=\"p2Body\".*?<td>zawartość</td>", vHtml);
+            // The label's help icon names the page, the control and the page's style schema (OfficeBlue).
+            Assert.Contains("onclick=\"javascript:am(&#39;Default.aspx&#39;,&#39;c7&#39;,&#39;5&#39;,&#39;2&#39;);\"", vHtml);
+
+            // b1 shows the popup it fires, b2 posts through __doPostBack, b3 as an image input.
+            vHtml = Run(vBuild, Post(vHtml, "b1", "", "__DIALOGHELPEREVENTTARGET", "MODALDIALOG", "__DIALOGHELPEREVENTARGUMENT", "42"));
+            Assert.Contains("<div id=\"p1\" style=\"position:absolute; top:10px; left:20px; display:block;\">", vHtml);
+            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "b2", "p1tx", "top:5px; left:6px;"));
+            Assert.Contains("<div id=\"p1\" style=\"position:absolute; top:5px; left:6px; display:block;\">", vHtml);
+            vHtml = Run(vBuild, Post(vHtml, "b3.x", "3", "b3.y", "4"));
+            Assert.Equal("b10:42,b1,b2,b3,", vEvents);
         }
     }
 }
