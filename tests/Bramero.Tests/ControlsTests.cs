@@ -22,7 +22,7 @@ namespace Bramero.Tests
         /// Post data of a form sent back from the page of vHtml: its view state and event
         /// validation fields, then the given name, value pairs.
         /// </summary>
-        private static NameValueCollection Post(string vHtml, params string[] vPairs)
+        internal static NameValueCollection Post(string vHtml, params string[] vPairs)
         {
             NameValueCollection vPost = new NameValueCollection();
             foreach (Match m in Regex.Matches(vHtml, "name=\"(__VIEWSTATE|__EVENTVALIDATION)\" id=\"\\w+\" value=\"([^\"]*)\""))
@@ -37,7 +37,7 @@ namespace Bramero.Tests
         /// request's form, which some controls read, and Mono loads the posted view state, which
         /// it does only for the request's own form (Page.allow_load).
         /// </summary>
-        private static string Run(Action<WebForm> vBuild, NameValueCollection vPost = null)
+        internal static string Run(Action<WebForm> vBuild, NameValueCollection vPost = null)
         {
             return WebForm.Run(p =>
             {
@@ -52,7 +52,7 @@ namespace Bramero.Tests
         }
 
         /// <summary>The file that the page's address WebResource.axd?... serves.</summary>
-        private static string Resource(string vUrl)
+        internal static string Resource(string vUrl)
         {
             StringWriter vOut = new StringWriter();
             HttpContext vContext = new HttpContext(new SimpleWorkerRequest("WebResource.axd", vUrl.Substring(16).Replace("&amp;", "&"), vOut));

@@ -74,7 +74,7 @@ namespace Bramero.Base.Controls
 
                     output.Write("</li>");
                 }
-                output.Write("</ul></nav></div>");
+                output.Write("</ul></nav>");
             }
             output.Write("</div>");
         }

@@ -79,6 +79,12 @@ namespace Bramero.Base.Controls
 			}
 		}
 		protected override void AddParsedSubObject (object obj)  {
+			// The tab items written inside the tab's tag are its tabs.
+			if (obj is GalroZaTabItem) {
+				if(tabs==null) {tabs = new TabPageCollection(this);}
+				tabs.Add((GalroZaTabItem)obj);
+				return;
+			}
 			base.AddParsedSubObject (obj);
 		}
 
