@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web.UI;
 using Bramero.Base.Configuration;
 using Bramero.Base.Controls;
@@ -80,6 +81,69 @@ namespace Bramero.Tests
                 Assert.Contains("ModuleName", vServer.Calls[0].Data.Tables["VisionData"].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
                 Assert.Contains(">Grupa</th>", vHtml);
             }
+        }
+
+        [Fact]
+        public void GridsAndRepeatersShowTheBoundTableAndAnswerClicksSortingPagingAndFilter()
+        {
+            DataTable vTable = new DataTable();
+            vTable.Columns.Add("id", typeof(int));
+            vTable.Columns.Add("name");
+            vTable.Rows.Add(1, "Gamma");
+            vTable.Rows.Add(2, "Alfa");
+            vTable.Rows.Add(3, "Beta");
+            string vEvents = "";
+            GalroZaGrid vGrid = null;
+            GalroZaGridGV2 vGrid2 = null;
+            Action<WebForm> vBuild = p =>
+            {
+                p.Form1.Controls.Add(new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1" });
+                vGrid = new GalroZaGrid { ID = "g1", KeyField = "id", EnablePostback = true, DataSource = vTable };
+                vGrid.AddColumn(new GalroZaGridColumn("name", "Nazwa", 100, 0));
+                vGrid.Click += (s, e) => vEvents += "g1:" + vGrid.SelectedKeyValue + ",";
+                vGrid2 = new GalroZaGridGV2 { ID = "g2", KeyField = "id", EnablePostback = true, GalroZaAllowPaging = true, GalroZaPageSize = 2, GalroZaMultiSelect = false };
+                vGrid2.AddColumn(new GalroZaGridColumn("name", "Nazwa", 100, 0) { AllowSorting = true, AllowFilter = true });
+                vGrid2.Click += (s, e) => vEvents += "g2:" + vGrid2.GalroZaSelectedKeyValue + ",";
+                vGrid2.SortChange += (s, e) => vEvents += "sort,";
+                vGrid2.PageChanged += (s, e) => vEvents += "page,";
+                vGrid2.QuickFilterClick += (s, e) => vEvents += "filter,";
+                GalroZaRepeater vRepeater = new GalroZaRepeater { ID = "r1", DataSource = vTable };
+                vRepeater.Configure(new GalroZaRepeaterOption("H:<ul>;\nI:<li>{1}</li>;\nF:</ul>"));
+                GalroZaRepeater2 vRepeater2 = new GalroZaRepeater2 { ID = "r2", DataSource = vTable };
+                vRepeater2.Configure(new GalroZaRepeater2Option("T:class=\"lista\";\nH:<tr><th>Nazwa</th></tr>;\nI:<tr><td>{0}. {1}</td></tr>;\nF:<tr><td>koniec</td></tr>"));
+                foreach (Control c in new Control[] { vGrid, vGrid2, vRepeater, vRepeater2 })
+                    p.Form1.Controls.Add(c);
+                vGrid2.DataSource = vTable.Copy();
+                if (!p.IsPostBack)
+                {
+                    vRepeater.DataBind();
+                    vRepeater2.DataBind();
+                }
+            };
+            // The texts of GalroZaGridGV2's data rows, in order.
+            Func<string, string> vRows = h => string.Join(",", Regex.Matches(h, "g2_oc\\(this,&quot;\\d+&quot;\\);\"[^>]*>\\s*<td[^>]*><div[^>]*>([^<]*)").Cast<Match>().Select(m => m.Groups[1].Value));
+            string vHtml = Run(vBuild);
+            Assert.Matches("(?s)<th[^>]*><div style=\"width:100px; height:17px; overflow:hidden;\" >Nazwa</div></th>.*?<tr onclick=\"javascript:g1_oc\\(this,&#39;1;&#39;\\);\".*?>Gamma<.*?>Alfa<.*?>Beta<", vHtml);
+            Assert.Contains("<a href=\"javascript:__doPostBack('g2','sort$name');\">Nazwa</a>", vHtml);
+            Assert.Equal("Gamma,Alfa", vRows(vHtml));
+            Assert.Contains("<a href=\"javascript:__doPostBack('g2','page$2');\">2</a>", vHtml);
+            Assert.Contains("<ul><li>Gamma</li><li>Alfa</li><li>Beta</li></ul>", vHtml);
+            Assert.Contains("<table id=\"r2\" class=\"lista\"><thead><tr><th>Nazwa</th></tr></thead><tbody><tr><td>1. Gamma</td></tr><tr><td>2. Alfa</td></tr><tr><td>3. Beta</td></tr></tbody><tfoot><tr><td>koniec</td></tr></tfoot></table>", vHtml);
+
+            // A row click of GalroZaGrid posts its key; the row comes back selected.
+            vHtml = Run(vBuild, Post(vHtml, "g1_txtID", "3;", "__EVENTTARGET", "g1", "__EVENTARGUMENT", "onclick"));
+            Assert.Matches("background-color:#316AC5;color:White;cursor:pointer;\">\\s*<td[^>]*><div[^>]*>Beta<", vHtml);
+            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "sort$name"));
+            Assert.Equal("Alfa,Beta", vRows(vHtml));
+            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "page$2"));
+            Assert.Equal("Gamma", vRows(vHtml));
+            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "click$0"));
+            Assert.Contains("g2_oc(this,&quot;0&quot;);\" style=\"background-color:#316AC5;color:White;\">", vHtml);
+            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "filter"));
+            Assert.Contains("<input value=\"\" id=\"g2name\" name=\"g2name\" type=\"text\"", vHtml);
+            vHtml = Run(vBuild, Post(vHtml, "g2name", "et", "__EVENTTARGET", "g2", "__EVENTARGUMENT", "filterDoSearch"));
+            Assert.Equal("Beta", vRows(vHtml));
+            Assert.Equal("g1:3;,sort,page,g2:1;,filter,", vEvents);
         }
     }
 }

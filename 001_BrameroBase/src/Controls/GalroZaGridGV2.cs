@@ -1182,7 +1182,6 @@ namespace Bramero.Base.Controls
                     writer.RenderEndTag();
                     writer.RenderEndTag();
                     writer.RenderEndTag();
-                    writer.RenderEndTag();
                     #endregion
                 }
 
