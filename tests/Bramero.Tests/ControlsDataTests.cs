@@ -13,6 +13,26 @@ namespace Bramero.Tests
 {
     public class ControlsDataTests
     {
+        /// <summary>
+        /// A VisionData reply: one table with the FName_ columns of the dt class, and one row of
+        /// the given column, value pairs when there are any.
+        /// </summary>
+        private static DataSet Reply(Type vType, params string[] vPairs)
+        {
+            DataTable vTable = new DataTable();
+            foreach (var f in vType.GetFields().Where(f => f.Name.StartsWith("FName_")))
+                vTable.Columns.Add((string)f.GetValue(null));
+            if (vPairs.Length > 0)
+            {
+                DataRow vRow = vTable.Rows.Add();
+                for (int i = 0; i < vPairs.Length; i += 2)
+                    vRow[vPairs[i]] = vPairs[i + 1];
+            }
+            DataSet vReply = new DataSet();
+            vReply.Tables.Add(vTable);
+            return vReply;
+        }
+
         [Fact]
         public void MenusAndTabsRenderTheirItemsAndTheActiveTab()
         {
@@ -55,17 +75,8 @@ namespace Bramero.Tests
             // GalroZaMenu reads the menu groups of its module and the items of each group.
             using (SoapServer vServer = new SoapServer())
             {
-                vServer.Reply = c =>
-                {
-                    DataTable vTable = new DataTable();
-                    foreach (var f in typeof(dtSYMenus).GetFields().Where(f => f.Name.StartsWith("FName_")))
-                        vTable.Columns.Add((string)f.GetValue(null));
-                    if (c.Proc == "SYMenus_GetVisibleGroupByModuleForUser")
-                        vTable.Rows.Add("Kadry", "g1", "Grupa");
-                    DataSet vReply = new DataSet();
-                    vReply.Tables.Add(vTable);
-                    return vReply;
-                };
+                vServer.Reply = c => c.Proc == "SYMenus_GetVisibleGroupByModuleForUser"
+                    ? Reply(typeof(dtSYMenus), "MenuKey", "g1", "MenuCaption", "Grupa") : Reply(typeof(dtSYMenus));
                 Configure.ConnectionType = eConnectionType.SOAP_VD;
                 Configure.SOAPUrl = vServer.Url;
                 try
@@ -144,6 +155,76 @@ namespace Bramero.Tests
             vHtml = Run(vBuild, Post(vHtml, "g2name", "et", "__EVENTTARGET", "g2", "__EVENTARGUMENT", "filterDoSearch"));
             Assert.Equal("Beta", vRows(vHtml));
             Assert.Equal("g1:3;,sort,page,g2:1;,filter,", vEvents);
+        }
+
+        [Fact]
+        public void FileControlsShowTheStoredFileAndTakeBackThePostedFileId()
+        {
+            GalroZaFile vFile = null;
+            GalroZaFile2 vFile2 = null;
+            GalroZaFile3 vFile3 = null;
+            GalroZaFileCrop vCrop = null;
+            GalroZaFileMulti vMulti = null;
+            string vClicks = "";
+            Action<WebForm> vBuild = p =>
+            {
+                p.Form1.Controls.Add(new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1" });
+                vFile = new GalroZaFile { ID = "f1", GetFilePage = "GetFile.aspx?O=G", PopupPage = "FileMan.aspx?O=U", GalroZaWidth = 200 };
+                vFile2 = new GalroZaFile2 { ID = "f2", GetFilePage = "GetFile.aspx?O=G", PopupPage = "FileMan.aspx?O=U", GalroZaWidth = 200 };
+                vFile3 = new GalroZaFile3 { ID = "f3" };
+                vCrop = new GalroZaFileCrop { ID = "f4", GetFilePage = "GetFile.aspx?O=G", GalroZaWidth = 200 };
+                vMulti = new GalroZaFileMulti { ID = "f5", GetFilePage = "GetFile.aspx?O=G", GalroZaWidth = 200 };
+                vMulti.values.Add(new GalroZaFileMultiValue { name = "skan.pdf", fileID = "9", fileSize = "2048" });
+                vMulti.Click += (s, e) => vClicks += "f5,";
+                foreach (Control c in new Control[] { vFile, vFile2, vFile3, vCrop, vMulti })
+                    p.Form1.Controls.Add(c);
+                if (!p.IsPostBack)
+                {
+                    vFile.GalroZaValue = 5;
+                    vFile2.GalroZaValue = 5;
+                    vFile3.GalroZaValue = 5;
+                    vCrop.GalroZaValue = 5;
+                }
+            };
+            string vHtml;
+            using (SoapServer vServer = new SoapServer())
+            {
+                vServer.Reply = c => Reply(typeof(dtSYFiles), "FileID2", "5", "FileName", "umowa.pdf", "FileContentType", "application/pdf");
+                Configure.ConnectionType = eConnectionType.SOAP_VD;
+                Configure.SOAPUrl = vServer.Url;
+                try
+                {
+                    vHtml = Run(vBuild);
+                }
+                finally
+                {
+                    Configure.ConnectionType = eConnectionType.SQLClient;
+                }
+                // Each control reads the name of its file; GalroZaFileCrop also reads the file for its preview.
+                Assert.Equal("SYFiles_GetByID2WithoutData,SYFiles_GetByID2WithoutData,SYFiles_GetByID2WithoutData,SYFiles_GetByID2WithoutData,SYFiles_GetByID2", string.Join(",", vServer.Calls.Select(c => c.Proc)));
+            }
+            foreach (string vId in new[] { "f1", "f2" })
+                Assert.Contains("<input name=\"" + vId + "_h\" id=\"" + vId + "_h\" type=\"hidden\" value=\"5\" /></td><td><div style=\"float:left;", vHtml);
+            Assert.Contains("<a href=\"/GetFile.aspx?O=G&amp;ID=5\" id=\"f1_l\" title=\"umowa.pdf\">umowa.pdf</a>", vHtml);
+            Assert.Contains("<a href=\"/GetFile.aspx?O=G&amp;ID=5\" id=\"f2_l\" title=\"umowa.pdf\">umowa.pdf</a>", vHtml);
+            Assert.Contains("<form method=\"post\" action=\"\" enctype=\"multipart/form-data\" id=\"form1\">", vHtml);
+            Assert.Contains("function fu_setOpts(id) {", vHtml);
+            Assert.Contains("<input type=\"file\" name=\"file\" id=\"f3\" onclick=\"fu_setOpts(&#39;f3&#39;);\" />", vHtml);
+            Assert.Contains("<input name=\"f3_h\" id=\"f3_h\" type=\"hidden\" value=\"5\" />", vHtml);
+            Assert.Matches("<tr upload-div=\"f3_filediv\" value-field=\"f3_h\" data-id=\"5\"><td><a [^>]*title=\"umowa.pdf\">umowa.pdf</a>", vHtml);
+            Assert.Contains("<input name=\"f4_h\" id=\"f4_h\" type=\"hidden\" value=\"5\"", vHtml);
+            // GalroZaFileCrop closes its cells and its box before the next control.
+            Assert.Matches("id=\"f4_l\" title=\"umowa.pdf\">umowa.pdf</a>\\s*</div></td><td>[^\\n]*\\s*</tr>\\s*</table>\\s*</div><div id=\"f5_main1\"", vHtml);
+            Assert.Contains("1). <a id=\"f5_l0\" title=\"skan.pdf\" href=\"/GetFile.aspx?O=G&amp;ID=9\">skan.pdf</a>&nbsp;[2.00&nbsp;KB]", vHtml);
+
+            vHtml = Run(vBuild, Post(vHtml, "f1_h", "7", "f2_h", "7", "f3_h", "7", "f4_h", "7", "f5_h", "7", "__EVENTTARGET", "f5"));
+            Assert.Equal(4, Regex.Matches(vHtml, "<input name=\"f\\d_h\" id=\"f\\d_h\" type=\"hidden\" value=\"7\"").Count);
+            Assert.Equal("7", vFile.GalroZaValue);
+            Assert.Equal("7", vFile2.GalroZaValue);
+            Assert.Equal("7", vFile3.GalroZaValue);
+            Assert.Equal("7", vCrop.GalroZaValue);
+            Assert.Equal("7", vMulti.GalroZaValue);
+            Assert.Equal("f5,", vClicks);
         }
     }
 }

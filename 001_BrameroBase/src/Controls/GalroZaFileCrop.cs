@@ -456,6 +456,7 @@ namespace Bramero.Base.Controls {
             writer.Write(l_Desc);
             writer.RenderEndTag();
             writer.RenderEndTag();
+            writer.RenderEndTag();
 
             writer.RenderBeginTag(HtmlTextWriterTag.Td);
             
@@ -476,6 +477,7 @@ namespace Bramero.Base.Controls {
             writer.RenderEndTag();
 
 
+            writer.RenderEndTag();
             writer.RenderEndTag();
             writer.RenderEndTag();
         }
