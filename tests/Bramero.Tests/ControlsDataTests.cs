@@ -226,5 +226,45 @@ namespace Bramero.Tests
             Assert.Equal("7", vMulti.GalroZaValue);
             Assert.Equal("f5,", vClicks);
         }
+
+        [Fact]
+        public void SchedulersShowTheirBoundEventsAndTheChartGetsItsScript()
+        {
+            DataTable vEvents = new DataTable();
+            vEvents.Columns.Add("id");
+            vEvents.Columns.Add("text");
+            vEvents.Columns.Add("start", typeof(DateTime));
+            vEvents.Columns.Add("end", typeof(DateTime));
+            vEvents.Rows.Add("1", "Przegląd", new DateTime(2024, 5, 10, 14, 0, 0), new DateTime(2024, 5, 10, 15, 30, 0));
+            string vHtml = Run(p =>
+            {
+                GalroZaLookAndFeel vLook = new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1" };
+                p.Form1.Controls.Add(vLook);
+                foreach (DayPilot.Web.Ui.DayPilotControl c in new DayPilot.Web.Ui.DayPilotControl[] { new GalroZaDayPilotScheduler { ID = "s1" }, new GalroZaDayPilotCalendar { ID = "s2" }, new GalroZaDayPilotGantt { ID = "s3" } })
+                {
+                    c.DataIdField = "id";
+                    c.DataTextField = "text";
+                    c.DataStartField = "start";
+                    c.DataEndField = "end";
+                    c.StartDate = new DateTime(2024, 5, 10);
+                    c.DataSource = vEvents;
+                    p.Form1.Controls.Add(c);
+                    c.DataBind();
+                }
+                // A page asks for a chart of GalroZaChartJs through the style of its look and feel.
+                p.Form1.Controls.Add(new GalroZaChartJs { ID = "ch" });
+                vLook.StyleShema.CharJsData.Add(GalroZaCharJsOptions.GetCharJsData("ch", "wykres1", "'Chart.aspx'"));
+            });
+            // The look and feel writes the scheduler and calendar styles that they asked for.
+            string vHead = vHtml.Substring(0, vHtml.IndexOf("</head>"));
+            Assert.Contains(".GalroZaCal_colheader", vHead);
+            Assert.Contains(".ARxtimeheadercol", vHead);
+            Assert.Matches("<script type=\"text/javascript\">function createEvent\\(start, end, resource\\)[^<]*</script><div id=\"s1\"", vHtml);
+            Assert.Matches("<th class=\"GalroZaheader\" style=\"border:1px solid #6787B8;background-color:#90B3E7;\">2024-05-10</th>\\s*</tr><tr>\\s*<td class=\"GalroZarowheader\"[^>]*></td><td class=\"GalroZacell\"[^>]*><div class=\"GalroZaevent\">\\s*14:00 Przegląd", vHtml);
+            Assert.Matches("<th class=\"GalroZaCal_header\"[^>]*>2024-05-10</th><td class=\"GalroZaCal_cell\"[^>]*><div class=\"GalroZaCal_event\">\\s*2:00 PM Przegląd", vHtml);
+            Assert.Contains("<th class=\"header\">Przegląd</th><td class=\"cell\">2024-05-10 14:00 - 2024-05-10 15:30</td>", vHtml);
+            Assert.Matches("<div id=\"ch_loading\" class=\"chartBoxLoading\">\\s*</div><canvas id=\"ch_can\"></canvas>", vHtml);
+            Assert.Contains("$.ajax({url: 'Chart.aspx', type: 'POST', data: {data: \"wykres1\"}, dataType: 'json', cache: false, success: function (config) {new Chart(document.getElementById(\"ch_can\"), config);}", vHtml);
+        }
     }
 }
