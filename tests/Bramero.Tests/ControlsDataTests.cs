@@ -266,5 +266,33 @@ namespace Bramero.Tests
             Assert.Matches("<div id=\"ch_loading\" class=\"chartBoxLoading\">\\s*</div><canvas id=\"ch_can\"></canvas>", vHtml);
             Assert.Contains("$.ajax({url: 'Chart.aspx', type: 'POST', data: {data: \"wykres1\"}, dataType: 'json', cache: false, success: function (config) {new Chart(document.getElementById(\"ch_can\"), config);}", vHtml);
         }
+
+        [Fact]
+        public void ReportAndListSettingsReadTheirDefinitions()
+        {
+            using (SoapServer vServer = new SoapServer())
+            {
+                vServer.Reply = c => c.Proc == "SYExMaps_GetByReportIDToUse"
+                    ? Reply(typeof(dtSYExMaps), "ReportID", "R1", "TableName", "T1", "Type", "X", "FieldName", "F1") : new DataSet { Tables = { new DataTable() } };
+                Configure.ConnectionType = eConnectionType.SOAP_VD;
+                Configure.SOAPUrl = vServer.Url;
+                GalroZaReportSettings vReport;
+                try
+                {
+                    vReport = new GalroZaReportSettings("R1");
+                    Activator.CreateInstance(typeof(GalroZaReportSettings).Assembly.GetType("Bramero.Base.Controls.GalroZaListLightSettings"), "L1");
+                }
+                finally
+                {
+                    Configure.ConnectionType = eConnectionType.SQLClient;
+                }
+                Assert.Equal("SYReports_GetByID(ReportID),SYReportSelects_GetByReportIDToUse(ReportID),SYReportFields_GetByReportIDToUse(ReportID),SYExMaps_GetByReportIDToUse(ReportID),"
+                    + "SYDocListSQL_GetByID(DocType),SYDocListSQLFD_GetByDocID(DocID),SYDocListFilters_GetByDocID(DocID)", string.Join(",", vServer.Calls.Select(c => c.Proc + "(" + string.Join(" ", c.Data.Tables["VisionData"].Columns.Cast<DataColumn>().Select(d => d.ColumnName)) + ")")));
+                Assert.Null(vReport.Report);
+                Assert.Empty(vReport.Selects);
+                Assert.Equal("F1", vReport.getExMapsByName("R1", "T1", "F1").F_FieldName);
+                Assert.Single(vReport.getExMapsGetByType("R1", "T1", "X"));
+            }
+        }
     }
 }
