@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Specialized;
+using System.Configuration;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -39,16 +40,28 @@ namespace Bramero.Tests
         /// </summary>
         internal static string Run(Action<WebForm> vBuild, NameValueCollection vPost = null)
         {
-            return WebForm.Run(p =>
+            // A page request makes Mono read the configuration as a web application's, which here
+            // is machine.config alone; the tests' own App.config (the SMTP port of the e-mail
+            // tests) is put back afterwards.
+            FieldInfo vConfig = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            object vOwnConfig = vConfig?.GetValue(null);
+            try
             {
-                if (vPost != null)
+                return WebForm.Run(p =>
                 {
-                    typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Request.Form, false);
-                    p.Request.Form.Add(vPost);
-                    typeof(Page).GetField("allow_load", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, true);
-                }
-                vBuild(p);
-            }, vPost);
+                    if (vPost != null)
+                    {
+                        typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Request.Form, false);
+                        p.Request.Form.Add(vPost);
+                        typeof(Page).GetField("allow_load", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(p, true);
+                    }
+                    vBuild(p);
+                }, vPost);
+            }
+            finally
+            {
+                vConfig?.SetValue(null, vOwnConfig);
+            }
         }
 
         /// <summary>The file that the page's address WebResource.axd?... serves.</summary>
