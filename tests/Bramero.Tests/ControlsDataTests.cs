@@ -61,7 +61,7 @@ namespace Bramero.Tests
                 foreach (Control c in new Control[] { vMenu, vTop, vMenu4, vTab })
                     p.Form1.Controls.Add(c);
             };
-            string vHtml = Run(vBuild);
+            string vHtml = WebForm.Run(vBuild);
             Assert.Contains("<div class=\"sm-navbar-m1\"><nav class=\"main-nav-m1\"><ul id=\"m1\" class=\"sm sm-bramero-def\" data-sm-options=\"{ showTimeout:50, hideTimeout:50,}\"><li><a href=\"#\">Plik</a><ul><li><a href=\"#\" class=\"\" onclick=\"open()\">Otwórz</a></li></ul></li></ul></nav></div><div id=\"topMenu\"", vHtml);
             Assert.Contains("<a href=\"#\" class=\"topMenuCursorNone\">Start</a><ul><li><a href=\"#\" class=\"topMenuCursorYes\" onclick=\"end()\"", vHtml);
             Assert.Contains("<ul id=\"m3\" class=\"nav navbar-nav me-auto\"><li class=\"nav-item dropdown\"><a href=\"#\" class=\"nav-link dropdown-toggle\">Dane</a><ul class=\"dropdown-menu\"><li><a href=\"#\" class=\"dropdown-item\"  onclick=\"klienci()\">Klienci</a>", vHtml);
@@ -69,7 +69,7 @@ namespace Bramero.Tests
             Assert.Contains("document.getElementById('tb_i').value = id;\n  __doPostBack('tb','onclick')", vHtml);
 
             // A click on the second tab posts its index.
-            vHtml = Run(vBuild, Post(vHtml, "tb_i", "1", "__EVENTTARGET", "tb", "__EVENTARGUMENT", "onclick"));
+            vHtml = WebForm.Post(vBuild, vHtml, "tb_i", "1", "__EVENTTARGET", "tb", "__EVENTARGUMENT", "onclick");
             Assert.Matches("<div class=\"GalroZaTabActive\">\\s*<a href=\"javascript:tb_oc\\(1\\);\" >Karta B</a>\\s*</div><div class=\"GalroZaTabPanel\">\\s*<div>\\s*treść B", vHtml);
 
             // GalroZaMenu reads the menu groups of its module and the items of each group.
@@ -81,7 +81,7 @@ namespace Bramero.Tests
                 Configure.SOAPUrl = vServer.Url;
                 try
                 {
-                    vHtml = Run(p => p.Form1.Controls.Add(new GalroZaMenu { ID = "mn", GalroZaModuleName = "Kadry", GalroZaGroupID = "G1" }));
+                    vHtml = WebForm.Run(p => p.Form1.Controls.Add(new GalroZaMenu { ID = "mn", GalroZaModuleName = "Kadry", GalroZaGroupID = "G1" }));
                 }
                 finally
                 {
@@ -133,7 +133,7 @@ namespace Bramero.Tests
             };
             // The texts of GalroZaGridGV2's data rows, in order.
             Func<string, string> vRows = h => string.Join(",", Regex.Matches(h, "g2_oc\\(this,&quot;\\d+&quot;\\);\"[^>]*>\\s*<td[^>]*><div[^>]*>([^<]*)").Cast<Match>().Select(m => m.Groups[1].Value));
-            string vHtml = Run(vBuild);
+            string vHtml = WebForm.Run(vBuild);
             Assert.Matches("(?s)<th[^>]*><div style=\"width:100px; height:17px; overflow:hidden;\" >Nazwa</div></th>.*?<tr onclick=\"javascript:g1_oc\\(this,&#39;1;&#39;\\);\".*?>Gamma<.*?>Alfa<.*?>Beta<", vHtml);
             Assert.Contains("<a href=\"javascript:__doPostBack('g2','sort$name');\">Nazwa</a>", vHtml);
             Assert.Equal("Gamma,Alfa", vRows(vHtml));
@@ -142,17 +142,17 @@ namespace Bramero.Tests
             Assert.Contains("<table id=\"r2\" class=\"lista\"><thead><tr><th>Nazwa</th></tr></thead><tbody><tr><td>1. Gamma</td></tr><tr><td>2. Alfa</td></tr><tr><td>3. Beta</td></tr></tbody><tfoot><tr><td>koniec</td></tr></tfoot></table>", vHtml);
 
             // A row click of GalroZaGrid posts its key; the row comes back selected.
-            vHtml = Run(vBuild, Post(vHtml, "g1_txtID", "3;", "__EVENTTARGET", "g1", "__EVENTARGUMENT", "onclick"));
+            vHtml = WebForm.Post(vBuild, vHtml, "g1_txtID", "3;", "__EVENTTARGET", "g1", "__EVENTARGUMENT", "onclick");
             Assert.Matches("background-color:#316AC5;color:White;cursor:pointer;\">\\s*<td[^>]*><div[^>]*>Beta<", vHtml);
-            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "sort$name"));
+            vHtml = WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "sort$name");
             Assert.Equal("Alfa,Beta", vRows(vHtml));
-            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "page$2"));
+            vHtml = WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "page$2");
             Assert.Equal("Gamma", vRows(vHtml));
-            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "click$0"));
+            vHtml = WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "click$0");
             Assert.Contains("g2_oc(this,&quot;0&quot;);\" style=\"background-color:#316AC5;color:White;\">", vHtml);
-            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "filter"));
+            vHtml = WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "filter");
             Assert.Contains("<input value=\"\" id=\"g2name\" name=\"g2name\" type=\"text\"", vHtml);
-            vHtml = Run(vBuild, Post(vHtml, "g2name", "et", "__EVENTTARGET", "g2", "__EVENTARGUMENT", "filterDoSearch"));
+            vHtml = WebForm.Post(vBuild, vHtml, "g2name", "et", "__EVENTTARGET", "g2", "__EVENTARGUMENT", "filterDoSearch");
             Assert.Equal("Beta", vRows(vHtml));
             Assert.Equal("g1:3;,sort,page,g2:1;,filter,", vEvents);
         }
@@ -194,7 +194,7 @@ namespace Bramero.Tests
                 Configure.SOAPUrl = vServer.Url;
                 try
                 {
-                    vHtml = Run(vBuild);
+                    vHtml = WebForm.Run(vBuild);
                 }
                 finally
                 {
@@ -217,7 +217,7 @@ namespace Bramero.Tests
             Assert.Matches("id=\"f4_l\" title=\"umowa.pdf\">umowa.pdf</a>\\s*</div></td><td>[^\\n]*\\s*</tr>\\s*</table>\\s*</div><div id=\"f5_main1\"", vHtml);
             Assert.Contains("1). <a id=\"f5_l0\" title=\"skan.pdf\" href=\"/GetFile.aspx?O=G&amp;ID=9\">skan.pdf</a>&nbsp;[2.00&nbsp;KB]", vHtml);
 
-            vHtml = Run(vBuild, Post(vHtml, "f1_h", "7", "f2_h", "7", "f3_h", "7", "f4_h", "7", "f5_h", "7", "__EVENTTARGET", "f5"));
+            vHtml = WebForm.Post(vBuild, vHtml, "f1_h", "7", "f2_h", "7", "f3_h", "7", "f4_h", "7", "f5_h", "7", "__EVENTTARGET", "f5");
             Assert.Equal(4, Regex.Matches(vHtml, "<input name=\"f\\d_h\" id=\"f\\d_h\" type=\"hidden\" value=\"7\"").Count);
             Assert.Equal("7", vFile.GalroZaValue);
             Assert.Equal("7", vFile2.GalroZaValue);
@@ -236,7 +236,7 @@ namespace Bramero.Tests
             vEvents.Columns.Add("start", typeof(DateTime));
             vEvents.Columns.Add("end", typeof(DateTime));
             vEvents.Rows.Add("1", "Przegląd", new DateTime(2024, 5, 10, 14, 0, 0), new DateTime(2024, 5, 10, 15, 30, 0));
-            string vHtml = Run(p =>
+            string vHtml = WebForm.Run(p =>
             {
                 GalroZaLookAndFeel vLook = new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1" };
                 p.Form1.Controls.Add(vLook);

@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Specialized;
-using System.Configuration;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -19,51 +17,6 @@ namespace Bramero.Tests
 {
     public class ControlsTests
     {
-        /// <summary>
-        /// Post data of a form sent back from the page of vHtml: its view state and event
-        /// validation fields, then the given name, value pairs.
-        /// </summary>
-        internal static NameValueCollection Post(string vHtml, params string[] vPairs)
-        {
-            NameValueCollection vPost = new NameValueCollection();
-            foreach (Match m in Regex.Matches(vHtml, "name=\"(__VIEWSTATE|__EVENTVALIDATION)\" id=\"\\w+\" value=\"([^\"]*)\""))
-                vPost.Add(m.Groups[1].Value, m.Groups[2].Value);
-            for (int i = 0; i < vPairs.Length; i += 2)
-                vPost.Add(vPairs[i], vPairs[i + 1]);
-            return vPost;
-        }
-
-        /// <summary>
-        /// WebForm.Run as a browser's post of the page's form: the post data is also the
-        /// request's form, which some controls read, and Mono loads the posted view state, which
-        /// it does only for the request's own form (Page.allow_load).
-        /// </summary>
-        internal static string Run(Action<WebForm> vBuild, NameValueCollection vPost = null)
-        {
-            // A page request makes Mono read the configuration as a web application's, which here
-            // is machine.config alone; the tests' own App.config (the SMTP port of the e-mail
-            // tests) is put back afterwards.
-            FieldInfo vConfig = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-            object vOwnConfig = vConfig?.GetValue(null);
-            try
-            {
-                return WebForm.Run(p =>
-                {
-                    if (vPost != null)
-                    {
-                        typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Request.Form, false);
-                        p.Request.Form.Add(vPost);
-                        typeof(Page).GetField("allow_load", BindingFlags.NonPublic | BindingFlags.Instance)?.SetValue(p, true);
-                    }
-                    vBuild(p);
-                }, vPost);
-            }
-            finally
-            {
-                vConfig?.SetValue(null, vOwnConfig);
-            }
-        }
-
         /// <summary>The file that the page's address WebResource.axd?... serves.</summary>
         internal static string Resource(string vUrl)
         {
@@ -77,7 +30,7 @@ namespace Bramero.Tests
         [Fact]
         public void LookAndFeelWritesSchemaStyleAndButtonScriptForControlsOnThePage()
         {
-            string vHtml = Run(p =>
+            string vHtml = WebForm.Run(p =>
             {
                 p.Form1.Controls.Add(new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1", GalroZaStyle = GalroZaStyleSchema.VisionNavy });
                 p.Form1.Controls.Add(new GalroZaButton { ID = "b1", Text = "OK" });
@@ -90,7 +43,7 @@ namespace Bramero.Tests
             Assert.Contains("class=\"btn\"", vHtml);
             Assert.DoesNotContain("onmousemove", vHtml);
 
-            vHtml = Run(p =>
+            vHtml = WebForm.Run(p =>
             {
                 p.Form1.Controls.Add(new GalroZaLookAndFeel { ID = "GalroZaLookAndFeel1", GalroZaStyle = GalroZaStyleSchema.OfficeBlue });
                 p.Form1.Controls.Add(new GalroZaButton { ID = "b1", Text = "OK" });
@@ -134,7 +87,7 @@ namespace Bramero.Tests
                     vInvalid = string.Join(",", p.Validators.Cast<BaseValidator>().Where(v => !v.IsValid).Select(v => v.ID));
                 };
             };
-            string vHtml = Run(vBuild);
+            string vHtml = WebForm.Run(vBuild);
             Assert.Contains("<input class=\"txt\" type=\"text\" value=\"a\" name=\"t1\"", vHtml);
             Assert.Contains("$('#t1').autocomplete(", vHtml);
             Assert.Matches("<textarea class=\"txt\"[^>]* name=\"t2\"[^>]*>\\s*1</textarea>", vHtml);
@@ -150,7 +103,7 @@ namespace Bramero.Tests
             Assert.Contains("function FCKeditor_OnComplete(editorInstance)", vHtml);
             Assert.Equal("", vInvalid);
 
-            Run(vBuild, Post(vHtml, "t1", "", "t2", "abc", "t3", "12", "t4", "12-345", "t5", "xyz", "t6", "h", "t7", "7", "t9", "<b>x</b>", "t10", "<i>w</i>"));
+            WebForm.Post(vBuild, vHtml, "t1", "", "t2", "abc", "t3", "12", "t4", "12-345", "t5", "xyz", "t6", "h", "t7", "7", "t9", "<b>x</b>", "t10", "<i>w</i>");
             Assert.Null(vText.GalroZaValue);
             Assert.Equal("abc", vMulti.GalroZaValue);
             Assert.Equal(12.0, vNumeric.GalroZaValue);
@@ -181,7 +134,7 @@ namespace Bramero.Tests
                 foreach (Control c in new Control[] { vDate, vDateTime, vStd, new GalroZaDatePicker { ID = "d4" }, vCalendar })
                     p.Form1.Controls.Add(c);
             };
-            string vHtml = Run(vBuild);
+            string vHtml = WebForm.Run(vBuild);
             Assert.Contains("value=\"2024-05-10\" name=\"d1\"", vHtml);
             Assert.Contains("<input type=\"image\" name=\"d1_ib\"", vHtml);
             Assert.Contains("<input class=\"dtj txt\" type=\"text\" value=\"2024-05-10 14:30\" name=\"d2\"", vHtml);
@@ -195,16 +148,16 @@ namespace Bramero.Tests
             Assert.Contains("<input type=\"text\" name=\"d4$d4_d\"", vHtml);
             Assert.Matches("class=\"GalroZaMon_select\"[^>]*><a href=\"javascript:__doPostBack\\('d5','8901'\\)", vHtml);
 
-            vHtml = Run(vBuild, Post(vHtml, "d1", "2024-06-01", "d2", "2024-06-02 08:15", "d3dt", "2024-06-03", "__EVENTTARGET", "d5", "__EVENTARGUMENT", "8900"));
+            vHtml = WebForm.Post(vBuild, vHtml, "d1", "2024-06-01", "d2", "2024-06-02 08:15", "d3dt", "2024-06-03", "__EVENTTARGET", "d5", "__EVENTARGUMENT", "8900");
             Assert.Equal(new DateTime(2024, 6, 1), vDate.GalroZaValue);
             Assert.Equal(new DateTime(2024, 6, 2, 8, 15, 0), vDateTime.GalroZaValue);
             Assert.Equal(new DateTime(2024, 6, 3), vStd.GalroZaValue);
             Assert.Equal(new DateTime(2024, 5, 14), vCalendar.SelectedDate);
 
             // GalroZaDatePicker: its button opens the calendar, whose day goes into the text box.
-            vHtml = Run(vBuild, Post(vHtml, "d4$d4_bt", "..."));
+            vHtml = WebForm.Post(vBuild, vHtml, "d4$d4_bt", "...");
             string vDay = Regex.Match(vHtml, "__doPostBack\\('d4\\$d4_cal','(\\d+)'\\)").Groups[1].Value;
-            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "d4$d4_cal", "__EVENTARGUMENT", vDay));
+            vHtml = WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "d4$d4_cal", "__EVENTARGUMENT", vDay);
             Assert.Contains("value=\"" + new DateTime(2000, 1, 1).AddDays(int.Parse(vDay)).ToString("yyyy-MM-dd") + "\" name=\"d4$d4_d\"", vHtml);
         }
 
@@ -241,7 +194,7 @@ namespace Bramero.Tests
                 foreach (Control c in new Control[] { vDrop, vList, vList2, vAjax, vListX, vCheckList, vMulti, vCheck, new GalroZaCheckBoxList { ID = "l9", DataSource = vRows } })
                     p.Form1.Controls.Add(c);
             };
-            string vHtml = Run(vBuild);
+            string vHtml = WebForm.Run(vBuild);
             Assert.Contains("value=\"[Please Select]\" name=\"l1$l1tx\"", vHtml);
             Assert.Contains("<input type=\"text\" name=\"l1$l1hd\"", vHtml);
             Assert.Matches("<select id=\"l1_ListBox\"[^>]*>\\s*<option selected=\"selected\" value=\"-1\">\\[Please Select\\]</option>\\s*<option value=\"a\">A</option>", vHtml);
@@ -257,7 +210,7 @@ namespace Bramero.Tests
             Assert.Contains("<input class=\"txt\" id=\"l8\" type=\"checkbox\" name=\"l8\" style=\"\" />", vHtml);
             Assert.Contains("<input id=\"l9_Item1_chk\" type=\"checkbox\" name=\"l9$Item1$chk\" />", vHtml);
 
-            vHtml = Run(vBuild, Post(vHtml, "l1$l1tx", "B", "l1$l1hd", "b", "l2", "b", "l3_d", "b", "l4$TextBox", "B", "l5", "A", "l5_h", "a", "l6", "a", "l6", "b", "l6_vals", "a,b", "l7", "q", "l8", "on", "l9$Item1$chk", "on"));
+            vHtml = WebForm.Post(vBuild, vHtml, "l1$l1tx", "B", "l1$l1hd", "b", "l2", "b", "l3_d", "b", "l4$TextBox", "B", "l5", "A", "l5_h", "a", "l6", "a", "l6", "b", "l6_vals", "a,b", "l7", "q", "l8", "on", "l9$Item1$chk", "on");
             Assert.Equal("b", vDrop.GalroZaValue);
             Assert.Equal("b", vList.GalroZaValue);
             Assert.Equal("b", vList2.GalroZaValue);
@@ -301,7 +254,7 @@ namespace Bramero.Tests
                 vPopUp.GalroZaFireButton = vButton;
                 p.Load += (s, e) => { if (!p.IsPostBack) vDialog.ShowDialog("Wybor.aspx?a=1", "x", 300, 200, false); };
             };
-            string vHtml = Run(vBuild);
+            string vHtml = WebForm.Run(vBuild);
             Assert.Contains("<button type=\"submit\" name=\"b1\" value=\"\" id=\"b1\" class=\"btn\" onmousemove=\"over(this);\"", vHtml);
             Assert.Contains("<input type=\"submit\" name=\"b2\" value=\"Raz\" onclick=\"document.getElementById(&#39;b2&#39;).disabled = true;__doPostBack(&#39;b2&#39;,&#39;&#39;);\"", vHtml);
             Assert.Contains("<input type=\"image\" name=\"b3\" id=\"b3\" class=\"ibtn\" onmousemove=\"overI(this);\"", vHtml);
@@ -324,11 +277,11 @@ namespace Bramero.Tests
             Assert.Contains("onclick=\"javascript:am(&#39;Default.aspx&#39;,&#39;c7&#39;,&#39;5&#39;,&#39;2&#39;);\"", vHtml);
 
             // b1 shows the popup it fires, b2 posts through __doPostBack, b3 as an image input.
-            vHtml = Run(vBuild, Post(vHtml, "b1", "", "__DIALOGHELPEREVENTTARGET", "MODALDIALOG", "__DIALOGHELPEREVENTARGUMENT", "42"));
+            vHtml = WebForm.Post(vBuild, vHtml, "b1", "", "__DIALOGHELPEREVENTTARGET", "MODALDIALOG", "__DIALOGHELPEREVENTARGUMENT", "42");
             Assert.Contains("<div id=\"p1\" style=\"position:absolute; top:10px; left:20px; display:block;\">", vHtml);
-            vHtml = Run(vBuild, Post(vHtml, "__EVENTTARGET", "b2", "p1tx", "top:5px; left:6px;"));
+            vHtml = WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "b2", "p1tx", "top:5px; left:6px;");
             Assert.Contains("<div id=\"p1\" style=\"position:absolute; top:5px; left:6px; display:block;\">", vHtml);
-            vHtml = Run(vBuild, Post(vHtml, "b3.x", "3", "b3.y", "4"));
+            vHtml = WebForm.Post(vBuild, vHtml, "b3.x", "3", "b3.y", "4");
             Assert.Equal("b10:42,b1,b2,b3,", vEvents);
         }
     }

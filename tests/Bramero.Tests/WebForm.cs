@@ -90,8 +90,11 @@ namespace Bramero.Tests
             NameValueCollection vPost = new NameValueCollection();
             foreach (Match m in Regex.Matches(vHtml, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\""))
                 vPost.Add(m.Groups[1].Value, HttpUtility.HtmlDecode(m.Groups[2].Value));
+            // A given field replaces the page's one; given twice, it posts both values.
             for (int i = 0; i < vFields.Length; i += 2)
-                vPost[vFields[i]] = vFields[i + 1];
+                vPost.Remove(vFields[i]);
+            for (int i = 0; i < vFields.Length; i += 2)
+                vPost.Add(vFields[i], vFields[i + 1]);
             return Run(p =>
             {
                 typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p.Request.Form, false);
