@@ -77,16 +77,7 @@ namespace Bramero.Tests
             {
                 vServer.Reply = c => c.Proc == "SYMenus_GetVisibleGroupByModuleForUser"
                     ? Reply(typeof(dtSYMenus), "MenuKey", "g1", "MenuCaption", "Grupa") : Reply(typeof(dtSYMenus));
-                Configure.ConnectionType = eConnectionType.SOAP_VD;
-                Configure.SOAPUrl = vServer.Url;
-                try
-                {
-                    vHtml = WebForm.Run(p => p.Form1.Controls.Add(new GalroZaMenu { ID = "mn", GalroZaModuleName = "Kadry", GalroZaGroupID = "G1" }));
-                }
-                finally
-                {
-                    Configure.ConnectionType = eConnectionType.SQLClient;
-                }
+                vHtml = WebForm.Run(p => p.Form1.Controls.Add(new GalroZaMenu { ID = "mn", GalroZaModuleName = "Kadry", GalroZaGroupID = "G1" }));
                 Assert.Equal(new[] { "SYMenus_GetVisibleGroupByModuleForUser", "SYMenus_GetVisibleItemsByGroupForUser" }, vServer.Calls.Select(c => c.Proc));
                 // (SoapServer's record keeps the parameter columns, not their values.)
                 Assert.Contains("ModuleName", vServer.Calls[0].Data.Tables["VisionData"].Columns.Cast<DataColumn>().Select(c => c.ColumnName));
@@ -190,16 +181,7 @@ namespace Bramero.Tests
             using (SoapServer vServer = new SoapServer())
             {
                 vServer.Reply = c => Reply(typeof(dtSYFiles), "FileID2", "5", "FileName", "umowa.pdf", "FileContentType", "application/pdf");
-                Configure.ConnectionType = eConnectionType.SOAP_VD;
-                Configure.SOAPUrl = vServer.Url;
-                try
-                {
-                    vHtml = WebForm.Run(vBuild);
-                }
-                finally
-                {
-                    Configure.ConnectionType = eConnectionType.SQLClient;
-                }
+                vHtml = WebForm.Run(vBuild);
                 // Each control reads the name of its file; GalroZaFileCrop also reads the file for its preview.
                 Assert.Equal("SYFiles_GetByID2WithoutData,SYFiles_GetByID2WithoutData,SYFiles_GetByID2WithoutData,SYFiles_GetByID2WithoutData,SYFiles_GetByID2", string.Join(",", vServer.Calls.Select(c => c.Proc)));
             }
@@ -274,18 +256,9 @@ namespace Bramero.Tests
             {
                 vServer.Reply = c => c.Proc == "SYExMaps_GetByReportIDToUse"
                     ? Reply(typeof(dtSYExMaps), "ReportID", "R1", "TableName", "T1", "Type", "X", "FieldName", "F1") : new DataSet { Tables = { new DataTable() } };
-                Configure.ConnectionType = eConnectionType.SOAP_VD;
-                Configure.SOAPUrl = vServer.Url;
                 GalroZaReportSettings vReport;
-                try
-                {
-                    vReport = new GalroZaReportSettings("R1");
-                    Activator.CreateInstance(typeof(GalroZaReportSettings).Assembly.GetType("Bramero.Base.Controls.GalroZaListLightSettings"), "L1");
-                }
-                finally
-                {
-                    Configure.ConnectionType = eConnectionType.SQLClient;
-                }
+                vReport = new GalroZaReportSettings("R1");
+                Activator.CreateInstance(typeof(GalroZaReportSettings).Assembly.GetType("Bramero.Base.Controls.GalroZaListLightSettings"), "L1");
                 Assert.Equal("SYReports_GetByID(ReportID),SYReportSelects_GetByReportIDToUse(ReportID),SYReportFields_GetByReportIDToUse(ReportID),SYExMaps_GetByReportIDToUse(ReportID),"
                     + "SYDocListSQL_GetByID(DocType),SYDocListSQLFD_GetByDocID(DocID),SYDocListFilters_GetByDocID(DocID)", string.Join(",", vServer.Calls.Select(c => c.Proc + "(" + string.Join(" ", c.Data.Tables["VisionData"].Columns.Cast<DataColumn>().Select(d => d.ColumnName)) + ")")));
                 Assert.Null(vReport.Report);

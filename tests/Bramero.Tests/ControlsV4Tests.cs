@@ -234,8 +234,6 @@ namespace Bramero.Tests
         {
             using (SoapServer vServer = new SoapServer())
             {
-                Configure.ConnectionType = eConnectionType.SOAP_VD;
-                Configure.SOAPUrl = vServer.Url;
                 // SYFiles_GetByID2 answers with an image of 300x200 for the cropped file.
                 vServer.Reply = c =>
                 {
@@ -270,34 +268,27 @@ namespace Bramero.Tests
                     p.Form1.Controls.Add(vCrop);
                     p.Form1.Controls.Add(vMulti);
                 };
-                try
-                {
-                    string vHtml = WebForm.Run(vBuild);
-                    Assert.Contains("href=\"/GetFile.aspx?O=G&amp;ID=7\">a.pdf</a>&nbsp;[500&nbsp;bajtów]", vHtml);
-                    Assert.Contains("<input name=\"file_h\" id=\"file_h\" type=\"hidden\" value=\"7\" />", vHtml);
-                    Assert.Contains("$(\"#file_d\").uploadFile({url:'FileMan.aspx?Type=U',", vHtml);
-                    Assert.Contains("maxFileCount: 3,", vHtml);
-                    Assert.Contains("<input name=\"crop_h\" id=\"crop_h\" type=\"hidden\" Onclick=\"__doPostBack(&#39;crop&#39;, &#39;&#39;);\" />", vHtml);
-                    Assert.Contains("$(\"#crop_d\").uploadFile({url:'FileMan.aspx?Type=U&C=1',", vHtml);
-                    Assert.Contains(">c.doc</a>", vHtml);
-                    Assert.Contains("<input name=\"fim_h\" id=\"fim_h\" type=\"hidden\" value=\"1,2\" />", vHtml);
-                    Assert.Contains("$(\"#fim_d\").uploadFile({url:'FileMan.aspx?Type=U&M=1',", vHtml);
-                    Assert.Contains("multiple: true,", vHtml);
-                    Assert.Empty(vServer.Calls);
+                string vHtml = WebForm.Run(vBuild);
+                Assert.Contains("href=\"/GetFile.aspx?O=G&amp;ID=7\">a.pdf</a>&nbsp;[500&nbsp;bajtów]", vHtml);
+                Assert.Contains("<input name=\"file_h\" id=\"file_h\" type=\"hidden\" value=\"7\" />", vHtml);
+                Assert.Contains("$(\"#file_d\").uploadFile({url:'FileMan.aspx?Type=U',", vHtml);
+                Assert.Contains("maxFileCount: 3,", vHtml);
+                Assert.Contains("<input name=\"crop_h\" id=\"crop_h\" type=\"hidden\" Onclick=\"__doPostBack(&#39;crop&#39;, &#39;&#39;);\" />", vHtml);
+                Assert.Contains("$(\"#crop_d\").uploadFile({url:'FileMan.aspx?Type=U&C=1',", vHtml);
+                Assert.Contains(">c.doc</a>", vHtml);
+                Assert.Contains("<input name=\"fim_h\" id=\"fim_h\" type=\"hidden\" value=\"1,2\" />", vHtml);
+                Assert.Contains("$(\"#fim_d\").uploadFile({url:'FileMan.aspx?Type=U&M=1',", vHtml);
+                Assert.Contains("multiple: true,", vHtml);
+                Assert.Empty(vServer.Calls);
 
-                    vHtml = WebForm.Post(vBuild, vHtml, "file_h", "9", "crop_h", "F8", "fim_h", "1,2,3", "__EVENTTARGET", "crop");
-                    Assert.Equal("9", vFile.v4Value);
-                    Assert.Equal("F8", vCrop.v4Value);
-                    Assert.Equal("1,2,3", vMulti.v4Value);
-                    Assert.Equal(1, vCropClicks);
-                    Assert.Equal("SYFiles_GetByID2", vServer.Calls[0].Proc);
-                    Assert.Contains("id=\"crop_Crop_img\"", vHtml);
-                    Assert.Contains("onclick=\"__doPostBack(&#39;crop&#39;,&#39;&#39;);\" id=\"crop_Crop_btn\"", vHtml);
-                }
-                finally
-                {
-                    Configure.ConnectionType = eConnectionType.SQLClient;
-                }
+                vHtml = WebForm.Post(vBuild, vHtml, "file_h", "9", "crop_h", "F8", "fim_h", "1,2,3", "__EVENTTARGET", "crop");
+                Assert.Equal("9", vFile.v4Value);
+                Assert.Equal("F8", vCrop.v4Value);
+                Assert.Equal("1,2,3", vMulti.v4Value);
+                Assert.Equal(1, vCropClicks);
+                Assert.Equal("SYFiles_GetByID2", vServer.Calls[0].Proc);
+                Assert.Contains("id=\"crop_Crop_img\"", vHtml);
+                Assert.Contains("onclick=\"__doPostBack(&#39;crop&#39;,&#39;&#39;);\" id=\"crop_Crop_btn\"", vHtml);
             }
         }
 

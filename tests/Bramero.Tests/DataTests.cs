@@ -13,7 +13,7 @@ namespace Bramero.Tests
     public class DataTests
     {
         /// <summary>
-        /// SOAP_VD mode against a SoapServer; Reply gets the call and the DataSet that was sent.
+        /// A SoapServer whose Reply gets the call and the DataSet that was sent.
         /// </summary>
         internal sealed class Soap : IDisposable
         {
@@ -22,10 +22,6 @@ namespace Bramero.Tests
             public Soap(Func<SoapServer.Call, DataSet, DataSet> vReply)
             {
                 Server.Reply = c => vReply(c, c.Data);
-                Configure.SOAPUrl = Server.Url;
-                Configure.ConnectionType = eConnectionType.SOAP_VD;
-                Configure.SOAPUserName = "soapuser";
-                Configure.SOAPPassword = "soappass";
             }
 
             public List<DataSet> Sent
@@ -40,7 +36,6 @@ namespace Bramero.Tests
 
             public void Dispose()
             {
-                Configure.ConnectionType = eConnectionType.SQLClient;
                 Server.Dispose();
             }
         }

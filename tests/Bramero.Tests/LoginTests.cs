@@ -124,8 +124,6 @@ namespace Bramero.Tests
             using (SoapServer vServer = new SoapServer())
             using (Request vRequest = new Request(""))
             {
-                Configure.ConnectionType = eConnectionType.SOAP_VD;
-                Configure.SOAPUrl = vServer.Url;
                 vServer.Reply = Database(true, 0, "1", "V40", "30");
                 LoginUser vUser = new LoginUser("jan", "tajne", vRequest.App, "T1", "SITE", false);
                 Assert.True(vUser.LogIn);
@@ -168,8 +166,6 @@ namespace Bramero.Tests
             using (SoapServer vServer = new SoapServer())
             using (Request vRequest = new Request(""))
             {
-                Configure.ConnectionType = eConnectionType.SOAP_VD;
-                Configure.SOAPUrl = vServer.Url;
                 vServer.Reply = Database(false, 0);
                 Assert.Equal("Błędny login lub hasło!", new LoginUser("jan", "zle", vRequest.App).loginInfo);
                 vServer.Reply = Database(false, 0, "1");

@@ -69,8 +69,6 @@ namespace Bramero.Tests
                     vRow["FileID2"] = "f2";
                 return vSet;
             };
-            Configure.ConnectionType = eConnectionType.SOAP_VD;
-            Configure.SOAPUrl = vServer.Url;
             return vServer;
         }
 

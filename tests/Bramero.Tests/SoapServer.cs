@@ -8,13 +8,15 @@ using System.Text;
 using System.Threading;
 using System.Xml;
 using System.Xml.Serialization;
+using Bramero.Base.Configuration;
 
 namespace Bramero.Tests
 {
     /// <summary>
     /// A VisionData SOAP service for the tests on 127.0.0.1: it records each call (the header's
     /// user, the procedure and the parameter table) and answers exec with the DataSet that the
-    /// test's handler makes, and CheckConnection with a fixed text.
+    /// test's handler makes, and CheckConnection with a fixed text. While it runs, Configure points
+    /// at it in SOAP_VD mode (user "soapuser", password "soappass"); Dispose puts SQLClient back.
     /// </summary>
     public sealed class SoapServer : IDisposable
     {
@@ -40,6 +42,10 @@ namespace Bramero.Tests
             mListener.Prefixes.Add("http://127.0.0.1:" + vPort + "/");
             mListener.Start();
             new Thread(Serve) { IsBackground = true }.Start();
+            Configure.ConnectionType = eConnectionType.SOAP_VD;
+            Configure.SOAPUrl = Url;
+            Configure.SOAPUserName = "soapuser";
+            Configure.SOAPPassword = "soappass";
         }
 
         private void Serve()
@@ -113,6 +119,7 @@ namespace Bramero.Tests
 
         public void Dispose()
         {
+            Configure.ConnectionType = eConnectionType.SQLClient;
             mListener.Close();
         }
     }
