@@ -13,7 +13,8 @@
 //    types with =); Update inserts or updates the row by the table's primary key and answers one
 //    row with every parameter's value after the call. A key sent empty (null, "", or 0 for a
 //    number) is filled in by the column's default (serial, identity) or, with no default, by
-//    gen_random_uuid().
+//    gen_random_uuid(). Remove, Remove2 and RemoveBy<Column> delete the rows where every
+//    parameter equals its column and answer as Update does.
 // Values always go in as parameters; identifiers come from the catalog and are quoted.
 using System;
 using System.Collections.Generic;
@@ -139,7 +140,8 @@ namespace VisionDataService
 
             using (NpgsqlCommand vCmd = new NpgsqlCommand { Connection = vConn })
             {
-                if (vAction == "Get" || vAction.StartsWith("GetBy", StringComparison.Ordinal) || vAction == "Search")
+                bool vRemove = vAction == "Remove" || vAction == "Remove2" || vAction.StartsWith("RemoveBy", StringComparison.Ordinal);
+                if (vRemove || vAction == "Get" || vAction.StartsWith("GetBy", StringComparison.Ordinal) || vAction == "Search")
                 {
                     bool vSearch = vAction == "Search";
                     List<string> vWhere = new List<string>();
@@ -151,8 +153,14 @@ namespace VisionDataService
                         vWhere.Add(Quote(vCols[k].Name) + vOp + "@p" + k);
                         vCmd.Parameters.Add(MakeParam("p" + k, vParams[k].Value, vCols[k].Type));
                     }
-                    vCmd.CommandText = "SELECT * FROM " + Quote(vTable)
-                        + (vWhere.Count > 0 ? " WHERE " + string.Join(" AND ", vWhere) : "")
+                    string vFilter = vWhere.Count > 0 ? " WHERE " + string.Join(" AND ", vWhere) : "";
+                    if (vRemove)
+                    {
+                        vCmd.CommandText = "DELETE FROM " + Quote(vTable) + vFilter;
+                        vCmd.ExecuteNonQuery();
+                        return Echo(vParams, null, false);
+                    }
+                    vCmd.CommandText = "SELECT * FROM " + Quote(vTable) + vFilter
                         + (vKeys.Count > 0 ? " ORDER BY " + string.Join(", ", vKeys.ConvertAll(c => Quote(c.Name))) : "");
                     return Fill(vCmd);
                 }

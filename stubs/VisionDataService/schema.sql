@@ -2,10 +2,11 @@
 -- it on PostgreSQL. A table per data class (named from its procedure prefix, columns from its
 -- FName_ constants in the types that its DataRow constructor casts to, the primary key that its
 -- DB_GetByID takes), and a function for each procedure with its own meaning, written from its
--- callers. Plain _Get, _GetByID, _GetBy<Column>, _Search and _Update need no function: the
--- service's generic rule serves them from the table (Procedures.cs). Function arguments are named
--- like the procedure's parameters without '@' (the service matches them without regard to case);
--- a procedure whose caller reads parameters back (MSSQL_DB_Update) has them as INOUT.
+-- callers. Plain _Get, _GetByID, _GetBy<Column>, _Search, _Update and _Remove, _Remove2,
+-- _RemoveBy<Column> need no function: the service's generic rule serves them from the table
+-- (Procedures.cs). Function arguments are named like the procedure's parameters without '@' (the
+-- service matches them without regard to case); a procedure whose caller reads parameters back
+-- (MSSQL_DB_Update) has them as INOUT.
 -- Re-runnable: it drops schema public with all it holds and creates it anew (run.sh loads it at
 -- every start).
 
@@ -574,8 +575,7 @@ $$;
 -- Reports (GalroZaReportSettings, the report charts of VisionEPPlusWorkSheet.AddCharts):
 -- dtSYReports, dtSYReportGroup, dtSYReportSelects, dtSYReportFields, dtSYExMaps, dtSYPrintouts,
 -- dtSYAddPrintOuts, dtSYS_ReportCharts, dtSYS_ReportChartSeries. A select or field with NoUsed,
--- and a report that is not IsVisible, is left out of the *ToUse reads. SYReports_Copy* have no
--- SOAP branch (DataReader.MSSQL_DB_Remove), so they have no function here.
+-- and a report that is not IsVisible, is left out of the *ToUse reads.
 
 CREATE TABLE SYReports (
     ReportID text PRIMARY KEY,
@@ -802,11 +802,38 @@ RETURNS SETOF SYExMaps LANGUAGE sql STABLE AS $$
     ORDER BY m.TableName, m.FieldName
 $$;
 
--- dtSYAddPrintOuts.DB_GetCountByID: the number of the item's printouts. (Its caller runs it with
--- SqlHelper.ExecuteScalar on SQL Server, not through this service.)
+-- dtSYAddPrintOuts.DB_GetCountByID: the number of the item's printouts.
 CREATE OR REPLACE FUNCTION "SYAddPrintOuts_GetCountByID"(ItemKey text)
 RETURNS integer LANGUAGE sql STABLE AS $$
     SELECT count(*)::integer FROM SYAddPrintOuts p WHERE p.ItemKey = $1
+$$;
+
+-- dtSYReports.DB_CopyReport: report ReportID, with its selects and fields, again as NewReportID in
+-- group ReportGroupID.
+CREATE OR REPLACE FUNCTION "SYReports_CopyReport"(ReportID text, NewReportID text, ReportGroupID text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO SYReports SELECT (jsonb_populate_record(r, jsonb_build_object('reportid', $2, 'reportgroupid', $3))).*
+    FROM SYReports r WHERE r.ReportID = $1;
+    INSERT INTO SYReportSelects SELECT (jsonb_populate_record(s, jsonb_build_object('reportid', $2))).*
+    FROM SYReportSelects s WHERE s.ReportID = $1;
+    INSERT INTO SYReportFields SELECT (jsonb_populate_record(f, jsonb_build_object('reportid', $2))).*
+    FROM SYReportFields f WHERE f.ReportID = $1
+$$;
+
+-- dtSYReports.DB_CopySelect: select TableName of report ReportID again as NewTableName of report
+-- NewReportID.
+CREATE OR REPLACE FUNCTION "SYReports_CopySelect"(TableName text, NewTableName text, ReportID text, NewReportID text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO SYReportSelects SELECT (jsonb_populate_record(s, jsonb_build_object('reportid', $4, 'tablename', $2))).*
+    FROM SYReportSelects s WHERE s.ReportID = $3 AND s.TableName = $1
+$$;
+
+-- dtSYReports.DB_CopyField: field FieldID of report ReportID again as NewFieldID of report
+-- NewReportID.
+CREATE OR REPLACE FUNCTION "SYReports_CopyField"(FieldID text, NewFieldID text, ReportID text, NewReportID text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO SYReportFields SELECT (jsonb_populate_record(f, jsonb_build_object('reportid', $4, 'fieldid', $2))).*
+    FROM SYReportFields f WHERE f.ReportID = $3 AND f.FieldID = $1
 $$;
 
 -- The charts of a select, in the order they were made.

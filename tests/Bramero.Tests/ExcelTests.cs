@@ -91,6 +91,14 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void OptionCellExpressionsUseWholeNumberArithmetic()
+        {
+            // As in C#: 17/4 is 4 and 6%4 is 2.
+            Option.sCmd vCmd = new Option("VALUE=({0}%4)$({1}/4)|x", 17, 6).commands[0];
+            Assert.Equal("2 4", vCmd.col1 + " " + vCmd.row1);
+        }
+
+        [Fact]
         public void OptionCommandsFormatAnEPPlusSheet()
         {
             VisionEPPlusWorkBook vBook = new VisionEPPlusWorkBook();

@@ -4,8 +4,10 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Security.Cryptography.Xml;
 using System.Text;
 using System.Web.UI;
+using System.Xml;
 using Bramero.Base.Controls;
 using Bramero.Base.Controls_v4;
 using Bramero.Base.Data;
@@ -112,6 +114,12 @@ namespace Bramero.Tests
             vFile = Save(Guid.NewGuid() + ".xml", Encoding.UTF8.GetBytes("<umowa><strona>A</strona></umowa>"));
             Assert.True(vSign.Sign(vFile.F_FileID2, vCert));
             Assert.Equal(Path.Combine(vFolder, "c.pfx"), vSign.SignVerify(vSigned("XML_SIGNED", vFile.F_FileName).F_FileID2, vCert));
+            // The stored file verifies as stored, with no help from this code.
+            XmlDocument vStored = new XmlDocument { PreserveWhitespace = true };
+            vStored.Load(new MemoryStream(vSigned("XML_SIGNED", vFile.F_FileName).F_img));
+            SignedXml vCheck = new SignedXml(vStored);
+            vCheck.LoadXml((XmlElement)vStored.GetElementsByTagName("Signature")[0]);
+            Assert.True(vCheck.CheckSignature());
 
             Assert.True(vSign.XadesSign(vFile.F_FileID2, vCert));
             string vXades = vSigned("XADES_SIGNED", vFile.F_FileID2).F_FileID2;

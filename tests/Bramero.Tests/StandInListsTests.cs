@@ -69,6 +69,35 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void DeletesAndReportCopiesRunOnTheDataService()
+        {
+            StandIn.Use();
+            string vUser = "u" + Guid.NewGuid().ToString("N"), vKey = "R" + Guid.NewGuid().ToString("N");
+            new dtSYUsers { F_UserID = vUser, F_UserName = "Do usunięcia" }.DB_Update();
+            dtSYUsers.DB_Remove(vUser);
+            Assert.Null(dtSYUsers.DB_GetByID(vUser));
+
+            new dtSYReports { F_ReportID = vKey, F_ReportName = "Obroty", F_Timeout = 30 }.DB_Update();
+            new dtSYReportSelects { F_ReportID = vKey, F_TableName = "T1", F_SQLStmt = "SELECT 1" }.DB_Update();
+            new dtSYReportFields { F_ReportID = vKey, F_FieldID = "Od", F_Caption = "Od dnia" }.DB_Update();
+            dtSYReports.DB_CopyReport(vKey, vKey + "C", "G2");
+            dtSYReports.DB_CopySelect("T1", "T2", vKey, vKey + "C");
+            GalroZaReportSettings vCopy = new GalroZaReportSettings(vKey + "C");
+            Assert.Equal("Obroty 30 G2", vCopy.Report.F_ReportName + " " + vCopy.Report.F_Timeout + " " + vCopy.Report.F_ReportGroupID);
+            Assert.Equal(new[] { "T1 SELECT 1", "T2 SELECT 1" }, vCopy.Selects.Select(s => s.F_TableName + " " + s.F_SQLStmt));
+            Assert.Equal("Od dnia", vCopy.Fields.Single().F_Caption);
+        }
+
+        [Fact]
+        public void PrintOutsAreCountedOnTheDataService()
+        {
+            StandIn.Use();
+            string vItem = dtSYAddPrintOuts.DB_Update(null, "P1", "Drukuj");
+            dtSYAddPrintOuts.DB_Update(vItem, "P2", "Drukuj 2");
+            Assert.Equal(2, dtSYAddPrintOuts.DB_GetCountByID(vItem));
+        }
+
+        [Fact]
         public void AStoredChartIsPlacedInAWorkbook()
         {
             StandIn.Use();

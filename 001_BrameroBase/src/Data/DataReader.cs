@@ -684,8 +684,13 @@ namespace Bramero.Base.Data
         /// <param name="parms">Tablica parametrów</param>
         public static void MSSQL_DB_Remove(string proc, params SqlParameter[] parms)
         {
-            // There is no SOAP_VD branch here, so deletes always go straight to SQL Server through
-            // ConnectionStringMSSQL, whatever ConnectionType is set.
+            // In SOAP_VD mode the delete runs on the remote data service through the same exec call
+            // as MSSQL_DB_Update.
+            if (Configure.ConnectionType == eConnectionType.SOAP_VD)
+            {
+                MSSQL_DB_Update(proc, parms);
+                return;
+            }
             using (var conn = new SqlConnection(Configure.ConnectionStringMSSQL))
             {
                 using (var cmd = new SqlCommand(proc, conn))

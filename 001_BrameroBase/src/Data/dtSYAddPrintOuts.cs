@@ -214,10 +214,9 @@ namespace Bramero.Base.Data
 
 			parms[0] = new SqlParameter("@ItemKey", _ItemKey);
 
-			// The double cast requires the scalar to be a boxed int; a NULL or bigint result
-			// throws InvalidCastException. This call goes straight to SQL Server even in SOAP_VD
-			// mode.
-			return ((int)(object)Bramero.Tools.DataAccess.SqlHelper.ExecuteScalar(Configure.ConnectionStringMSSQL, CommandType.StoredProcedure, "SYAddPrintOuts_GetCountByID", parms));
+			// The cast requires the first value of the first row to be a boxed int; a NULL or
+			// bigint result throws InvalidCastException.
+			return ((int)DataReader.MSSQL_DBDT_Get("SYAddPrintOuts_GetCountByID", parms).Rows[0][0]);
 		}
 
 		#endregion

@@ -205,6 +205,7 @@ namespace Bramero.Base.Tools
 
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             mstream.Position = 0;
+            doc.PreserveWhitespace = true;
             doc.Load(mstream);
             System.Security.Cryptography.X509Certificates.X509Certificate2 findCertificateSGW = null;
             try
@@ -313,6 +314,7 @@ namespace Bramero.Base.Tools
 
             System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
             mstream.Position = 0;
+            doc.PreserveWhitespace = true;
             doc.Load(mstream);
             System.Security.Cryptography.X509Certificates.X509Certificate2 findCertificateSGW = null;
             try
