@@ -56,7 +56,7 @@ namespace Bramero.Tests
         }
 
         [Fact]
-        public void SendByNETDeliversMessageWithAttachment()
+        public void SendByNETDeliversBodyBesideAttachment()
         {
             using (SmtpServer vServer = new SmtpServer())
             {
@@ -65,6 +65,8 @@ namespace Bramero.Tests
                     AttArray: new[] { vFile });
                 string vReceived = vServer.WaitFor("raport.txt");
                 Assert.Contains("Subject: Net subject", vReceived);
+                // The body is a part of its own, not the preamble before the first boundary.
+                Assert.Matches(@"\n--\S+\r?\ncontent-type: text/html", vReceived);
                 Assert.Contains("filename=raport.txt", vReceived);
                 Assert.Contains(Convert.ToBase64String(Encoding.ASCII.GetBytes("attached content")), vReceived);
             }

@@ -38,8 +38,9 @@ namespace Bramero.Tools.Notifications
 
             vMessage.IsBodyHtml = BodyHTML;
             vMessage.BodyEncoding = System.Text.Encoding.UTF8;
-            // The body always goes into a text/html alternate view, whatever BodyHTML says. The
-            // message's own Body property is never set.
+            vMessage.Body = Body;
+            // The body also goes into a text/html alternate view, which is added only when it
+            // holds hidden items.
             System.Net.Mail.AlternateView TextPart = AlternateView.CreateAlternateViewFromString(Body,null, "text/html");
             
             if (AttArray != null)
@@ -66,7 +67,8 @@ namespace Bramero.Tools.Notifications
                 }
             }
             
-            vMessage.AlternateViews.Add(TextPart);
+            if (TextPart.LinkedResources.Count > 0)
+                vMessage.AlternateViews.Add(TextPart);
 
             SmtpClient client = new SmtpClient(Serwer);
 
