@@ -61,6 +61,15 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void SqlDialogIsDisposedOnceItCloses()
+        {
+            ConfigSettingsDatabase vConfig = new ConfigSettingsDatabase("sql") { AppPath = Tools.NewFolder() };
+            Form vForm = null;
+            WinFormsScript.Run(() => ConnectionConfig.ShowSQLConnectionConfig(ref vConfig), f => (vForm = f).Close());
+            Assert.True(vForm.IsDisposed);
+        }
+
+        [Fact]
         public void OracleDialogShowsTheFailureAndSavesNothing()
         {
             ConfigSettingsDatabase vConfig = new ConfigSettingsDatabase("ora") { AppPath = Tools.NewFolder() };

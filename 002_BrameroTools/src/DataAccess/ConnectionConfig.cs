@@ -121,7 +121,8 @@ namespace Bramero.Tools.DataAccess
         public static DialogResult ShowSQLConnectionConfig(ref ConfigSettingsDatabase rConfigObject)
         {
             frmSettingsSQL frmConfigSQL = new frmSettingsSQL(ref rConfigObject);
-            return frmConfigSQL.ShowDialog();
+            using (frmConfigSQL)
+                return frmConfigSQL.ShowDialog();
         }
         /// <summary>
         /// Despliega un formulario para configurar los parametros de conexion con el gestor SQL Server
@@ -144,7 +145,8 @@ namespace Bramero.Tools.DataAccess
             // The static ShowSQLConnectionConfig wires no handler, so no test reaches the host
             // from there.
             frmConfigSQL.QueryTesting += QueryTesting_Form;
-            return frmConfigSQL.ShowDialog();
+            using (frmConfigSQL)
+                return frmConfigSQL.ShowDialog();
         }
         /// <summary>
         /// Modifica un elemento de la cadena de conexion y retorna la cadena modificada
@@ -237,7 +239,8 @@ namespace Bramero.Tools.DataAccess
         public static DialogResult ShowOracleConnectionConfig(ref ConfigSettingsDatabase rConfigObject)
         {
             frmSettingsOracle frmConfigOracle = new frmSettingsOracle(ref rConfigObject);
-            return frmConfigOracle.ShowDialog();
+            using (frmConfigOracle)
+                return frmConfigOracle.ShowDialog();
         }
         /// <summary>
         /// Despliega un formulario para configurar los parametros de conexion con el gestor Oracle
@@ -257,7 +260,8 @@ namespace Bramero.Tools.DataAccess
             // Same forwarding as ShowDialogSQL; the static Oracle variant leaves the form's event
             // without a handler.
             frmConfigOracle.QueryTesting += QueryTesting_Form;
-            return frmConfigOracle.ShowDialog();
+            using (frmConfigOracle)
+                return frmConfigOracle.ShowDialog();
         }
         #endregion
         #region  Private Methods 
