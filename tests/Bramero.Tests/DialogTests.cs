@@ -70,6 +70,18 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void SqlDialogListsNoDatabasesWhenNothingListens()
+        {
+            ConfigSettingsDatabase vConfig = new ConfigSettingsDatabase("sql") { AppPath = Tools.NewFolder() };
+            vConfig.SQLServerName = "127.0.0.1";
+            // Nothing listens on 127.0.0.1:1433, the port that the dialog's probe tries.
+            string vBoxes = WinFormsScript.Run(() => ConnectionConfig.ShowSQLConnectionConfig(ref vConfig),
+                f => Find(f, "cmbDatabase").Focus(),
+                f => f.Close());
+            Assert.Equal("", vBoxes);
+        }
+
+        [Fact]
         public void OracleDialogShowsTheFailureAndSavesNothing()
         {
             ConfigSettingsDatabase vConfig = new ConfigSettingsDatabase("ora") { AppPath = Tools.NewFolder() };

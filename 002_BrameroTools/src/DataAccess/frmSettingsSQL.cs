@@ -552,9 +552,9 @@ namespace Bramero.Tools.DataAccess
             bool result = false;
             using (var socket = new System.Net.Sockets.Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp))
             {
-                // WaitOne returns true when the connect attempt completes within 500 ms, and also
-                // when it completes by failing. A false result skips the database list refresh.
-                result = socket.BeginConnect(address, port, null, null).AsyncWaitHandle.WaitOne(timeOut, true);
+                // True only when the socket connected within 500 ms; a refused attempt completes
+                // at once unconnected. A false result skips the database list refresh.
+                result = socket.BeginConnect(address, port, null, null).AsyncWaitHandle.WaitOne(timeOut, true) && socket.Connected;
                 socket.Close();
             }
             return result;
