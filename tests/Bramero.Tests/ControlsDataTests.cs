@@ -86,6 +86,20 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void TabItemsWrittenOnTheirOwnLinesShowAsTabs()
+        {
+            string vHtml = WebForm.Run(p =>
+            {
+                GalroZaTab vTab = new GalroZaTab { ID = "tb" };
+                // The page parser hands on the white space between the tab items too.
+                foreach (Control c in new Control[] { new LiteralControl("\n  "), new GalroZaTabItem { Text = "Karta A" }, new LiteralControl("\n  "), new GalroZaTabItem { Text = "Karta B" }, new LiteralControl("\n") })
+                    ((IParserAccessor)vTab).AddParsedSubObject(c);
+                p.Form1.Controls.Add(vTab);
+            });
+            Assert.Matches("tb_oc\\(0\\);\" >Karta A</a>\\s*</div><div class=\"GalroZaTab\">\\s*<a href=\"javascript:tb_oc\\(1\\);\" >Karta B</a>", vHtml);
+        }
+
+        [Fact]
         public void GridsAndRepeatersShowTheBoundTableAndAnswerClicksSortingPagingAndFilter()
         {
             DataTable vTable = new DataTable();

@@ -85,6 +85,8 @@ namespace Bramero.Base.Controls
 				tabs.Add((GalroZaTabItem)obj);
 				return;
 			}
+			// The white space between the items is dropped: the base would build the children before any tab is there.
+			if (obj is LiteralControl && ((LiteralControl)obj).Text.Trim().Length == 0) {return;}
 			base.AddParsedSubObject (obj);
 		}
 
