@@ -163,6 +163,29 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void GridGV2RowClickOnALaterPageGivesTheKeyOfThatRow()
+        {
+            DataTable vTable = new DataTable();
+            vTable.Columns.Add("id", typeof(int));
+            vTable.Columns.Add("name");
+            for (int i = 1; i <= 5; i++)
+                vTable.Rows.Add(i, "n" + i);
+            string vKey = null;
+            Action<WebForm> vBuild = p =>
+            {
+                GalroZaGridGV2 vGrid = new GalroZaGridGV2 { ID = "g2", KeyField = "id", EnablePostback = true, GalroZaAllowPaging = true, GalroZaPageSize = 2 };
+                vGrid.AddColumn(new GalroZaGridColumn("name", "Nazwa", 100, 0));
+                vGrid.Click += (s, e) => vKey = vGrid.GalroZaSelectedKeyValue;
+                p.Form1.Controls.Add(vGrid);
+                vGrid.DataSource = vTable;
+            };
+            // Page 2 holds the rows of id 3 and 4; the click is on its second row.
+            string vHtml = WebForm.Post(vBuild, WebForm.Run(vBuild), "__EVENTTARGET", "g2", "__EVENTARGUMENT", "page$2");
+            WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "click$1");
+            Assert.Equal("4;", vKey);
+        }
+
+        [Fact]
         public void FileControlsShowTheStoredFileAndTakeBackThePostedFileId()
         {
             GalroZaFile vFile = null;

@@ -587,6 +587,7 @@ namespace Bramero.Base.Controls
                 dv.Sort = "[" + GalroZaSortExpression + "]" + ((this.GalroZaSortDirection == SortDirection.Ascending) ? "" : " DESC ");
 
             base.DataSource = dv;
+            this.Keys = new List<string>();
             base.DataBind();
             this.RowCount = dv.Count;
         }
