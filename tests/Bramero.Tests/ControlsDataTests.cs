@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using Bramero.Base.Configuration;
 using Bramero.Base.Controls;
 using Bramero.Base.Data;
@@ -244,6 +246,21 @@ namespace Bramero.Tests
             Assert.Equal("7", vCrop.GalroZaValue);
             Assert.Equal("7", vMulti.GalroZaValue);
             Assert.Equal("f5,", vClicks);
+        }
+
+        [Fact]
+        public void File3DeclaredInItsFormSetsTheFormsEncoding()
+        {
+            string vHtml = WebForm.Run(p =>
+            {
+                // As a page built from markup: the control is in its form before Init, so its Init
+                // runs before the form's, while the page knows no form yet.
+                typeof(Page).GetField("_form", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, null);
+                HtmlForm vForm = new HtmlForm { ID = "form2" };
+                vForm.Controls.Add(new GalroZaFile3 { ID = "f3" });
+                p.Controls.Add(vForm);
+            });
+            Assert.Contains("enctype=\"multipart/form-data\" id=\"form2\"", vHtml);
         }
 
         [Fact]

@@ -46,9 +46,6 @@ namespace Bramero.Base.Controls
             StyleSchema = Support.Support.getGalroZaStyle(this);
             StyleSchema.registerFI3 = true;
 
-            // ustawia zmienną enctype jako multipart
-            this.Page.Form.Enctype = "multipart/form-data";
-
             if (this.Page.IsPostBack)
             {
                 pid = this.Page.Request.Form[this.ClientID + "_h"];
@@ -63,6 +60,13 @@ namespace Bramero.Base.Controls
                 fieldDesc = this.Page.Request.Form[this.ClientID + "_l"];
             }
             base.OnInit(e);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            // ustawia zmienną enctype jako multipart; not in OnInit, which runs before the form's own Init
+            this.Page.Form.Enctype = "multipart/form-data";
+            base.OnLoad(e);
         }
 
         /// <summary>
