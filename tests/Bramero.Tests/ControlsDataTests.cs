@@ -238,8 +238,14 @@ namespace Bramero.Tests
             Assert.Matches("id=\"f4_l\" title=\"umowa.pdf\">umowa.pdf</a>\\s*</div></td><td>[^\\n]*\\s*</tr>\\s*</table>\\s*</div><div id=\"f5_main1\"", vHtml);
             Assert.Contains("1). <a id=\"f5_l0\" title=\"skan.pdf\" href=\"/GetFile.aspx?O=G&amp;ID=9\">skan.pdf</a>&nbsp;[2.00&nbsp;KB]", vHtml);
 
-            vHtml = WebForm.Post(vBuild, vHtml, "f1_h", "7", "f2_h", "7", "f3_h", "7", "f4_h", "7", "f5_h", "7", "__EVENTTARGET", "f5");
+            using (SoapServer vServer = new SoapServer())
+            {
+                // The link with the name is not posted: the name comes from the file data again.
+                vServer.Reply = c => Reply(typeof(dtSYFiles), "FileID2", "7", "FileName", "aneks.pdf");
+                vHtml = WebForm.Post(vBuild, vHtml, "f1_h", "7", "f2_h", "7", "f3_h", "7", "f4_h", "7", "f5_h", "7", "__EVENTTARGET", "f5");
+            }
             Assert.Equal(4, Regex.Matches(vHtml, "<input name=\"f\\d_h\" id=\"f\\d_h\" type=\"hidden\" value=\"7\"").Count);
+            Assert.Equal(4, Regex.Matches(vHtml, ">aneks.pdf</a>").Count);
             Assert.Equal("7", vFile.GalroZaValue);
             Assert.Equal("7", vFile2.GalroZaValue);
             Assert.Equal("7", vFile3.GalroZaValue);

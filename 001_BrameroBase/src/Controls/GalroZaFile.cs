@@ -38,6 +38,7 @@ namespace Bramero.Base.Controls
                 pid = this.Page.Request.Form[this.ClientID + "_h"];
                 if (pid != null) fieldID = pid;
                 fieldDesc = this.Page.Request.Form[this.ClientID + "_l"];
+                if (fieldDesc == null) doLoad();
             }
             base.OnInit(e);
         }
@@ -298,6 +299,7 @@ namespace Bramero.Base.Controls
                 pid = Page.Request.Form[this.ClientID + "_h"];
                 if (pid != null) fieldID = pid;
                 fieldDesc = Page.Request.Form[this.ClientID + "_l"];
+                if (fieldDesc == null) doLoad();
             }
             base.OnInit(e);
         }

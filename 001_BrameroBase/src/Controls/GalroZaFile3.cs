@@ -37,7 +37,7 @@ namespace Bramero.Base.Controls
 
         /// <summary>
         /// This runs before ViewState is loaded. fieldID and fieldDesc are plain fields that are
-        /// not kept in ViewState, so on postback they come only from the posted form.
+        /// not kept in ViewState, so on postback they come from the posted form and the file data.
         /// </summary>
         protected override void OnInit(EventArgs e)
         {
@@ -55,9 +55,13 @@ namespace Bramero.Base.Controls
                     fieldID = pid;
                 }
 
-                // Unlike fieldID, this is overwritten on every postback and becomes null when the
-                // form has no "<ClientID>_l" field.
+                // Unlike fieldID, this is overwritten on every postback. The "<ClientID>_l" link is
+                // not posted, so the name is read again for the file id.
                 fieldDesc = this.Page.Request.Form[this.ClientID + "_l"];
+                if (fieldDesc == null)
+                {
+                    doLoad();
+                }
             }
             base.OnInit(e);
         }

@@ -28,6 +28,10 @@ namespace Bramero.Base.Controls {
                     fieldID = pid;
                 }
                 fieldDesc = Page.Request.Form[ClientID + "_l"];
+                if (fieldDesc == null)
+                {
+                    doLoad();
+                }
             }
             
             base.OnInit(e);
