@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Web.UI;
+using System.Web.UI.HtmlControls;
 using Bramero.Base.Configuration;
 using Bramero.Base.Controls;
 using Bramero.Base.Data;
@@ -86,6 +88,20 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void TabItemsWrittenOnTheirOwnLinesShowAsTabs()
+        {
+            string vHtml = WebForm.Run(p =>
+            {
+                GalroZaTab vTab = new GalroZaTab { ID = "tb" };
+                // The page parser hands on the white space between the tab items too.
+                foreach (Control c in new Control[] { new LiteralControl("\n  "), new GalroZaTabItem { Text = "Karta A" }, new LiteralControl("\n  "), new GalroZaTabItem { Text = "Karta B" }, new LiteralControl("\n") })
+                    ((IParserAccessor)vTab).AddParsedSubObject(c);
+                p.Form1.Controls.Add(vTab);
+            });
+            Assert.Matches("tb_oc\\(0\\);\" >Karta A</a>\\s*</div><div class=\"GalroZaTab\">\\s*<a href=\"javascript:tb_oc\\(1\\);\" >Karta B</a>", vHtml);
+        }
+
+        [Fact]
         public void GridsAndRepeatersShowTheBoundTableAndAnswerClicksSortingPagingAndFilter()
         {
             DataTable vTable = new DataTable();
@@ -149,6 +165,29 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void GridGV2RowClickOnALaterPageGivesTheKeyOfThatRow()
+        {
+            DataTable vTable = new DataTable();
+            vTable.Columns.Add("id", typeof(int));
+            vTable.Columns.Add("name");
+            for (int i = 1; i <= 5; i++)
+                vTable.Rows.Add(i, "n" + i);
+            string vKey = null;
+            Action<WebForm> vBuild = p =>
+            {
+                GalroZaGridGV2 vGrid = new GalroZaGridGV2 { ID = "g2", KeyField = "id", EnablePostback = true, GalroZaAllowPaging = true, GalroZaPageSize = 2 };
+                vGrid.AddColumn(new GalroZaGridColumn("name", "Nazwa", 100, 0));
+                vGrid.Click += (s, e) => vKey = vGrid.GalroZaSelectedKeyValue;
+                p.Form1.Controls.Add(vGrid);
+                vGrid.DataSource = vTable;
+            };
+            // Page 2 holds the rows of id 3 and 4; the click is on its second row.
+            string vHtml = WebForm.Post(vBuild, WebForm.Run(vBuild), "__EVENTTARGET", "g2", "__EVENTARGUMENT", "page$2");
+            WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "click$1");
+            Assert.Equal("4;", vKey);
+        }
+
+        [Fact]
         public void FileControlsShowTheStoredFileAndTakeBackThePostedFileId()
         {
             GalroZaFile vFile = null;
@@ -199,14 +238,35 @@ namespace Bramero.Tests
             Assert.Matches("id=\"f4_l\" title=\"umowa.pdf\">umowa.pdf</a>\\s*</div></td><td>[^\\n]*\\s*</tr>\\s*</table>\\s*</div><div id=\"f5_main1\"", vHtml);
             Assert.Contains("1). <a id=\"f5_l0\" title=\"skan.pdf\" href=\"/GetFile.aspx?O=G&amp;ID=9\">skan.pdf</a>&nbsp;[2.00&nbsp;KB]", vHtml);
 
-            vHtml = WebForm.Post(vBuild, vHtml, "f1_h", "7", "f2_h", "7", "f3_h", "7", "f4_h", "7", "f5_h", "7", "__EVENTTARGET", "f5");
+            using (SoapServer vServer = new SoapServer())
+            {
+                // The link with the name is not posted: the name comes from the file data again.
+                vServer.Reply = c => Reply(typeof(dtSYFiles), "FileID2", "7", "FileName", "aneks.pdf");
+                vHtml = WebForm.Post(vBuild, vHtml, "f1_h", "7", "f2_h", "7", "f3_h", "7", "f4_h", "7", "f5_h", "7", "__EVENTTARGET", "f5");
+            }
             Assert.Equal(4, Regex.Matches(vHtml, "<input name=\"f\\d_h\" id=\"f\\d_h\" type=\"hidden\" value=\"7\"").Count);
+            Assert.Equal(4, Regex.Matches(vHtml, ">aneks.pdf</a>").Count);
             Assert.Equal("7", vFile.GalroZaValue);
             Assert.Equal("7", vFile2.GalroZaValue);
             Assert.Equal("7", vFile3.GalroZaValue);
             Assert.Equal("7", vCrop.GalroZaValue);
             Assert.Equal("7", vMulti.GalroZaValue);
             Assert.Equal("f5,", vClicks);
+        }
+
+        [Fact]
+        public void File3DeclaredInItsFormSetsTheFormsEncoding()
+        {
+            string vHtml = WebForm.Run(p =>
+            {
+                // As a page built from markup: the control is in its form before Init, so its Init
+                // runs before the form's, while the page knows no form yet.
+                typeof(Page).GetField("_form", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(p, null);
+                HtmlForm vForm = new HtmlForm { ID = "form2" };
+                vForm.Controls.Add(new GalroZaFile3 { ID = "f3" });
+                p.Controls.Add(vForm);
+            });
+            Assert.Contains("enctype=\"multipart/form-data\" id=\"form2\"", vHtml);
         }
 
         [Fact]

@@ -37,7 +37,7 @@ namespace Bramero.Base.Controls
 
         /// <summary>
         /// This runs before ViewState is loaded. fieldID and fieldDesc are plain fields that are
-        /// not kept in ViewState, so on postback they come only from the posted form.
+        /// not kept in ViewState, so on postback they come from the posted form and the file data.
         /// </summary>
         protected override void OnInit(EventArgs e)
         {
@@ -45,9 +45,6 @@ namespace Bramero.Base.Controls
             // initialiser, and registerFI3 is set on it for every instance of this control.
             StyleSchema = Support.Support.getGalroZaStyle(this);
             StyleSchema.registerFI3 = true;
-
-            // ustawia zmienną enctype jako multipart
-            this.Page.Form.Enctype = "multipart/form-data";
 
             if (this.Page.IsPostBack)
             {
@@ -58,11 +55,22 @@ namespace Bramero.Base.Controls
                     fieldID = pid;
                 }
 
-                // Unlike fieldID, this is overwritten on every postback and becomes null when the
-                // form has no "<ClientID>_l" field.
+                // Unlike fieldID, this is overwritten on every postback. The "<ClientID>_l" link is
+                // not posted, so the name is read again for the file id.
                 fieldDesc = this.Page.Request.Form[this.ClientID + "_l"];
+                if (fieldDesc == null)
+                {
+                    doLoad();
+                }
             }
             base.OnInit(e);
+        }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            // ustawia zmienną enctype jako multipart; not in OnInit, which runs before the form's own Init
+            this.Page.Form.Enctype = "multipart/form-data";
+            base.OnLoad(e);
         }
 
         /// <summary>
