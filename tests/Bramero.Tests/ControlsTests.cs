@@ -223,6 +223,42 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void CheckBoxListShowsItsRowsAndGivesTheCheckedValues()
+        {
+            GalroZaCheckBoxList vList = null;
+            object vNone = "";
+            DataTable vRows = new DataTable();
+            vRows.Columns.Add("v");
+            vRows.Columns.Add("t");
+            vRows.Rows.Add("A", "Alfa");
+            vRows.Rows.Add("B", "Beta");
+            vRows.Rows.Add("C", "Gamma");
+            Action<WebForm> vBuild = p =>
+            {
+                vList = new GalroZaCheckBoxList { ID = "cl" };
+                p.Form1.Controls.Add(vList);
+                // A button's Init looks through the page's controls for the look and feel.
+                p.Form1.Controls.Add(new GalroZaButtonHTML { ID = "bh" });
+                // As Page_Init gives the rows to a list declared in the page's markup: after the
+                // Init of the controls in the page.
+                p.Init += (s, e) => vList.DataSource = vRows;
+                p.Load += (s, e) =>
+                {
+                    if (p.IsPostBack) return;
+                    vNone = vList.GalroZaValue;
+                    vList.GalroZaValue = "C";
+                };
+            };
+            string vHtml = WebForm.Run(vBuild);
+            Assert.Null(vNone);
+            Assert.Contains("<input id=\"cl_Item0_chk\" type=\"checkbox\" name=\"cl$Item0$chk\" /><label for=\"cl_Item0_chk\">Alfa</label><input type=\"hidden\" id=\"cl_Item0_htx\" name=\"cl$Item0$htx\" value=\"A\" />", vHtml);
+            Assert.Contains("name=\"cl$Item2$chk\" checked=\"checked\" /><label for=\"cl_Item2_chk\">Gamma</label>", vHtml);
+
+            WebForm.Post(vBuild, vHtml, "cl$Item0$chk", "on", "cl$Item1$chk", "on");
+            Assert.Equal("A;B", vList.GalroZaValue);
+        }
+
+        [Fact]
         public void ButtonsAndWindowsRenderTheirScriptsAndRaiseTheirServerEvents()
         {
             string vEvents = "";

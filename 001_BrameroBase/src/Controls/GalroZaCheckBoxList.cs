@@ -31,10 +31,15 @@ namespace Bramero.Base.Controls {
         public object GalroZaValue {
             get {
                 string value = "";
+                EnsureChildControls();
+                foreach (GalroZaCheckBoxListItem item in myItems)
+                    if (item.Checked) value += (value == "" ? "" : ";") + item.Value;
                 return value == "" ? null : value;
             }
             set {
-
+                EnsureChildControls();
+                foreach (GalroZaCheckBoxListItem item in myItems)
+                    item.Checked = Array.IndexOf(Convert.ToString(value).Split(';'), item.Value) >= 0;
             }
         }
 
@@ -209,13 +214,14 @@ namespace Bramero.Base.Controls {
         [Localizable(false)]
         public DataTable DataSource {
             // The table is kept in ViewState so rows survive postback; a missing value yields a
-            // fresh empty table, producing no items.
+            // fresh empty table, producing no items. Setting it makes the items again from its rows.
             get {
                 object value = ViewState["DataSource"];
                 return (value != null) ? (DataTable)value : new DataTable();
             }
             set {
                 ViewState["DataSource"] = value;
+                ChildControlsCreated = false;
             }
         }
         #endregion
@@ -232,6 +238,7 @@ namespace Bramero.Base.Controls {
                 DataRow myDataRow = DataSource.Rows[i];
                 GalroZaCheckBoxListItem ListItem = new GalroZaCheckBoxListItem();
                 ListItem.ID = "Item" + i;
+                ListItem.Row = myDataRow;
                 myItems[i] = ListItem;
                 this.Controls.Add(ListItem);
             }

@@ -8,11 +8,21 @@ namespace Bramero.Base.Controls {
         {
             private System.Web.UI.WebControls.CheckBox _chk;
             private System.Web.UI.WebControls.HiddenField _htx;
+            public System.Data.DataRow Row;
 
             public GalroZaCheckBoxListItem()
             {
             }
         #region Method
+
+            public bool Checked {
+                get { EnsureChildControls(); return _chk.Checked; }
+                set { EnsureChildControls(); _chk.Checked = value; }
+            }
+
+            public string Value {
+                get { EnsureChildControls(); return _htx.Value; }
+            }
             
                 protected override void CreateChildControls() {
                     // Clearing first keeps a repeated CreateChildControls call from adding
@@ -23,12 +33,14 @@ namespace Bramero.Base.Controls {
                     _chk = new CheckBox();
                     _chk.ID = "chk";
                     _chk.EnableViewState = true;
+                    _chk.Text = Row[Row.Table.Columns.Count > 1 ? 1 : 0].ToString();
 
                     // set textbox
 
                     _htx = new HiddenField();
                     _htx.ID = "htx";
                     _htx.EnableViewState = true;
+                    _htx.Value = Row[0].ToString();
 
 
                     Controls.Add(new LiteralControl("<br/>"));
