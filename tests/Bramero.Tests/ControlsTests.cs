@@ -118,6 +118,22 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void SqlEditorShowsItsTextAndTakesBackThePostedOne()
+        {
+            GalroZaSQLEditor vEditor = null;
+            Action<WebForm> vBuild = p =>
+            {
+                vEditor = new GalroZaSQLEditor { ID = "sql", GalroZaValue = "SELECT Name FROM SYUsers" };
+                p.Form1.Controls.Add(vEditor);
+            };
+            string vHtml = WebForm.Run(vBuild);
+            Assert.Contains("<textarea name=\"sql\">SELECT Name FROM SYUsers</textarea>", vHtml);
+
+            WebForm.Post(vBuild, vHtml, "sql", "SELECT 1");
+            Assert.Equal("SELECT 1", vEditor.GalroZaValue);
+        }
+
+        [Fact]
         public void DateControlsRenderTheirPickersAndTakeBackPostedDates()
         {
             GalroZaDateEdit vDate = null;

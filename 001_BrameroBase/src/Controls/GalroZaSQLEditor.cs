@@ -9,7 +9,7 @@ namespace Bramero.Base.Controls
 {
     [DefaultProperty("Text")]
     [ToolboxData("<{0}:GalroZaSQLEditor runat=server></{0}:GalroZaSQLEditor>")]
-    public class GalroZaSQLEditor : Control
+    public class GalroZaSQLEditor : Control, IPostBackDataHandler
     {
         public string GalroZaValue
         {
@@ -135,12 +135,23 @@ namespace Bramero.Base.Controls
             writer.AddAttribute(HtmlTextWriterAttribute.Style, "background-image:url(\"codepress/images/line-numbers.png\");border:solid 1px;overflow: scroll;width:300px;height:500px;");
             writer.RenderBeginTag(HtmlTextWriterTag.Div);
             writer.RenderBeginTag(HtmlTextWriterTag.Pre);
+            writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
             writer.RenderBeginTag(HtmlTextWriterTag.Textarea);
+            writer.WriteEncodedText(GalroZaValue);
 
+            writer.RenderEndTag();
+            writer.RenderEndTag();
+            writer.RenderEndTag();
+        }
 
-            writer.RenderEndTag();
-            writer.RenderEndTag();
-            writer.RenderEndTag();
+        public bool LoadPostData(string postDataKey, System.Collections.Specialized.NameValueCollection postCollection)
+        {
+            GalroZaValue = postCollection[postDataKey];
+            return false;
+        }
+
+        public void RaisePostDataChangedEvent()
+        {
         }
 
 
