@@ -258,7 +258,7 @@ namespace Bramero.Tests
                     ? Reply(typeof(dtSYExMaps), "ReportID", "R1", "TableName", "T1", "Type", "X", "FieldName", "F1") : new DataSet { Tables = { new DataTable() } };
                 GalroZaReportSettings vReport;
                 vReport = new GalroZaReportSettings("R1");
-                Activator.CreateInstance(typeof(GalroZaReportSettings).Assembly.GetType("Bramero.Base.Controls.GalroZaListLightSettings"), "L1");
+                new GalroZaListLightSettings("L1");
                 Assert.Equal("SYReports_GetByID(ReportID),SYReportSelects_GetByReportIDToUse(ReportID),SYReportFields_GetByReportIDToUse(ReportID),SYExMaps_GetByReportIDToUse(ReportID),"
                     + "SYDocListSQL_GetByID(DocType),SYDocListSQLFD_GetByDocID(DocID),SYDocListFilters_GetByDocID(DocID)", string.Join(",", vServer.Calls.Select(c => c.Proc + "(" + string.Join(" ", c.Data.Tables["VisionData"].Columns.Cast<DataColumn>().Select(d => d.ColumnName)) + ")")));
                 Assert.Null(vReport.Report);

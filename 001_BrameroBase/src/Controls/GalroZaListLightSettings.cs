@@ -6,7 +6,7 @@ using Bramero.Base.Data;
 
 namespace Bramero.Base.Controls
 {
-    class GalroZaListLightSettings
+    public class GalroZaListLightSettings
     {
         /// <summary>
         /// Struktura odwzorowująca SQL
