@@ -310,7 +310,7 @@ namespace Bramero.Tests
             Assert.Contains("<button type=\"submit\" name=\"b1\" value=\"\" id=\"b1\" class=\"btn\" onmousemove=\"over(this);\"", vHtml);
             Assert.Contains("<input type=\"submit\" name=\"b2\" value=\"Raz\" onclick=\"document.getElementById(&#39;b2&#39;).disabled = true;__doPostBack(&#39;b2&#39;,&#39;&#39;);\"", vHtml);
             Assert.Contains("<input type=\"image\" name=\"b3\" id=\"b3\" class=\"ibtn\" onmousemove=\"overI(this);\"", vHtml);
-            Assert.Matches("<button [^>]*onclick=\"go\\(\\)\" class=\"btn\" id=\"b4\"[^>]*>Html</button>", vHtml);
+            Assert.Matches("<button [^>]*onclick=\"go\\(\\);;return false;\" class=\"btn\" id=\"b4\"[^>]*>Html</button>", vHtml);
             Assert.Contains("onclick=\"p1_show(this, event)\" type=\"button\" value=\"Std\"", vHtml);
             Assert.Contains("function p1_show(obj,e){", vHtml);
             // A popup button of a child form brings the request object that its start-up script reads.
@@ -335,6 +335,13 @@ namespace Bramero.Tests
             Assert.Contains("<div id=\"p1\" style=\"position:absolute; top:5px; left:6px; display:block;\">", vHtml);
             vHtml = WebForm.Post(vBuild, vHtml, "b3.x", "3", "b3.y", "4");
             Assert.Equal("b10:42,b1,b2,b3,", vEvents);
+        }
+
+        [Fact]
+        public void ButtonHtmlValidatesAndConfirmsBeforeItsClick()
+        {
+            string vHtml = WebForm.Run(p => p.Form1.Controls.Add(new GalroZaButtonHTML { ID = "bh1", GalroZaPreOnClick = "pre();", GalroZaOnClick = "go()", CausesValidation = true, ConfirmMsg = "Na pewno?", ConfirmBtnOKText = "Tak", ConfirmBtnCancelText = "Nie" }));
+            Assert.Contains("onclick=\"pre();if(typeof(Page_ClientValidate)=='function'){if(Page_ClientValidate()==false){return false;}}alertify.set({labels:{ok:'Tak',cancel:'Nie'}});alertify.confirm('Na pewno?',function(e){if(e){go();}});;return false;\"", HttpUtility.HtmlDecode(vHtml));
         }
     }
 }

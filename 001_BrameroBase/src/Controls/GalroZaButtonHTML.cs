@@ -132,11 +132,6 @@ namespace Bramero.Base.Controls
                     sb.Append(GalroZaOnClick).Append(";");
                 }
 
-                if (GalroZaOnClick != "")
-                {
-                    sb.Append(GalroZaOnClick).Append(";");
-                }
-
                 sb.Append("}});");
             }
             else if (GalroZaOnClick != "")
@@ -169,12 +164,11 @@ namespace Bramero.Base.Controls
                 writer.AddAttribute("onmousedown", "press(this);");
             }
 
-            // This writes its own onclick from the debug script, GalroZaPreOnClick and GalroZaOnClick. It
-            // does not include the validation and confirm script placed in Attributes during
-            // PreRender.
+            // With a script of its own, the onclick is GalroZaPreOnClick and then the debug,
+            // validation, confirm and click script that PreRender placed in Attributes.
             if (GalroZaOnClick != "" || GalroZaDebugScr != string.Empty)
             {
-                writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Shareds.JSCompress((GalroZaDebugScr != string.Empty ? GalroZaDebugScr + " " : "") + GalroZaPreOnClick + " " + GalroZaOnClick));
+                writer.AddAttribute(HtmlTextWriterAttribute.Onclick, Shareds.JSCompress(GalroZaPreOnClick + " " + Attributes["onclick"]));
             }
 
             // INPUT renders a type=button input whose caption sits in the value attribute.
