@@ -178,6 +178,25 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void CalendarMarksTheBusyDaysAndTheSelectedWeekOverTheDayStyle()
+        {
+            DataTable vBusy = new DataTable();
+            vBusy.Columns.Add("s");
+            vBusy.Columns.Add("e");
+            vBusy.Rows.Add("2024-06-03", "2024-06-05");
+            string vHtml = WebForm.Run(p =>
+            {
+                GalroZaCalendar vCalendar = new GalroZaCalendar { ID = "c1", SelectedDate = new DateTime(2024, 6, 19), VisibleDate = new DateTime(2024, 6, 1), DataSource = vBusy, DataStartField = "s", DataEndField = "e" };
+                p.Form1.Controls.Add(vCalendar);
+                vCalendar.DataBind();
+            });
+            // The days of each mark, by the text of their links.
+            Func<string, string> vDays = c => string.Join(",", Regex.Matches(vHtml, "<div class=\"" + c + "\"><a [^>]*>(\\d+)</a>").Cast<Match>().Select(m => m.Groups[1].Value));
+            Assert.Equal("3,4,5", vDays("GalroZaMon_busy"));
+            Assert.Equal("17,18,19,20,21,22,23", vDays("GalroZaMon_select"));
+        }
+
+        [Fact]
         public void ListsRenderTheirItemsAndTakeBackThePostedChoice()
         {
             GalroZaDropDown vDrop = null;
