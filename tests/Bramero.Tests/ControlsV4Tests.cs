@@ -120,6 +120,21 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void ButtonHtmlTakesTheCaptionWrittenBetweenItsTags()
+        {
+            string vHtml = WebForm.Run(p =>
+            {
+                // As the page parser meets <v4:v4ButtonHTML ID="vb2" runat="server">Wyslij v4</v4:v4ButtonHTML>:
+                // the button's control builder takes the text, and the page hands it to the button.
+                ControlBuilder.CreateBuilderFromType(null, null, typeof(v4ButtonHTML), "v4:v4ButtonHTML", "vb2", null, 0, null).AppendLiteralString("Wyslij v4");
+                v4ButtonHTML vButton = new v4ButtonHTML { ID = "vb2" };
+                ((IParserAccessor)vButton).AddParsedSubObject(new LiteralControl("Wyslij v4"));
+                p.Form1.Controls.Add(vButton);
+            });
+            Assert.Contains("id=\"vb2\">Wyslij v4</button>", vHtml);
+        }
+
+        [Fact]
         public void GridBindsPagesSortsSelectsAndConfiguresEditors()
         {
             DataTable vData = new DataTable();

@@ -11,7 +11,7 @@ namespace Bramero.Base.Controls_v4
     /// Renders as an HTML button element whose inner text comes from Text, with a generated onclick
     /// script that can confirm, validate and post back.
     /// </summary>
-    [DefaultProperty("Text"), ToolboxData("<{0}:v4ButtonHTML runat=server />"), ToolboxBitmap(typeof(v4ButtonHTML), "Resource.GalroZaButton.bmp")]
+    [DefaultProperty("Text"), ParseChildren(false), ToolboxData("<{0}:v4ButtonHTML runat=server />"), ToolboxBitmap(typeof(v4ButtonHTML), "Resource.GalroZaButton.bmp")]
     public class v4ButtonHTML : WebControl, Iv4Button, Bramero.Base.Controls.Support.IConfirmValidButton
     {
         #region ✅Mehod & Events
