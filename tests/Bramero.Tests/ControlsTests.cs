@@ -118,6 +118,22 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void SqlEditorShowsItsTextAndTakesBackThePostedOne()
+        {
+            GalroZaSQLEditor vEditor = null;
+            Action<WebForm> vBuild = p =>
+            {
+                vEditor = new GalroZaSQLEditor { ID = "sql", GalroZaValue = "SELECT Name FROM SYUsers" };
+                p.Form1.Controls.Add(vEditor);
+            };
+            string vHtml = WebForm.Run(vBuild);
+            Assert.Contains("<textarea name=\"sql\">SELECT Name FROM SYUsers</textarea>", vHtml);
+
+            WebForm.Post(vBuild, vHtml, "sql", "SELECT 1");
+            Assert.Equal("SELECT 1", vEditor.GalroZaValue);
+        }
+
+        [Fact]
         public void DateControlsRenderTheirPickersAndTakeBackPostedDates()
         {
             GalroZaDateEdit vDate = null;
@@ -159,6 +175,25 @@ namespace Bramero.Tests
             string vDay = Regex.Match(vHtml, "__doPostBack\\('d4\\$d4_cal','(\\d+)'\\)").Groups[1].Value;
             vHtml = WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "d4$d4_cal", "__EVENTARGUMENT", vDay);
             Assert.Contains("value=\"" + new DateTime(2000, 1, 1).AddDays(int.Parse(vDay)).ToString("yyyy-MM-dd") + "\" name=\"d4$d4_d\"", vHtml);
+        }
+
+        [Fact]
+        public void CalendarMarksTheBusyDaysAndTheSelectedWeekOverTheDayStyle()
+        {
+            DataTable vBusy = new DataTable();
+            vBusy.Columns.Add("s");
+            vBusy.Columns.Add("e");
+            vBusy.Rows.Add("2024-06-03", "2024-06-05");
+            string vHtml = WebForm.Run(p =>
+            {
+                GalroZaCalendar vCalendar = new GalroZaCalendar { ID = "c1", SelectedDate = new DateTime(2024, 6, 19), VisibleDate = new DateTime(2024, 6, 1), DataSource = vBusy, DataStartField = "s", DataEndField = "e" };
+                p.Form1.Controls.Add(vCalendar);
+                vCalendar.DataBind();
+            });
+            // The days of each mark, by the text of their links.
+            Func<string, string> vDays = c => string.Join(",", Regex.Matches(vHtml, "<div class=\"" + c + "\"><a [^>]*>(\\d+)</a>").Cast<Match>().Select(m => m.Groups[1].Value));
+            Assert.Equal("3,4,5", vDays("GalroZaMon_busy"));
+            Assert.Equal("17,18,19,20,21,22,23", vDays("GalroZaMon_select"));
         }
 
         [Fact]
@@ -223,6 +258,42 @@ namespace Bramero.Tests
         }
 
         [Fact]
+        public void CheckBoxListShowsItsRowsAndGivesTheCheckedValues()
+        {
+            GalroZaCheckBoxList vList = null;
+            object vNone = "";
+            DataTable vRows = new DataTable();
+            vRows.Columns.Add("v");
+            vRows.Columns.Add("t");
+            vRows.Rows.Add("A", "Alfa");
+            vRows.Rows.Add("B", "Beta");
+            vRows.Rows.Add("C", "Gamma");
+            Action<WebForm> vBuild = p =>
+            {
+                vList = new GalroZaCheckBoxList { ID = "cl" };
+                p.Form1.Controls.Add(vList);
+                // A button's Init looks through the page's controls for the look and feel.
+                p.Form1.Controls.Add(new GalroZaButtonHTML { ID = "bh" });
+                // As Page_Init gives the rows to a list declared in the page's markup: after the
+                // Init of the controls in the page.
+                p.Init += (s, e) => vList.DataSource = vRows;
+                p.Load += (s, e) =>
+                {
+                    if (p.IsPostBack) return;
+                    vNone = vList.GalroZaValue;
+                    vList.GalroZaValue = "C";
+                };
+            };
+            string vHtml = WebForm.Run(vBuild);
+            Assert.Null(vNone);
+            Assert.Contains("<input id=\"cl_Item0_chk\" type=\"checkbox\" name=\"cl$Item0$chk\" /><label for=\"cl_Item0_chk\">Alfa</label><input type=\"hidden\" id=\"cl_Item0_htx\" name=\"cl$Item0$htx\" value=\"A\" />", vHtml);
+            Assert.Contains("name=\"cl$Item2$chk\" checked=\"checked\" /><label for=\"cl_Item2_chk\">Gamma</label>", vHtml);
+
+            WebForm.Post(vBuild, vHtml, "cl$Item0$chk", "on", "cl$Item1$chk", "on");
+            Assert.Equal("A;B", vList.GalroZaValue);
+        }
+
+        [Fact]
         public void ButtonsAndWindowsRenderTheirScriptsAndRaiseTheirServerEvents()
         {
             string vEvents = "";
@@ -258,7 +329,7 @@ namespace Bramero.Tests
             Assert.Contains("<button type=\"submit\" name=\"b1\" value=\"\" id=\"b1\" class=\"btn\" onmousemove=\"over(this);\"", vHtml);
             Assert.Contains("<input type=\"submit\" name=\"b2\" value=\"Raz\" onclick=\"document.getElementById(&#39;b2&#39;).disabled = true;__doPostBack(&#39;b2&#39;,&#39;&#39;);\"", vHtml);
             Assert.Contains("<input type=\"image\" name=\"b3\" id=\"b3\" class=\"ibtn\" onmousemove=\"overI(this);\"", vHtml);
-            Assert.Matches("<button [^>]*onclick=\"go\\(\\)\" class=\"btn\" id=\"b4\"[^>]*>Html</button>", vHtml);
+            Assert.Matches("<button [^>]*onclick=\"go\\(\\);;return false;\" class=\"btn\" id=\"b4\"[^>]*>Html</button>", vHtml);
             Assert.Contains("onclick=\"p1_show(this, event)\" type=\"button\" value=\"Std\"", vHtml);
             Assert.Contains("function p1_show(obj,e){", vHtml);
             // A popup button of a child form brings the request object that its start-up script reads.
@@ -283,6 +354,13 @@ namespace Bramero.Tests
             Assert.Contains("<div id=\"p1\" style=\"position:absolute; top:5px; left:6px; display:block;\">", vHtml);
             vHtml = WebForm.Post(vBuild, vHtml, "b3.x", "3", "b3.y", "4");
             Assert.Equal("b10:42,b1,b2,b3,", vEvents);
+        }
+
+        [Fact]
+        public void ButtonHtmlValidatesAndConfirmsBeforeItsClick()
+        {
+            string vHtml = WebForm.Run(p => p.Form1.Controls.Add(new GalroZaButtonHTML { ID = "bh1", GalroZaPreOnClick = "pre();", GalroZaOnClick = "go()", CausesValidation = true, ConfirmMsg = "Na pewno?", ConfirmBtnOKText = "Tak", ConfirmBtnCancelText = "Nie" }));
+            Assert.Contains("onclick=\"pre();if(typeof(Page_ClientValidate)=='function'){if(Page_ClientValidate()==false){return false;}}alertify.set({labels:{ok:'Tak',cancel:'Nie'}});alertify.confirm('Na pewno?',function(e){if(e){go();}});;return false;\"", HttpUtility.HtmlDecode(vHtml));
         }
     }
 }
