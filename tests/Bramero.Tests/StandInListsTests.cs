@@ -26,12 +26,11 @@ namespace Bramero.Tests
             string vCond = new dtSYDocListSQLCond { F_DocID = vKey, F_FieldID = "No", F_Operator = 1, F_Value1 = "5", F_ForeColor = "Red", F_FontBold = true }.DB_Update();
             new dtSYDocListSQLDV { F_DocID = vKey, F_FieldName = "Closed", F_FieldValue = "1", F_Display = "Tak" }.DB_Update();
 
-            object vSettings = Activator.CreateInstance(typeof(GalroZaReportSettings).Assembly.GetType("Bramero.Base.Controls.GalroZaListLightSettings"), vKey);
-            Func<string, object> vPart = n => vSettings.GetType().GetField(n).GetValue(vSettings);
-            dtSYDocListSQL vList = (dtSYDocListSQL)vPart("List");
+            GalroZaListLightSettings vSettings = new GalroZaListLightSettings(vKey);
+            dtSYDocListSQL vList = vSettings.List;
             Assert.Equal("SELECT * FROM Orders|Closed = 0|True|False|ADD,DEL|25", string.Join("|", vList.F_DocSQL, vList.F_DocSQLWhere, vList.F_NotAutoLoad, vList.F_AutoReload, vList.F_Buttons, vList.F_PageSize));
-            Assert.Equal(new[] { "No Numer", "Date Data" }, ((dtSYDocListSQLFD[])vPart("Fields")).Select(f => f.F_FieldID + " " + f.F_Caption));
-            Assert.Equal(vFilter + " Od 50", ((dtSYDocListFilters[])vPart("Filters")).Select(f => f.F_FilterID + " " + f.F_LabelText + " " + f.F_LabelWidth).Single());
+            Assert.Equal(new[] { "No Numer", "Date Data" }, vSettings.Fields.Select(f => f.F_FieldID + " " + f.F_Caption));
+            Assert.Equal(vFilter + " Od 50", vSettings.Filters.Select(f => f.F_FilterID + " " + f.F_LabelText + " " + f.F_LabelWidth).Single());
             dtSYDocListSQLCond vRead = dtSYDocListSQLCond.DB_GetByID(vCond);
             Assert.Equal("No 1 5 Red True", string.Join(" ", vRead.F_FieldID, vRead.F_Operator, vRead.F_Value1, vRead.F_ForeColor, vRead.F_FontBold));
             Assert.Equal("Closed Tak", dtSYDocListSQLDV.DB_GetByID(vKey).F_FieldName + " " + dtSYDocListSQLDV.DB_Search(vKey, null, null, null, null).Single().F_Display);

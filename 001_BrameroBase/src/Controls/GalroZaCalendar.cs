@@ -73,8 +73,11 @@ namespace Bramero.Base.Controls
 
             // Mono's Calendar applies the day styles after this event, over the cell's class, so
             // the marks also go on a box around the day's link.
-            e.Cell.Controls.AddAt(0, new LiteralControl("<div class=\"" + e.Cell.CssClass.Trim() + "\">"));
-            e.Cell.Controls.Add(new LiteralControl("</div>"));
+            if (e.Cell.CssClass.Trim() != "")
+            {
+                e.Cell.Controls.AddAt(0, new LiteralControl("<div class=\"" + e.Cell.CssClass.Trim() + "\">"));
+                e.Cell.Controls.Add(new LiteralControl("</div>"));
+            }
         }
 
         protected override void CreateChildControls()
