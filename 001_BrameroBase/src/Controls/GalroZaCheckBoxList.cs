@@ -38,8 +38,9 @@ namespace Bramero.Base.Controls {
             }
             set {
                 EnsureChildControls();
+                string[] values = Convert.ToString(value).Split(';');
                 foreach (GalroZaCheckBoxListItem item in myItems)
-                    item.Checked = Array.IndexOf(Convert.ToString(value).Split(';'), item.Value) >= 0;
+                    item.Checked = Array.IndexOf(values, item.Value) >= 0;
             }
         }
 
