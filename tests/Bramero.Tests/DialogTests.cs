@@ -92,9 +92,10 @@ namespace Bramero.Tests
             Button vWizard = new Button();
             vConfig.SetButtonOracleWizard(ref vWizard);
             string vShown = null;
+            Form vForm = null;
 
             string vBoxes = WinFormsScript.Run(() => vWizard.PerformClick(),
-                f => vShown = Find(f, "txtServer").Text + "|" + Find(f, "txtPort").Text + "|" + Find(f, "txtSID").Text + "|" + Find(f, "txtUsername").Text + "|" + Find(f, "txtPassword").Text,
+                f => vShown = Find(vForm = f, "txtServer").Text + "|" + Find(f, "txtPort").Text + "|" + Find(f, "txtSID").Text + "|" + Find(f, "txtUsername").Text + "|" + Find(f, "txtPassword").Text,
                 f => ((Button)Find(f, "btnTest")).PerformClick(),
                 f => { Find(f, "txtSID").Text = "XE"; ((Button)Find(f, "btnOK")).PerformClick(); });
 
@@ -107,6 +108,7 @@ namespace Bramero.Tests
             Assert.Contains("OracleConnection", Messaging_Log());
             Assert.False(File.Exists(Path.Combine(vConfig.AppPath, "ora.cfg")));
             Assert.Equal("ORCL", vConfig.OracleSID);
+            Assert.True(vForm.IsDisposed);
         }
 
         private static string Messaging_Log()

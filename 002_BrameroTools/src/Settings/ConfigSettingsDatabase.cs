@@ -98,7 +98,8 @@ namespace Bramero.Tools.Settings
             // nothing is saved to disk until the engine's Save runs.
             ConfigSettingsDatabase vConfig = this;
             frmSettingsSQL frmSettingsSQL = new frmSettingsSQL(ref vConfig);
-            frmSettingsSQL.ShowDialog();
+            using (frmSettingsSQL)
+                frmSettingsSQL.ShowDialog();
         }
 
         /// <summary>
@@ -177,7 +178,8 @@ namespace Bramero.Tools.Settings
         {
             ConfigSettingsDatabase vConfig = this;
             frmSettingsOracle frmSettingsOracle = new frmSettingsOracle(ref vConfig);
-            frmSettingsOracle.ShowDialog();
+            using (frmSettingsOracle)
+                frmSettingsOracle.ShowDialog();
         }
         
         /// <summary>
