@@ -68,7 +68,7 @@ namespace Bramero.Base.Controls
                 writer.AddAttribute("style", "display:inline; position:relative; z-index:1000;");
                 writer.AddAttribute("src", "/Images/zhelp.png");
                 String strUrl = Page.Request.Url.Segments[1];
-                writer.AddAttribute("onclick", "javascript:am('" + strUrl + "','" + GalroZaAssignControlID + "','" + (GalroZaValue == null ? "" : GalroZaValue.ToString()) + "','" + s.StyleSchema.GetHashCode().ToString() + "');");
+                writer.AddAttribute("onclick", "javascript:am('" + HttpUtility.JavaScriptStringEncode(strUrl) + "','" + HttpUtility.JavaScriptStringEncode(GalroZaAssignControlID) + "','" + HttpUtility.JavaScriptStringEncode(GalroZaValue == null ? "" : GalroZaValue.ToString()) + "','" + s.StyleSchema.GetHashCode().ToString() + "');");
                 writer.RenderBeginTag("img");
                 writer.RenderEndTag();
                 writer.AddAttribute("style", "display:inline; position:relative; left:-5px;");
@@ -792,10 +792,10 @@ namespace Bramero.Base.Controls
                 {
                     NewValue = t.Rows[0][i] == DBNull.Value ? "" : t.Rows[0][i].ToString();
                     Regex r = new Regex("{" + t.Columns[i].ColumnName + "}", RegexOptions.IgnoreCase);
-                    this.HeaderTemplateString = r.Replace(this.HeaderTemplateString, NewValue == null ? "" : NewValue);
-                    this.FooterTemplateString = r.Replace(this.FooterTemplateString, NewValue == null ? "" : NewValue);
-                    this.ItemTemplateString = r.Replace(this.ItemTemplateString, NewValue == null ? "" : NewValue);
-                    this.ItemAltTemplateString = r.Replace(this.ItemAltTemplateString, NewValue == null ? "" : NewValue);
+                    this.HeaderTemplateString = this.HeaderTemplateString == null ? null : r.Replace(this.HeaderTemplateString, NewValue == null ? "" : NewValue);
+                    this.FooterTemplateString = this.FooterTemplateString == null ? null : r.Replace(this.FooterTemplateString, NewValue == null ? "" : NewValue);
+                    this.ItemTemplateString = this.ItemTemplateString == null ? null : r.Replace(this.ItemTemplateString, NewValue == null ? "" : NewValue);
+                    this.ItemAltTemplateString = this.ItemAltTemplateString == null ? null : r.Replace(this.ItemAltTemplateString, NewValue == null ? "" : NewValue);
                 }
             }
         }
