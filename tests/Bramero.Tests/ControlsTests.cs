@@ -100,7 +100,7 @@ namespace Bramero.Tests
             Assert.Contains("var language = 'sql';", vHtml.Substring(0, vHtml.IndexOf("</head>")));
             Assert.Matches("<textarea name=\"t9\" id=\"t9\">\\s*&lt;p&gt;e&lt;/p&gt;</textarea>", vHtml);
             Assert.Matches("<textarea id=\"t10\" name=\"t10\">\\s*&lt;p&gt;f&lt;/p&gt;</textarea>", vHtml);
-            Assert.Contains("function FCKeditor_OnComplete(editorInstance)", vHtml);
+            Assert.Contains("window.FCKeditor_OnComplete = function(editorInstance) {", vHtml);
             Assert.Equal("", vInvalid);
 
             WebForm.Post(vBuild, vHtml, "t1", "", "t2", "abc", "t3", "12", "t4", "12-345", "t5", "xyz", "t6", "h", "t7", "7", "t9", "<b>x</b>", "t10", "<i>w</i>");

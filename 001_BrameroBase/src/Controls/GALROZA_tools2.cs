@@ -973,12 +973,16 @@ namespace Bramero.Base.Controls
 
         /// <summary>
         /// The startup script is registered under this ClientID, so each editor's script is kept
-        /// separate, though all define the same global FCKeditor_OnComplete function.
+        /// separate, and each chains onto the global FCKeditor_OnComplete, acting only on its own instance.
         /// </summary>
         protected override void Render(HtmlTextWriter writer)
         {
             StringBuilder builder = new StringBuilder();
-            builder.AppendLine("function FCKeditor_OnComplete(editorInstance) {");
+            builder.AppendLine("(function() {");
+            builder.AppendLine("var prevOnComplete = window.FCKeditor_OnComplete;");
+            builder.AppendLine("window.FCKeditor_OnComplete = function(editorInstance) {");
+            builder.AppendLine("    if (prevOnComplete) { prevOnComplete(editorInstance); }");
+            builder.AppendLine("    if (editorInstance.Name != '" + this.ClientID + "') { return; }");
             // When read-only, the editor body and toolbar are disabled once it loads; errors are
             // swallowed so a changed editor layout does not stop the page script.
             if (ReadOnly)
@@ -990,7 +994,8 @@ namespace Bramero.Base.Controls
                 builder.AppendLine("    } catch(err) {");
                 builder.AppendLine("    }");
             }
-            builder.AppendLine("    }");
+            builder.AppendLine("    };");
+            builder.AppendLine("})();");
             ScriptManager.RegisterStartupScript(this, base.GetType(), this.ClientID, builder.ToString(), true);
             base.Render(writer);
         }
