@@ -1,4 +1,5 @@
 using System;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
@@ -29,7 +30,7 @@ namespace Bramero.Base.Controls
                             data: JSON.stringify({
                             prefixText: request.term,
                             count: " + this.CompletionSetCount.ToString() + @",
-                            contextKey: '" + this.ContextKey + @"'
+                            contextKey: '" + HttpUtility.JavaScriptStringEncode(this.ContextKey) + @"'
                             }),
                             success: function( data ) {
                             response( data.d );
