@@ -7,6 +7,7 @@ namespace Bramero.Base.Controls
     using System.Drawing;
     using System.Drawing.Design;
     using System.Text;
+    using System.Web;
     using System.Web.UI;
     using System.Web.UI.WebControls;
 
@@ -169,7 +170,7 @@ namespace Bramero.Base.Controls
                     if (!string.IsNullOrEmpty(this.Text + "..."))
                     {
                         script.Append("this.value = '");
-                        script.Append(this.Text);
+                        script.Append(HttpUtility.JavaScriptStringEncode(this.Text));
                         script.Append("';");
                     }
                 }
@@ -181,13 +182,13 @@ namespace Bramero.Base.Controls
                 {
                     script.Append("alertify.set({");
                     script.Append("labels: {");
-                    // Button labels and the message are inserted into single-quoted JavaScript as
-                    // they are, so a quote in them ends the string literal.
-                    script.Append("ok: '" + this.ConfirmBtnOKText + "',");
-                    script.Append("cancel: '" + this.ConfirmBtnCancelText + "'");
+                    // Button labels and the message are escaped before they are inserted into
+                    // single-quoted JavaScript.
+                    script.Append("ok: '" + HttpUtility.JavaScriptStringEncode(this.ConfirmBtnOKText) + "',");
+                    script.Append("cancel: '" + HttpUtility.JavaScriptStringEncode(this.ConfirmBtnCancelText) + "'");
                     script.Append("}");
                     script.Append("}); ");
-                    script.Append("alertify.confirm(a='").Append(ConfirmMsg).Append("', b=function (e) {");
+                    script.Append("alertify.confirm(a='").Append(HttpUtility.JavaScriptStringEncode(ConfirmMsg)).Append("', b=function (e) {");
                     script.Append("if (e) {");
                     if (this.GalroZaOnClick != "")
                     {
