@@ -57,7 +57,7 @@ namespace Bramero.Base.Controls
             // ASP.NET 4.0 uses a new unique client ID character, defaulted to '_', but can be changed via web.config
             // See http://msdn.microsoft.com/en-us/library/ms228426.aspx for more info.
             System.Reflection.PropertyInfo propInfo = typeof(System.Web.UI.Control).GetProperty("UniqueIDWithDollars", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            string clientControlName = this.ClientID;
+            string clientControlName = this.UniqueID;
             if (propInfo != null)
             {
                 clientControlName = (string)propInfo.GetValue(this, null);
