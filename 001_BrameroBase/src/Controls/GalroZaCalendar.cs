@@ -307,12 +307,12 @@ namespace Bramero.Base.Controls
                 {
                     GalroZaDateFromTo pkte = new GalroZaDateFromTo();
 
-                    // Only the first ten characters are kept, e.g. "2021-03-05 10:00" becomes
-                    // "2021-03-05"; the field must format as a date in its leading ten characters.
-                    pkte.Start = ((DataStartField.Length > 0) ? (DataBinder.GetPropertyValue(IEenum1.Current, DataStartField, null))
-                        : IEenum1.Current.ToString()).Substring(0, 10);
-                    pkte.End = ((DataEndField.Length > 0) ? (DataBinder.GetPropertyValue(IEenum1.Current, DataEndField, null))
-                        : IEenum1.Current.ToString()).Substring(0, 10);
+                    // Only the date part is kept, e.g. "2021-03-05 10:00" becomes the short date
+                    // of 2021-03-05; the field must parse as a date.
+                    pkte.Start = DateTime.Parse((DataStartField.Length > 0) ? (DataBinder.GetPropertyValue(IEenum1.Current, DataStartField, null))
+                        : IEenum1.Current.ToString()).ToShortDateString();
+                    pkte.End = DateTime.Parse((DataEndField.Length > 0) ? (DataBinder.GetPropertyValue(IEenum1.Current, DataEndField, null))
+                        : IEenum1.Current.ToString()).ToShortDateString();
                     SpecialDates.Add(pkte);
                 }
             }
