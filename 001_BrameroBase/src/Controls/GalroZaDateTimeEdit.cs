@@ -163,11 +163,11 @@ namespace Bramero.Base.Controls
         }
 
         /// <summary>
-        /// Child validators are built here, not in CreateChildControls, so property values set late
-        /// in the page life cycle are still taken into account. Read-only controls get no
+        /// Child validators are built here, after view state is restored and before postback
+        /// events run, so they take part in server validation. Read-only controls get no
         /// validators, watermark or binding.
         /// </summary>
-        protected override void OnPreRender(EventArgs e)
+        protected override void OnLoad(EventArgs e)
         {
             if (!GalroZaReadOnly)
             {
@@ -310,7 +310,7 @@ namespace Bramero.Base.Controls
                     }
                 }
             }
-            base.OnPreRender(e);
+            base.OnLoad(e);
         }
 
         /// <summary>
