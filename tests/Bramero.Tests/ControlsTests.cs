@@ -201,6 +201,7 @@ namespace Bramero.Tests
         {
             GalroZaDropDown vDrop = null;
             GalroZaDropDownList vList = null;
+            GalroZaDropDownList vReadOnly = null;
             GalroZaDropDownList2 vList2 = null;
             GalroZaDropDownListAJAX vAjax = null;
             GalroZaDropDownListX vListX = null;
@@ -216,23 +217,32 @@ namespace Bramero.Tests
                 p.Form1.Controls.Add(new teltaVik.Controls.eVToolkitScriptManager { ID = "sm" });
                 vDrop = new GalroZaDropDown { ID = "l1", Width = 200 };
                 vList = new GalroZaDropDownList { ID = "l2" };
+                vReadOnly = new GalroZaDropDownList { ID = "l11", GalroZaReadOnly = true };
                 vList2 = new GalroZaDropDownList2 { ID = "l3", GalroZaRequire = true };
                 vAjax = new GalroZaDropDownListAJAX { ID = "l4" };
                 vListX = new GalroZaDropDownListX { ID = "l5" };
                 vCheckList = new GalroZaDropDownCheck { ID = "l6", GalroZaFormat = "," };
                 vMulti = new GalroZaDropDownMulti { ID = "l7" };
                 vCheck = new GalroZaCheckBox { ID = "l8", GalroZaValue = "false" };
-                foreach (ListControl c in new ListControl[] { vDrop, vList, vAjax, vCheckList })
+                foreach (ListControl c in new ListControl[] { vDrop, vList, vAjax, vCheckList, vReadOnly })
                     c.Items.AddRange(new[] { new ListItem("A", "a"), new ListItem("B", "b") });
                 vList2.Items.AddRange(new[] { new ListItem("A", "a"), new ListItem("B", "b") });
                 vListX.GalroZaItems.Add(new ListItem("A", "a"));
-                foreach (Control c in new Control[] { vDrop, vList, vList2, vAjax, vListX, vCheckList, vMulti, vCheck, new GalroZaCheckBoxList { ID = "l9", DataSource = vRows } })
+                foreach (Control c in new Control[] { vDrop, vList, vList2, vAjax, vListX, vCheckList, vMulti, vCheck, new GalroZaCheckBoxList { ID = "l9", DataSource = vRows }, new GalroZaDropDown { ID = "l10" }, vReadOnly })
                     p.Form1.Controls.Add(c);
             };
             string vHtml = WebForm.Run(vBuild);
             Assert.Contains("value=\"[Please Select]\" name=\"l1$l1tx\"", vHtml);
             Assert.Contains("<input type=\"text\" name=\"l1$l1hd\"", vHtml);
             Assert.Matches("<select id=\"l1_ListBox\"[^>]*>\\s*<option selected=\"selected\" value=\"-1\">\\[Please Select\\]</option>\\s*<option value=\"a\">A</option>", vHtml);
+            // The list posts under the drop-down's own name, and the client functions parse: their
+            // braces pair up. A drop-down without a width and a read-only list render too.
+            Assert.Contains("id=\"l1_ListBox\" name=\"l1\"", vHtml);
+            string vScript = Regex.Match(vHtml, "(?s)var _activeComboBoxTextBox.*?//\\]\\]>").Value;
+            Assert.Contains("function l1_ListBoxDisplaySelectedTextNoHide(", vScript);
+            Assert.Equal(vScript.Count(c => c == '{'), vScript.Count(c => c == '}'));
+            Assert.Contains("name=\"l10$l10tx\"", vHtml);
+            Assert.Contains("value=\"A\" readonly=\"ReadOnly\" name=\"l11_readonly\"", vHtml);
             Assert.Matches("<select class=\"txt\" name=\"l2\" id=\"l2\"[^>]*>\\s*<option value=\"a\">A</option>", vHtml);
             Assert.Matches("<select class=\"txt\" name=\"l3_d\" id=\"l3_d\"[^>]*>\\s*<option value=\"a\">A</option>", vHtml);
             Assert.Contains("<input type=\"text\" name=\"l4$TextBox\"", vHtml);

@@ -178,9 +178,8 @@ namespace Bramero.Base.Controls
 			if (String.IsNullOrEmpty(ImageUrl))
 				ImageUrl = Page.ClientScript.GetWebResourceUrl(GetType(), "Bramero.Base.Controls.Resource.DropArrow.png");
 			// The client functions that the render attributes call are registered here under the
-			// control's ID. A second control with the same ID within one page class would get its
-			// block skipped.
-			Page.ClientScript.RegisterClientScriptBlock(this.GetType(), this.ID, getJS(), true);
+			// control's ClientID, so each instance on the page gets its own block.
+			Page.ClientScript.RegisterClientScriptBlock(this.GetType(), this.ClientID, getJS(), true);
 			base.OnPreRender(e);
 		}
 
@@ -281,8 +280,9 @@ namespace Bramero.Base.Controls
 				writer.AddAttribute(HtmlTextWriterAttribute.ReadOnly, "true");
 
 			// The text box takes the control width minus 16 for the arrow image. For example, a
-			// Width of 200px gives 184px. This assumes the Width unit is set.
-			_txt.Width = new Unit(Width.Value - 16.0);
+			// Width of 200px gives 184px. Other widths leave the text box width as it is.
+			if (Width.Type == UnitType.Pixel && Width.Value >= 16.0)
+				_txt.Width = new Unit(Width.Value - 16.0);
 			_txt.RenderControl(writer);
 			// The hidden value box is rendered but not displayed, and it posts the selected value
 			// alongside the visible text.
@@ -316,6 +316,7 @@ namespace Bramero.Base.Controls
 			// The list is a select element sized by Rows. It starts hidden inside an absolutely
 			// positioned wrapper that the arrow toggles.
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ListBoxClientID);
+			writer.AddAttribute(HtmlTextWriterAttribute.Name, this.UniqueID);
 			if (!GalroZaReadOnly)
 			{
 				writer.AddAttribute(HtmlTextWriterAttribute.Onclick, onClickCall);
@@ -770,6 +771,7 @@ namespace Bramero.Base.Controls
 				// The hidden box and the cache are kept in step with the selection. The cache lets
 				// a value set before binding be applied after binding.
 				base.SelectedValue = value;
+				EnsureChildControls();
 				_ID.Text = value;
 				cachedSelectedValue = value;
 			}
@@ -1287,6 +1289,7 @@ namespace Bramero.Base.Controls
 			}
 			set
 			{
+				EnsureChildControls();
 				this._txt.Width = value;
 			}
 		}
@@ -1517,7 +1520,7 @@ namespace Bramero.Base.Controls
 "{\r\n" +
 "    if(lstBxWrapper.style.display == 'block')\r\n" +
 "    {\r\n" +
-"        lstBxWrapper.all[0].focus();\r\n" +
+"        lstBxWrapper.getElementsByTagName('*')[0].focus();\r\n" +
 "    }\r\n" +
 "}\r\n" +
 "function {0}_ListBoxHide(lstBxWrapper)\r\n" +
@@ -1533,8 +1536,8 @@ namespace Bramero.Base.Controls
 "        return;\r\n" +
 "    }\r\n" +
 "    lstBxWrapper.style.display = 'block';\r\n" +
-"    lstBxWrapper.all[0].focus();\r\n" +
-"    lstBxWrapper.all[0].style.width = (txtBxWrapper.offsetWidth+18)+'px';\r\n" +
+"    lstBxWrapper.getElementsByTagName('*')[0].focus();\r\n" +
+"    lstBxWrapper.getElementsByTagName('*')[0].style.width = (txtBxWrapper.offsetWidth+18)+'px';\r\n" +
 "}\r\n" +
 "function {0}_ListBoxDisplaySelectedText(lstBx, textBx, hd)\r\n" +
 "{\r\n" +
@@ -1579,10 +1582,10 @@ namespace Bramero.Base.Controls
 "    if(textBx.fireEvent)\r\n" +
 "    {\r\n" +
 "        if(textChanged)//Fire onchange event of the TextBox, if AutoPostBack is enabled this will tell the form to PostBack\r\n" +
-"            textBx.onchange();";
+"            " + Page.ClientScript.GetPostBackEventReference(this, null) + ";\r\n" +
+"    }";
 			}
 			jsSetTextBoxDisplayColor += "\r\n" +
-"    }\r\n" +
 "}\r\n" +
 "function {0}_ListBoxKeyup(lstBx, txtBx, hd, e)\r\n" +
 "{\r\n" +
@@ -1647,7 +1650,7 @@ namespace Bramero.Base.Controls
 			// The script is written with "{0}" markers instead of String.Format because its
 			// JavaScript braces would break a format string. Every function name gets this
 			// control's ClientID as a prefix, so several drop-downs on one page each get their own
-			// functions, and the script registered at OnPreRender is keyed by ID.
+			// functions, and the script registered at OnPreRender is keyed by ClientID.
 			return jsSetTextBoxDisplayColor.Replace("{0}", this.ClientID);
 		}
 
