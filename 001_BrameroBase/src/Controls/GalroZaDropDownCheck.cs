@@ -348,10 +348,6 @@ namespace Bramero.Base.Controls
 
             writer.AddAttribute("data-bramero-select2", "1");
 
-            // Rebuilding the unit from its numeric value alone drops the original unit type, so a
-            // width of 50% becomes 50px.
-            if (Width != Unit.Empty) Width = new Unit(Width.Value);
-
             // Knockout bindings are added only to editable controls whose GalroZaGridMultiselectActive
             // has been set. Null opts out completely.
             if (!GalroZaReadOnly) {
