@@ -305,13 +305,6 @@ namespace Bramero.Base.Controls
                 writer.AddAttribute(HtmlTextWriterAttribute.Class, "txt" + ((GalroZaClassName != "") ? " " + GalroZaClassName : ""));
             }
 
-            if (this.Width != Unit.Empty)
-            {
-                // Rebuilds Width from its numeric value alone, so a non-pixel width such as 50%
-                // becomes 50px.
-                this.Width = new Unit(this.Width.Value);
-            }
-
             if (!GalroZaReadOnly)
             {
                 // Grid bindings apply only to editable controls and only when the flag was set;
@@ -353,8 +346,11 @@ namespace Bramero.Base.Controls
                 txt.Attributes.Add("style", getStyle());
                 txt.Text = SelectedItem.Text;
                 // Leaves 22 units for the dropdown arrow, e.g. a width of 200 gives a 178-wide
-                // text box; an unset width gives a negative value.
-                txt.Width = new Unit(Width.Value - 22);
+                // text box; an unset or smaller width leaves the text box width unset.
+                if (Width.Value >= 22)
+                {
+                    txt.Width = new Unit(Width.Value - 22);
+                }
                 // Client-side id is ClientID plus "_readonly", distinct from the select's own id.
                 txt.ID = ClientID + "_readonly";
 
