@@ -193,6 +193,7 @@ namespace Bramero.Base.Controls
             // validators below point at that ID, so it must be set before they are created.
             myDDL.ID = this.ClientID + "_d";
             myDDL.EnableViewState = true;
+            myDDL.SelectedIndexChanged += new EventHandler(myDDL_SelectedIndexChanged);
             this.Controls.Add(myDDL);
             // Validators are only created when the list is enabled; GalroZaReadOnly is the inverse of
             // Enabled, so GalroZaReadOnly and Enabled must be set before OnInit runs to take effect
@@ -249,6 +250,11 @@ namespace Bramero.Base.Controls
                 }
             }
             base.OnInit(e);
+        }
+        private void myDDL_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (SelectedIndexChanged != null)
+                SelectedIndexChanged(this, e);
         }
         RequiredFieldValidator rf;
         RegularExpressionValidator rv;
