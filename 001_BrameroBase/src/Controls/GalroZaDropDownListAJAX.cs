@@ -278,8 +278,8 @@ namespace Bramero.Base.Controls
         protected override void Render(HtmlTextWriter writer)
         {
             // The text box is narrowed by 18 from the control width, presumably room for the
-            // button, and keeps only the numeric value. A width of 200 gives a text box of 182.
-            if (Width != Unit.Empty)
+            // button, and applies only to a pixel width of at least 18. A width of 200 gives a text box of 182.
+            if (Width.Type == UnitType.Pixel && Width.Value >= 18)
                 TextBoxControl.Width = new Unit(Width.Value -18);
 
             // The same style string goes on the text box and on the option list so both show the
