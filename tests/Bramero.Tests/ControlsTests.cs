@@ -260,7 +260,7 @@ namespace Bramero.Tests
             Assert.Equal("b", vList.GalroZaValue);
             Assert.Equal("b", vList2.GalroZaValue);
             Assert.Equal("b", vAjax.GalroZaValue);
-            Assert.Equal("A", vListX.GalroZaValue);
+            Assert.Equal("a", vListX.GalroZaValue);
             Assert.Equal("a,b", vCheckList.GalroZaValue);
             Assert.Equal("q", vMulti.GalroZaValue);
             Assert.Equal(1, vCheck.GalroZaValue);

@@ -172,6 +172,7 @@ namespace Bramero.Base.Controls
                         rf.ErrorMessage = this.GalroZaRequireMsg;
                         rf.ControlToValidate = this.ID;
                         rf.ID = this.ID + "_rf";
+                        rf.ValidationGroup = GalroZaValidateGroup;
                         // Display None keeps the message out of the page. The callout extender
                         // shows it next to the box instead.
                         rf.Display = ValidatorDisplay.None;
@@ -198,6 +199,7 @@ namespace Bramero.Base.Controls
                         rv.ControlToValidate = this.ID;
                         rv.ValidationExpression = GalroZaValidateReq;
                         rv.ID = this.ID + "_rv";
+                        rv.ValidationGroup = GalroZaValidateGroup;
                         rv.Display = ValidatorDisplay.None;
                         rv.Attributes.Add(eGalroZaValidationAttributes.GalroZaCaptionCtrlID.ToString(), GalroZaCaptionCtrlID);
                         rv.Attributes.Add(eGalroZaValidationAttributes.GalroZaZoneID.ToString(), GalroZaZoneID);
@@ -218,6 +220,7 @@ namespace Bramero.Base.Controls
                     {
                         cv = new CustomValidator();
                         cv.ID = this.ID + "_cv";
+                        cv.ValidationGroup = GalroZaValidateGroup;
                         cv.ControlToValidate = this.ID;
                         cv.Display = ValidatorDisplay.None;
                         cv.ErrorMessage = GalroZaCallbackMessage;
@@ -340,7 +343,10 @@ namespace Bramero.Base.Controls
             writer.RenderEndTag();
             writer.AddAttribute("style", "width:15px; height:15px; border:solid 1px #333333; background:#e6fbe2; text-align:center;");
             writer.RenderBeginTag(HtmlTextWriterTag.Td);
-            writer.Write(@"<img src=""" + this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "Bramero.Base.Controls.Resource.drop_arrow.gif") + @""" alt="""" onclick=""" + @"javascript:document.getElementById('" + this.pnlPop.ClientID + @"').visibility=true;document.getElementById('" + this.ClientID + @"').value='block';" + @"""/>");
+            if (!GalroZaReadOnly)
+            {
+                writer.Write(@"<img src=""" + this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "Bramero.Base.Controls.Resource.drop_arrow.gif") + @""" alt="""" onclick=""" + @"javascript:document.getElementById('" + this.pnlPop.ClientID + @"').style.visibility='visible';document.getElementById('" + this.pnlPop.ClientID + @"').style.display='block';" + @"""/>");
+            }
             writer.RenderEndTag();
             writer.AddStyleAttribute(HtmlTextWriterStyle.PaddingLeft, "1px");
             writer.RenderBeginTag(HtmlTextWriterTag.Td);
@@ -405,11 +411,12 @@ namespace Bramero.Base.Controls
         {
             get
             {
-                return (this.Text == "") ? null:GetValue(this.Text);
+                return (this.Text == "") ? null:GetValue((hf != null && hf.Value != "") ? hf.Value : this.Text);
             }
             set
             {
                 this.Text = ((value == null) || (value == DBNull.Value)) ? "" : GetValue(value);
+                if (hf != null) { hf.Value = ""; }
             }
         }
 
