@@ -422,7 +422,7 @@ namespace Bramero.Base.Controls
             {
                 ib.RenderControl(writer);
             }
-            if (pce != null) { pce.RenderControl(writer); }
+            if (pce != null) { pnl.RenderControl(writer); pce.RenderControl(writer); }
             writer.RenderEndTag(); //TD
             writer.RenderEndTag(); //TR
             writer.RenderEndTag(); //TABLE
