@@ -81,7 +81,7 @@ namespace Bramero.Tests
                 WebForm.Post(p => p.Form1.Controls.Add(vCrop()), "", "c_h", vID, "__EVENTTARGET", "c", "__EVENTARGUMENT", "0$0$50$50$50$50");
                 dtSYFiles vSmall = dtSYFiles.DB_GetByID2(vID);
                 dtSYFiles vBig = dtSYFiles.DB_GetByID2(vSmall.F_FileBigID);
-                Assert.Equal("100x100 100x100 " + vID + " 200x100 50x50", vSmall.F_ImgWidth + "x" + vSmall.F_ImgHeight + " " + vSize(vSmall.F_img) + " "
+                Assert.Equal("100x100 100x100 " + vID + " 50x50 50x50", vSmall.F_ImgWidth + "x" + vSmall.F_ImgHeight + " " + vSize(vSmall.F_img) + " "
                     + vBig.F_FileSmallID + " " + vBig.F_ImgWidth + "x" + vBig.F_ImgHeight + " " + vSize(vBig.F_img));
             }
         }

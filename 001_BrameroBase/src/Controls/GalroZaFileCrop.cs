@@ -457,7 +457,7 @@ namespace Bramero.Base.Controls {
             writer.AddAttribute(HtmlTextWriterAttribute.Id, ClientID + "_l");
             writer.AddAttribute(HtmlTextWriterAttribute.Title, l_Desc);
             writer.RenderBeginTag(HtmlTextWriterTag.A);
-            writer.Write(l_Desc);
+            writer.WriteEncodedText(l_Desc ?? "");
             writer.RenderEndTag();
             writer.RenderEndTag();
             writer.RenderEndTag();
@@ -933,7 +933,6 @@ namespace Bramero.Base.Controls {
             if (l_origFile != null)
             {
                 int l_newBigW = !String.IsNullOrEmpty(GalroZaBigFileWidth) ? Convert.ToInt32(GalroZaBigFileWidth) : l_origFile.F_ImgWidth;
-                int l_newBigH = Convert.ToInt32(Convert.ToDouble(l_newBigW) / l_origFile.F_ImgWidth * l_origFile.F_ImgHeight);
                 int l_newSmallW = !String.IsNullOrEmpty(GalroZaSmallFileWidth) ? Convert.ToInt32(GalroZaSmallFileWidth) : 100;
                 int l_newSmallH = !String.IsNullOrEmpty(GalroZaSmallFileHeight) ? Convert.ToInt32(GalroZaSmallFileHeight) : 100;
 
@@ -978,8 +977,8 @@ namespace Bramero.Base.Controls {
 
                             byte[] l_array = l_memoryStream.ToArray();
                             l_bigFile.F_img = l_array;
-                            l_bigFile.F_ImgHeight = l_newBigH;
-                            l_bigFile.F_ImgWidth = l_newBigW;
+                            l_bigFile.F_ImgHeight = bitmap.Height;
+                            l_bigFile.F_ImgWidth = bitmap.Width;
                             l_bigFile.F_FileSize = l_array.Length;
                             l_bigFile.DB_Update2();
                         }
