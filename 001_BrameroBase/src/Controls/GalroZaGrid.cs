@@ -89,8 +89,8 @@ namespace Bramero.Base.Controls
             // The callback reference is built in PreRender, after EnableCallback and the selection
             // have their final values for this request.
             sCallBackFunctionInvocationOnClick = this.Page.ClientScript.GetCallbackEventReference(this, "message", "GalroZaCallback", "context", null, true);
-            // The key is fixed per type, so the page registers this startup script only once.
-            this.Page.ClientScript.RegisterStartupScript(typeof(GalroZaGrid), typeof(GalroZaGrid).FullName + "WebDoCallback", this.GenerateJavaOnClick(sCallBackFunctionInvocationOnClick), true);
+            // The key includes the ClientID, so each instance registers its own startup script.
+            this.Page.ClientScript.RegisterStartupScript(typeof(GalroZaGrid), typeof(GalroZaGrid).FullName + this.ClientID + "WebDoCallback", this.GenerateJavaOnClick(sCallBackFunctionInvocationOnClick), true);
             base.OnPreRender(e);
         }
 
@@ -142,10 +142,9 @@ namespace Bramero.Base.Controls
                 aID = KeyValues((System.Data.DataRowView)e.Item.DataItem);
             }
 
-            // Auto-selection only happens while nothing is selected. It checks every created item,
-            // including the header, where aID is still empty, and it raises Click on the server
-            // while the rows are being built.
-            if (this.SelectedKeyValue == "" && AutoSelectFirstRow)
+            // Auto-selection only happens while nothing is selected. It only takes items with a
+            // non-empty key, and it raises Click on the server while the rows are being built.
+            if (this.SelectedKeyValue == "" && AutoSelectFirstRow && aID != "")
             {
                 this.SelectedKeyValue = aID;
                 OnClick(System.EventArgs.Empty);
@@ -174,7 +173,7 @@ namespace Bramero.Base.Controls
                         // Selection is matched by string equality on the whole joined key,
                         // including the trailing ';'. SelectedKeyValue must therefore keep the
                         // KeyValues format.
-                        if (aID == this.SelectedKeyValue) // selecionado
+                        if (aID != "" && aID == this.SelectedKeyValue) // selecionado
                         {
                             tr.BackColor = System.Drawing.ColorTranslator.FromHtml(StyleSchema.BackgroundRowSelected);
                             tr.ForeColor = System.Drawing.ColorTranslator.FromHtml(StyleSchema.TextRowSelected);
@@ -194,7 +193,7 @@ namespace Bramero.Base.Controls
                             if (sUsedRowOnDblClick != "")
                                 tr.Attributes.Add("ondblclick", sUsedRowOnDblClick);
                         }
-                        if (aID == this.SelectedKeyValue)
+                        if (aID != "" && aID == this.SelectedKeyValue)
                         {
                             tr.BackColor = System.Drawing.ColorTranslator.FromHtml(StyleSchema.BackgroundRowSelected);
                             tr.ForeColor = System.Drawing.ColorTranslator.FromHtml(StyleSchema.TextRowSelected);
@@ -533,9 +532,9 @@ namespace Bramero.Base.Controls
         /// </summary>
         private void doPrepareScript()
         {
-            // The block is keyed by type and the name "script", so within one page it is
-            // registered at most once.
-            this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "script", "<script language='javascript' type='text/javascript' >" +
+            // The block is keyed by type, the name "script" and the ClientID, so within one page
+            // it is registered at most once per instance.
+            this.Page.ClientScript.RegisterClientScriptBlock(this.GetType(), "script" + this.ClientID, "<script language='javascript' type='text/javascript' >" +
                 "function " + this.ClientID + "move_up(value) {" + this.ClientID + "Header.scrollLeft = value.scrollLeft;}" +
                 "</script>");
         }
