@@ -87,8 +87,8 @@ namespace Bramero.Base.Controls
         /// <param name="ClientID"></param>
         public void AddNextControl(string ClientID)
         {
-            // Editors has no initializer; it must be assigned before this call, otherwise it
-            // throws NullReferenceException.
+            // Editors has no initializer; it is created here on first use.
+            if (Editors == null) Editors = new List<string>();
             Editors.Add(ClientID);
         }
         /// <summary>
@@ -97,8 +97,8 @@ namespace Bramero.Base.Controls
         /// <param name="Value"></param>
         public void AddNexValue(string Value)
         {
-            // Values has no initializer; it must be assigned before this call, otherwise it throws
-            // NullReferenceException.
+            // Values has no initializer; it is created here on first use.
+            if (Values == null) Values = new List<string>();
             Values.Add(Value);
         }
 
