@@ -104,9 +104,9 @@ namespace Bramero.Base.Controls {
                     // An empty validation group validates the whole page; a named group validates
                     // only that group.
                     if (this.ValidationGroup != "")
-                        s.Append("if (Page_ClientValidate('").Append(this.ValidationGroup).Append("') == false) {this.style.opacity=0;this.style.filter = ''; this.style.cursor='auto'; return false; }} ");
+                        s.Append("if (Page_ClientValidate('").Append(this.ValidationGroup).Append("') == false) {this.style.opacity='';this.style.filter = ''; this.style.cursor='auto'; return false; }} ");
                     else
-                        s.Append("if (Page_ClientValidate() == false) {this.style.opacity=0;this.style.filter = ''; this.style.cursor='auto';return false; }} ");
+                        s.Append("if (Page_ClientValidate() == false) {this.style.opacity='';this.style.filter = ''; this.style.cursor='auto';return false; }} ");
                 }
                 // With a confirm message, the postback runs only inside the OK callback, so the
                 // button is not dimmed and GalroZaOnClick is not run on this path.
