@@ -32,7 +32,7 @@ namespace Bramero.Base.Controls {
             writer.AddAttribute("onmousedown", "pressI(this);");
             // The debug script, when present, runs before GalroZaOnClick inside the same attribute,
             // separated by a space.
-            if (this.GalroZaOnClick != "" || GalroZaDebugScr != string.Empty)
+            if (Enabled && (this.GalroZaOnClick != "" || GalroZaDebugScr != string.Empty))
                 writer.AddAttribute("onclick", ((GalroZaDebugScr != string.Empty ? GalroZaDebugScr + " " : "") + this.GalroZaOnClick).JSCompress());
             // The inline style is written only when a width is set, so GalroZaStyle on its own is
             // never rendered; GalroZaStyle is appended straight after the width and should begin with
