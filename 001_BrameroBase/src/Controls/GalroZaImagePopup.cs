@@ -43,6 +43,8 @@ namespace Bramero.Base.Controls {
             }
             
             writer.AddAttribute(HtmlTextWriterAttribute.Src, GalroZaSrc);
+            if (GalroZaStyle != "")
+                writer.AddAttribute(HtmlTextWriterAttribute.Style, GalroZaStyle);
 
             if (Configure.JQUERY_TIP)
                 writer.AddAttribute(HtmlTextWriterAttribute.Class, "ibtn" + (GalroZaToolTip != "" ? " tips" : ""));
