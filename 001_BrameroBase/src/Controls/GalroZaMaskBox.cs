@@ -14,8 +14,8 @@ using System.ComponentModel;
 namespace Bramero.Base.Controls
 {
     /// <summary>
-    /// Text box that adds a masked-edit extender, validator, optional callout and watermark during
-    /// prerender, and wraps them in a table when rendering.
+    /// Text box that adds a masked-edit extender, validators, optional callout and watermark during
+    /// load, and wraps them in a table when rendering.
     /// </summary>
     [DefaultProperty("Text")]
     [ToolboxData("<{0}:GalroZaTextBox runat=server Text=text />")]
@@ -77,8 +77,9 @@ namespace Bramero.Base.Controls
         ValidatorCalloutExtender crf;
         AutoCompleteExtender ac;
         TextBoxWatermarkExtender we;
+        CustomValidator cv;
 
-        protected override void OnPreRender(EventArgs e)
+        protected override void OnLoad(EventArgs e)
         {
             // Read-only boxes get no mask, validator, callout or watermark, and the checks in
             // Render then skip the wrapping table.
@@ -116,6 +117,18 @@ namespace Bramero.Base.Controls
                 mev.Attributes.Add(eGalroZaValidationAttributes.GalroZaCaptionCtrlID.ToString(), this.GalroZaCaptionCtrlID);
                 mev.Attributes.Add(eGalroZaValidationAttributes.GalroZaZoneID.ToString(), this.GalroZaZoneID);
                 this.Controls.Add(mev);
+
+                if (GalroZaCallbackQuery != "")
+                {
+                    cv = new CustomValidator();
+                    cv.ID = this.ID + "_cv";
+                    cv.ControlToValidate = this.ID;
+                    cv.ValidationGroup = this.GalroZaValidateGroup;
+                    cv.ErrorMessage = GalroZaCallbackMessage;
+                    cv.Display = ValidatorDisplay.Dynamic;
+                    cv.ServerValidate += cv_ServerValidate;
+                    this.Controls.Add(cv);
+                }
 
                 switch (Bramero.Base.Configuration.Configure.ValidatorType)
                 {
@@ -167,8 +180,8 @@ namespace Bramero.Base.Controls
                 }
             }
 
-            // The child controls must be added before the base prerender runs.
-            base.OnPreRender(e);
+            // The child controls must be added before the base load runs.
+            base.OnLoad(e);
         }
 
         /// <summary>
@@ -267,6 +280,10 @@ namespace Bramero.Base.Controls
                     if (mev != null)
                     {
                         mev.RenderControl(writer);
+                    }
+                    if (cv != null)
+                    {
+                        cv.RenderControl(writer);
                     }
                     if (crf != null)
                     {
