@@ -739,7 +739,7 @@ namespace Bramero.Base.Controls
 					return (string)o;
 				// Matches any text that contains a digit. The validator does not check empty text,
 				// which is left to the required validator.
-				return "[0-9]{1,}";
+				return ".*[0-9].*";
 			}
 			set
 			{
