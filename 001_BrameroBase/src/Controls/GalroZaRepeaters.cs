@@ -128,8 +128,8 @@ namespace Bramero.Base.Controls
         {
             get
             {
-                Unit s = (Unit)ViewState["GalroZaWidth"];
-                return (s);
+                object s = ViewState["GalroZaWidth"];
+                return ((s == null) ? Unit.Empty : (Unit)s);
             }
 
             set
@@ -291,10 +291,10 @@ namespace Bramero.Base.Controls
                 html = t.Rows[0][i] == System.DBNull.Value ? "" : t.Rows[0][i].ToString();
                 // The column name is used as the regex pattern.
                 Regex a = new Regex("{" + t.Columns[i].ColumnName + "}", RegexOptions.IgnoreCase);
-                HeaderTemplateString = a.Replace(HeaderTemplateString, html == null ? "" : html);
-                FooterTemplateString = a.Replace(FooterTemplateString, html == null ? "" : html);
-                ItemTemplateString = a.Replace(ItemTemplateString, html == null ? "" : html);
-                ItemAltTemplateString = a.Replace(ItemAltTemplateString, html == null ? "" : html);
+                HeaderTemplateString = HeaderTemplateString == null ? null : a.Replace(HeaderTemplateString, html == null ? "" : html);
+                FooterTemplateString = FooterTemplateString == null ? null : a.Replace(FooterTemplateString, html == null ? "" : html);
+                ItemTemplateString = ItemTemplateString == null ? null : a.Replace(ItemTemplateString, html == null ? "" : html);
+                ItemAltTemplateString = ItemAltTemplateString == null ? null : a.Replace(ItemAltTemplateString, html == null ? "" : html);
             }
         }
 
