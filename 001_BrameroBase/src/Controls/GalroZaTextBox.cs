@@ -147,7 +147,7 @@ namespace Bramero.Base.Controls
                         {
                             // The pattern is placed between slashes as a JavaScript regex literal,
                             // and %c is left for jVal to fill in.
-                            Attributes.Add("jValKey", "{valid:/" + GalroZaValidateReq + "/, message:'&quot;%c&quot; " + GalroZaValidateMsg + "', cFunc:'$('#" + GalroZaValidateGroup + "').jVal()'}");
+                            Attributes.Add("jValKey", "{valid:/" + GalroZaValidateReq + "/, message:'&quot;%c&quot; " + GalroZaValidateMsg + "', cFunc:'$(\\'#" + GalroZaValidateGroup + "\\').jVal()'}");
                         }
                         else
                         {
@@ -331,7 +331,7 @@ namespace Bramero.Base.Controls
             {
                 // On failure the configured callback message is replaced by the exception text,
                 // and the value is marked invalid.
-                cv.ErrorMessage = ex.Message;
+                cv.ErrorMessage = System.Web.HttpUtility.HtmlEncode(ex.Message);
                 args.IsValid = false;
             }
         }
