@@ -537,7 +537,7 @@ namespace Bramero.Base.Controls
             }
             else
             {
-                writer.Write("<img alt=\"\" src=\"" + this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "Bramero.Base.Controls.Resource.popup.png") + "\" onclick=\"" + this.GalroZaOnClick + "\" style=\"cursor:pointer;\" />");
+                writer.Write("<img alt=\"\" src=\"" + this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "Bramero.Base.Controls.Resource.popup.png") + "\" onclick=\"" + this.GalroZaOnClick + "\" style=\"cursor:pointer;\"" + (ib != null && ib.Attributes["data-bind"] != null ? " data-bind=\"" + ib.Attributes["data-bind"] + "\"" : "") + " />");
             }
             writer.RenderEndTag();
             writer.RenderEndTag();
