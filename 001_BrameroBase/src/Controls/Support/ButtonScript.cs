@@ -72,7 +72,7 @@ namespace Bramero.Base.Controls.Support
 						foreach (string si in s)
 						{
 							if (si.Length > 0)
-								StartupScript.Append("getElementById('").Append(si).Append("').value=w.a").Append(i).Append(";");
+								StartupScript.Append("document.getElementById('").Append(si).Append("').value=w.a").Append(i).Append(";");
 							i++;
 						}
 					}
