@@ -36,7 +36,7 @@ namespace Bramero.Base.Controls.Support
         public static GalroZaStyle getGalroZaStyle(System.Web.UI.WebControls.WebControl c)
         {
             bool find = false;
-            GalroZaLookAndFeel myGalroZaLookAndFeel = FindControl<GalroZaLookAndFeel>(c.Page, "GalroZaLookAndFeel1");
+            GalroZaLookAndFeel myGalroZaLookAndFeel = c.Page != null ? FindControl<GalroZaLookAndFeel>(c.Page, "GalroZaLookAndFeel1") : null;
             if (myGalroZaLookAndFeel != null)
                 return myGalroZaLookAndFeel.StyleShema;
             GalroZaStyle a = null;
