@@ -185,15 +185,15 @@ namespace Bramero.Base.Controls_v4
             var strDefault = "";
 
             StringBuilder style = new StringBuilder();
-            style.Append(c.Style);
+            style.Append(c.Style.Value);
 
             // With strDefault empty, Contains always returns true, so this branch never appends.
-            if (!c.CssClass.Contains(strDefault))
+            if (!style.ToString().Contains(strDefault))
             {
                 style.Append(" ").Append(strDefault);
             }
 
-            if (!c.CssClass.Contains(addStyle))
+            if (!style.ToString().Contains(addStyle))
             {
                 style.Append(" ").Append(addStyle);
             }
