@@ -206,7 +206,7 @@ namespace Bramero.Base.Controls_v4
 
         /// <summary>
         /// Replaces {ColumnName} tokens, case-insensitively, in all four templates with values from
-        /// the first row only; a null template string throws inside Regex.Replace.
+        /// the first row only; a null template string stays null.
         /// </summary>
         public void DynamicConfig(DataTable t)
         {
@@ -219,10 +219,10 @@ namespace Bramero.Base.Controls_v4
                     // The column name is used as a regex pattern unescaped, so names with regex
                     // metacharacters change what matches.
                     Regex regEx = new Regex("{" + t.Columns[i].ColumnName + "}", RegexOptions.IgnoreCase);
-                    this.HeaderTemplateString = regEx.Replace(this.HeaderTemplateString, val == null ? "" : val);
-                    this.FooterTemplateString = regEx.Replace(this.FooterTemplateString, val == null ? "" : val);
-                    this.ItemTemplateString = regEx.Replace(this.ItemTemplateString, val == null ? "" : val);
-                    this.ItemAltTemplateString = regEx.Replace(this.ItemAltTemplateString, val == null ? "" : val);
+                    this.HeaderTemplateString = this.HeaderTemplateString == null ? null : regEx.Replace(this.HeaderTemplateString, val == null ? "" : val);
+                    this.FooterTemplateString = this.FooterTemplateString == null ? null : regEx.Replace(this.FooterTemplateString, val == null ? "" : val);
+                    this.ItemTemplateString = this.ItemTemplateString == null ? null : regEx.Replace(this.ItemTemplateString, val == null ? "" : val);
+                    this.ItemAltTemplateString = this.ItemAltTemplateString == null ? null : regEx.Replace(this.ItemAltTemplateString, val == null ? "" : val);
                 }
             }
         }
