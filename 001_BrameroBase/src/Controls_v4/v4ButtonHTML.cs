@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Text;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 namespace Bramero.Base.Controls_v4
@@ -77,16 +78,16 @@ namespace Bramero.Base.Controls_v4
                     sb.Append("glossary:{");
                     if (!string.IsNullOrEmpty(ConfirmBtnOKText))
                     {
-                        sb.Append("ok:'" + ConfirmBtnOKText + "',");
+                        sb.Append("ok:'" + HttpUtility.JavaScriptStringEncode(ConfirmBtnOKText) + "',");
                     }
                     if (!string.IsNullOrEmpty(ConfirmBtnCancelText))
                     {
-                        sb.Append("cancel:'" + ConfirmBtnCancelText + "',");
+                        sb.Append("cancel:'" + HttpUtility.JavaScriptStringEncode(ConfirmBtnCancelText) + "',");
                     }
 
                     // Title is always written, even when empty, so the glossary object never ends
                     // on a trailing comma from the ok or cancel entries.
-                    sb.Append("title:'" + ConfirmTitle + "'");
+                    sb.Append("title:'" + HttpUtility.JavaScriptStringEncode(ConfirmTitle) + "'");
 
                     sb.Append("},");
                     sb.Append("theme:{");
@@ -105,7 +106,7 @@ namespace Bramero.Base.Controls_v4
                     sb.Append("};");
                     // The confirm callback runs asynchronously, so the postback must be issued
                     // from inside it rather than after the call.
-                    sb.Append("alertify.confirm('").Append(ConfirmMsg).Append("', function (e) {");
+                    sb.Append("alertify.confirm('").Append(HttpUtility.JavaScriptStringEncode(ConfirmMsg)).Append("', function (e) {");
                     sb.Append("if (e) {");
                     if (!string.IsNullOrEmpty(v4onClick))
                     {
