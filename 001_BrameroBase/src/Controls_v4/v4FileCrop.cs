@@ -451,7 +451,7 @@ namespace Bramero.Base.Controls_v4
                     writer.AddAttribute(HtmlTextWriterAttribute.Title, lb);
                     writer.AddAttribute(HtmlTextWriterAttribute.Href, url);
                     writer.RenderBeginTag(HtmlTextWriterTag.A);
-                    writer.Write(lb);
+                    writer.WriteEncodedText(lb ?? "");
                     writer.RenderEndTag();
                     writer.Write(legendArrtibute);
                     writer.RenderEndTag();
