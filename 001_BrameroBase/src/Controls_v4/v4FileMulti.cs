@@ -305,7 +305,7 @@ namespace Bramero.Base.Controls_v4
             HAB1.GalroZaClassName = "btn btn-secondary btn-sm FIM_btnOpen";
             // In read-only mode the button gets no handler and is also disabled below.
             if (v4ReadOnly) HAB1.GalroZaOnClick = "";
-            else HAB1.GalroZaOnClick = "javascript: var f = $('#" + this.ClientID + "').attr('id'), d = $('#" + this.ClientID + "_d').attr('id'), t = $('#" + this.ClientID + "_title').attr('id'), bu = $('#" + this.ClientID + "_bu').attr('id'), ta = $('#"+this.ClientID+"_tab').attr('id'); if ($('#' + d).css('display') == 'none') { $('#' + d).css('display', 'block'); $('#' + t).css('display', 'none'); $('#' + bu).css('display', 'none'); $('#' + ta).css('margin-top', '0px'); $('#' + f).animate({scrollTop: 0}, 100);} else { $('#' + d).css('display', 'none'); $('#' + t).css('display', 'block'); $('#' + bu).css('display', 'none'); $('#' + f).animate({scrollTop: 0}, 100);}";
+            else HAB1.GalroZaOnClick = "javascript: var f = $('#" + this.ClientID + "').attr('id'), d = $('#" + this.ClientID + "_d').attr('id'), t = $('#" + this.ClientID + "_title').attr('id'), bu = $('#" + this.ClientID + "_bu').attr('id'), ta = $('#"+this.ClientID+"_tab').attr('id'); if ($('#' + d).css('display') == 'none') { $('#' + d).css('display', 'block'); $('#' + t).css('display', 'none'); $('#' + bu).show(); $('#' + ta).css('margin-top', '0px'); $('#' + f).animate({scrollTop: 0}, 100);} else { $('#' + d).css('display', 'none'); $('#' + t).css('display', 'block'); $('#' + bu).css('display', 'none'); $('#' + f).animate({scrollTop: 0}, 100);}";
             HAB1.Enabled = !v4ReadOnly;
             HAB1.Width = GalroZaFileBtnWidth;
             HAB1.GalroZaType = "INPUT";
