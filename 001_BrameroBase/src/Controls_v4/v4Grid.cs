@@ -156,7 +156,8 @@ namespace Bramero.Base.Controls_v4
                         return;
                     }
                 }
-                this.SelectIndex(0);
+                if (this.Rows.Count > 0)
+                    this.SelectIndex(0);
             }
         }
 
@@ -318,6 +319,9 @@ namespace Bramero.Base.Controls_v4
                     {
                         ti = (v4GridColumn)Columns[i];
                     }
+
+                    if (ti == null)
+                        continue;
 
                     if (ti.Visible)
                         visibleColumns++;
@@ -645,7 +649,7 @@ namespace Bramero.Base.Controls_v4
                                         e.Row.Cells[i].Text = col_ShowToggle + col_HideToggle;
                                     else
                                     {
-                                        string t_tekst = System.Web.HttpUtility.HtmlDecode(e.Row.Cells[i].Text).Replace(System.Environment.NewLine, "<br />").Replace("\n", "<br />");
+                                        string t_tekst = (ti.HtmlEncode ? e.Row.Cells[i].Text : System.Web.HttpUtility.HtmlDecode(e.Row.Cells[i].Text)).Replace(System.Environment.NewLine, "<br />").Replace("\n", "<br />");
                                         e.Row.Cells[i].Text = t_tekst;
                                     }
                                     break;
