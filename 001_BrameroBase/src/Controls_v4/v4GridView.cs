@@ -308,7 +308,7 @@ namespace Bramero.Base.Controls_v4
         }
 
         /// <summary>
-        /// A null source keeps all defaults. Every '&lt;' and '&gt;' is escaped first, then only
+        /// A null source keeps all defaults. Every '&amp;', '&lt;' and '&gt;' is escaped first, then only
         /// the five known option tags are restored, so other markup inside an option survives as
         /// text. Example: "&lt;GridZoneShow&gt;a&lt;b&gt;&lt;/GridZoneShow&gt;" gives GridZoneShow
         /// = "a&lt;b&gt;".
@@ -321,7 +321,7 @@ namespace Bramero.Base.Controls_v4
                 XmlDocument xd;
                 string i = ControlSource;
                 //把GridHiddenColCollapseShow,GridHiddenColCollapseHide,GridZoneShow,GridZoneHide從"&lt;"改成"<"
-                i = i.Replace("<", "&lt;").Replace(">", "&gt;");
+                i = i.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;");
                 i = i.Replace("&lt;GridHiddenColCollapseShow&gt;", "<GridHiddenColCollapseShow>").Replace("&lt;/GridHiddenColCollapseShow&gt;", "</GridHiddenColCollapseShow>");
                 i = i.Replace("&lt;GridHiddenColCollapseHide&gt;", "<GridHiddenColCollapseHide>").Replace("&lt;/GridHiddenColCollapseHide&gt;", "</GridHiddenColCollapseHide>");
                 i = i.Replace("&lt;GridZoneShow&gt;", "<GridZoneShow>").Replace("&lt;/GridZoneShow&gt;", "</GridZoneShow>");
