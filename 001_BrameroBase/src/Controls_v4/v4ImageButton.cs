@@ -114,7 +114,7 @@ namespace Bramero.Base.Controls_v4
                     sb.Append("}");
                     sb.Append("};");
 
-                    sb.Append("alertify.confirm('").Append(this.ConfirmMsg).Append("', function (e) {");
+                    sb.Append("alertify.confirm('").Append(HttpUtility.JavaScriptStringEncode(this.ConfirmMsg)).Append("', function (e) {");
                     sb.Append("if (e) {");
                     if (!string.IsNullOrEmpty(this.v4onClick))
                     {
