@@ -361,6 +361,8 @@ namespace Bramero.Base.Controls_v4
             }
 
             base.Render(writer);
+            if (ac != null)
+                ac.RenderControl(writer);
         }
     }
 }
