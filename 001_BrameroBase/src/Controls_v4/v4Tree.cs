@@ -45,7 +45,7 @@ namespace Bramero.Base.Controls_v4
         {
             string[] args = eventArgument.Split('\\');
 
-            string newKey = args[args.Length - 1];
+            string newKey = args.Length > 1 ? args[args.Length - 1] : eventArgument.Substring(Math.Min(1, eventArgument.Length));
             string oldKey = "";
             // The stored key carries a trailing semicolon, e.g. "B;"; it is stripped to give the
             // old key "B". Without the semicolon the old key stays empty.
@@ -242,7 +242,7 @@ namespace Bramero.Base.Controls_v4
             sb.Append(" function ").Append(ClientID).Append("_setScrollPositionTree() \n");
             sb.Append(" { \n");
             sb.Append("  document.getElementById('" + ClientID + TreeBlockSuffix + "').scrollLeft = document.getElementById('" + ClientID + "_x').value;\n");
-            sb.Append("  var treeScrollTop = document.getElementById('" + ClientID + "_y').value;\n");
+            sb.Append("  var treeScrollTop = Number(document.getElementById('" + ClientID + "_y').value);\n");
             sb.Append("  var treeContainerHeight = $('#" + ClientID + TreeBlockSuffix + "').height();\n");
             sb.Append("  if( $('#").Append(ClientID).Append(" table[selected=\"selected\"]').eq(0).position() != null){");
             sb.Append("  var nodeSelectedTopPosition = $('#").Append(ClientID).Append(" table[selected=\"selected\"]').eq(0).position().top;");
@@ -250,11 +250,10 @@ namespace Bramero.Base.Controls_v4
             // px margin; otherwise the view scrolls to the node and stores that offset.
             sb.Append("  if (nodeSelectedTopPosition >= treeScrollTop && nodeSelectedTopPosition < (treeScrollTop + treeContainerHeight - 20)) {\n");
             sb.Append("      document.getElementById('" + ClientID + TreeBlockSuffix + "').scrollTop = treeScrollTop; \n");
-            sb.Append("  } ");
             sb.Append("  } else {\n");
             sb.Append("      document.getElementById('" + ClientID + TreeBlockSuffix + "').scrollTop = nodeSelectedTopPosition; \n");
             sb.Append("      document.getElementById('" + ClientID + "_y').value = nodeSelectedTopPosition; \n");
-            sb.Append("  }\n");
+            sb.Append("  }\n  }\n");
             sb.Append(" } \n");
 
             if (this.v4Width.ToString() != "100%")
