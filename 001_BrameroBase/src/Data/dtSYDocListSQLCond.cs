@@ -107,6 +107,7 @@ namespace Bramero.Base.Data
 			// With the type fixed to String, a null ConditionID is still sent with a known type,
 			// since no DBNull substitution is done for this parameter.
 			spcoll[0].DbType=System.Data.DbType.String;
+			spcoll[0].Size=50;
 			return (String)DataReader.MSSQL_DB_Update("SYDocListSQLCond_Update",spcoll)["@ConditionID"].Value;
 		}
 		
