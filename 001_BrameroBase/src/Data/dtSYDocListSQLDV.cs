@@ -50,20 +50,21 @@ namespace Bramero.Base.Data
 
 		public static String DB_Update(String _DocID,String _FieldName,String _FieldValue,String _Display,String _Remarks)
 		{
-			// Null arguments are not turned into DBNull here, unlike in
+			// Null arguments are turned into DBNull here, as in
 			// dtSYDocListSQLCond.DB_Update.
 			System.Data.SqlClient.SqlParameter[] spcoll={
 				new System.Data.SqlClient.SqlParameter("@DocID",_DocID),
-				new System.Data.SqlClient.SqlParameter("@FieldName",_FieldName),
-				new System.Data.SqlClient.SqlParameter("@FieldValue",_FieldValue),
-				new System.Data.SqlClient.SqlParameter("@Display",_Display),
-				new System.Data.SqlClient.SqlParameter("@Remarks",_Remarks)
+				new System.Data.SqlClient.SqlParameter("@FieldName",_FieldName==null?System.DBNull.Value:(object)_FieldName),
+				new System.Data.SqlClient.SqlParameter("@FieldValue",_FieldValue==null?System.DBNull.Value:(object)_FieldValue),
+				new System.Data.SqlClient.SqlParameter("@Display",_Display==null?System.DBNull.Value:(object)_Display),
+				new System.Data.SqlClient.SqlParameter("@Remarks",_Remarks==null?System.DBNull.Value:(object)_Remarks)
 			};
 			// Replaced so the key can be InputOutput; the returned DocID is read from this
 			// parameter by name.
 			spcoll[0]= new System.Data.SqlClient.SqlParameter("@DocID",_DocID);
 			// 设置类型
-			spcoll[0].Value=_DocID;
+			spcoll[0].Value=_DocID==null?System.DBNull.Value:(object)_DocID;
+			spcoll[0].Size=50;
 			spcoll[0].Direction=System.Data.ParameterDirection.InputOutput;
 			spcoll[0].DbType=System.Data.DbType.String;
 			return (String)DataReader.MSSQL_DB_Update("SYDocListSQLDV_Update",spcoll)["@DocID"].Value;
