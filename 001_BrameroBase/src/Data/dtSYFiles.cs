@@ -552,6 +552,7 @@ namespace Bramero.Base.Data
 			__FileID2.Value = _FileID2;
 			__FileID2.Direction = ParameterDirection.InputOutput;
 			__FileID2.DbType = DbType.String;
+			__FileID2.Size = 50;
 			
 			// Null strings and DateTime.MinValue dates are sent as DBNull, so an unset field is
 			// stored as NULL; the int and bool values are always sent as they are, so 0 and false
