@@ -135,10 +135,10 @@ namespace Bramero.Base.Data
 
             SqlParameter[] Parameters = new SqlParameter[] { 
 					ParamOut
-					 ,new SqlParameter("@AddinID",_AddinID)
-					 ,new SqlParameter("@Method",_Method)
-					 ,new SqlParameter("@Params",_Params)
-					 ,new SqlParameter("@ReturnValue",_ReturnValue)
+					 ,new SqlParameter("@AddinID",_AddinID == null ? DBNull.Value : (object)_AddinID)
+					 ,new SqlParameter("@Method",_Method == null ? DBNull.Value : (object)_Method)
+					 ,new SqlParameter("@Params",_Params == null ? DBNull.Value : (object)_Params)
+					 ,new SqlParameter("@ReturnValue",_ReturnValue == null ? DBNull.Value : (object)_ReturnValue)
 					 ,new SqlParameter("@CREDATE",_CREDATE == DateTime.MinValue ? DBNull.Value : (object)_CREDATE)
 					 ,new SqlParameter("@CREUSER",_CREUSER == null ? DBNull.Value : (object)_CREUSER)
 					 ,new SqlParameter("@UPDDATE",_UPDDATE == DateTime.MinValue ? DBNull.Value : (object)_UPDDATE)
