@@ -43,7 +43,7 @@ namespace Bramero.Base.Tools
         {
             get
             {
-                return pApplication.Request.UrlReferrer.PathAndQuery;
+                return pApplication.Request.UrlReferrer != null ? pApplication.Request.UrlReferrer.PathAndQuery : null;
             }
         }
         /// <summary>
@@ -62,7 +62,7 @@ namespace Bramero.Base.Tools
                     if (d[0].ToLower() == key.ToLower())
                     {
                        
-                        return d[1];
+                        return d.Length > 1 ? d[1] : "";
                         
                     }
                 }
