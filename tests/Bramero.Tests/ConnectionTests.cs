@@ -38,6 +38,8 @@ namespace Bramero.Tests
             Assert.Contains(";Initial Catalog=master;User ID=sa;", vChanged);
             Assert.EndsWith("Application Name=BRAMERO Application;Password=x;",
                 ConnectionConfig.Change("Application Name=BRAMERO Application;", ConnectionConfig.CSItem.Password, "x"));
+            Assert.Equal("Application Name=BRAMERO Application;Password=x;",
+                ConnectionConfig.Change("Application Name=BRAMERO Application", ConnectionConfig.CSItem.Password, "x"));
         }
     }
 }

@@ -183,13 +183,13 @@ namespace Bramero.Tools.DataAccess
 
             // When no key matched, the new pair is appended to the last array element. A string
             // ending in ";" splits with an empty last element, so "A=1;" plus Password=x becomes
-            // "A=1;Password=x;". Without a trailing ";" the pair is glued onto the last value,
-            // giving "A=1Password=x;".
+            // "A=1;Password=x;". Without a trailing ";" a separator is added after the last value,
+            // giving "A=1;Password=x;".
             if (!Changed)
             {
                 ref var argCSArray = ref CSArray[CSArray.Length - 1];
                 var arg1 = argCSArray;
-                argCSArray = arg1 + Param.ToString().Replace("_", " ") + "=" + Value.ToString() + CSItemSeparator;
+                argCSArray = arg1 + (arg1.Length > 0 ? CSItemSeparator : "") + Param.ToString().Replace("_", " ") + "=" + Value.ToString() + CSItemSeparator;
             }
 
             // Joining with ";" puts back the separators removed by Split, so untouched segments,
