@@ -32,11 +32,19 @@ namespace Bramero.Tests
                 string vBox = WinFormsScript.Run(() => Messages.Error(new InvalidOperationException("broken step")));
                 Assert.Contains("broken step", vBox);
                 Assert.Contains("Error: broken step", File.ReadAllText(vLog));
+
+                // An e-mail copy that cannot be written is logged, and the error still reaches the user.
+                Messages.EmailError = true;
+                Messages.EmailPath = Path.Combine(vFolder, "missing");
+                Assert.Contains("mail step", WinFormsScript.Run(() => Messages.Error(new InvalidOperationException("mail step"))));
+                Assert.Contains("Error: mail step", File.ReadAllText(vLog));
             }
             finally
             {
                 Messages.LogPath = "";
                 Messages.LogName = "";
+                Messages.EmailError = false;
+                Messages.EmailPath = "";
             }
         }
     }

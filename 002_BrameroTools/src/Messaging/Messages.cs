@@ -181,7 +181,7 @@ namespace Bramero.Tools.Messaging
             }
             catch (IOException e)
             {
-                Error(e);
+                ToLog("\r\nSource: " + e.Source + "\r\nError: " + e.Message + "\r\nStack: " + e.StackTrace);
 
             }
         }
