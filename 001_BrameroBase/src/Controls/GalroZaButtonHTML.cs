@@ -115,15 +115,15 @@ namespace Bramero.Base.Controls
             // after OK. Cancel does nothing.
             if (!string.IsNullOrEmpty(ConfirmMsg))
             {
-                // The button labels and message are inserted between single quotes as they are, so
-                // a quote in them ends the JS string.
+                // The button labels and message are escaped before they are inserted between
+                // single quotes.
                 sb.Append("alertify.set({");
                 sb.Append("labels: {");
-                sb.Append("ok: '" + ConfirmBtnOKText + "',");
-                sb.Append("cancel: '" + ConfirmBtnCancelText + "'");
+                sb.Append("ok: '" + HttpUtility.JavaScriptStringEncode(ConfirmBtnOKText) + "',");
+                sb.Append("cancel: '" + HttpUtility.JavaScriptStringEncode(ConfirmBtnCancelText) + "'");
                 sb.Append("}");
                 sb.Append("}); ");
-                sb.Append("alertify.confirm('").Append(ConfirmMsg).Append("', function (e) {");
+                sb.Append("alertify.confirm('").Append(HttpUtility.JavaScriptStringEncode(ConfirmMsg)).Append("', function (e) {");
 
                 sb.Append("if (e) {");
 

@@ -1,6 +1,7 @@
 namespace Bramero.Base.Controls {
     using System.ComponentModel;
     using System.Drawing;
+    using System.Web;
     using System.Web.UI;
     using System.Web.UI.WebControls;
     using Bramero.Base.BaseClass;
@@ -113,14 +114,14 @@ namespace Bramero.Base.Controls {
                 if (!string.IsNullOrEmpty(this.ConfirmMsg)) {
                     s.Append("alertify.set({");
                     s.Append("labels: {");
-                    // Label texts and the message are placed inside single-quoted script strings
-                    // as they stand, so a quote in them ends the string early.
-                    s.Append("ok: '" + ConfirmBtnOKText + "',");
-                    s.Append("cancel: '" + ConfirmBtnCancelText + "'");
+                    // Label texts and the message are escaped before they are placed inside
+                    // single-quoted script strings.
+                    s.Append("ok: '" + HttpUtility.JavaScriptStringEncode(ConfirmBtnOKText) + "',");
+                    s.Append("cancel: '" + HttpUtility.JavaScriptStringEncode(ConfirmBtnCancelText) + "'");
                     s.Append("}");
                     s.Append("}); ");
 
-                    s.Append("alertify.confirm('").Append(this.ConfirmMsg).Append("', function (e) {");
+                    s.Append("alertify.confirm('").Append(HttpUtility.JavaScriptStringEncode(this.ConfirmMsg)).Append("', function (e) {");
                     s.Append("if (e) {");
                     // The postback reference is emitted as script so the page posts back as if
                     // this button had been clicked, raising its server Click event.

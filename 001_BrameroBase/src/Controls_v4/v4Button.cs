@@ -85,13 +85,13 @@ namespace Bramero.Base.Controls_v4
                     sb.Append("glossary:{");
                     if (!string.IsNullOrEmpty(ConfirmBtnOKText))
                     {
-                        sb.Append("ok:'" + this.ConfirmBtnOKText + "',");
+                        sb.Append("ok:'" + HttpUtility.JavaScriptStringEncode(this.ConfirmBtnOKText) + "',");
                     }
                     if (!string.IsNullOrEmpty(ConfirmBtnCancelText))
                     {
-                        sb.Append("cancel:'" + this.ConfirmBtnCancelText + "',");
+                        sb.Append("cancel:'" + HttpUtility.JavaScriptStringEncode(this.ConfirmBtnCancelText) + "',");
                     }
-                    sb.Append("title:'" + this.ConfirmTitle + "'");
+                    sb.Append("title:'" + HttpUtility.JavaScriptStringEncode(this.ConfirmTitle) + "'");
                     sb.Append("},");
                     sb.Append("theme:{");
                     if (!string.IsNullOrEmpty(ConfirmBtnOKStyle))
@@ -106,7 +106,7 @@ namespace Bramero.Base.Controls_v4
                     sb.Append("}");
                     sb.Append("};");
 
-                    sb.Append("alertify.confirm('").Append(this.ConfirmMsg).Append("', function (e) {");
+                    sb.Append("alertify.confirm('").Append(HttpUtility.JavaScriptStringEncode(this.ConfirmMsg)).Append("', function (e) {");
                     sb.Append("if (e) {");
                     if (!string.IsNullOrEmpty(this.v4onClick))
                     {

@@ -90,14 +90,14 @@ namespace Bramero.Base.Controls_v4
                     sb.Append("glossary:{");
                     if (!string.IsNullOrEmpty(ConfirmBtnOKText))
                     {
-                        sb.Append("ok:'" + this.ConfirmBtnOKText + "',");
+                        sb.Append("ok:'" + HttpUtility.JavaScriptStringEncode(this.ConfirmBtnOKText) + "',");
                     }
                     if (!string.IsNullOrEmpty(ConfirmBtnCancelText))
                     {
-                        sb.Append("cancel:'" + this.ConfirmBtnCancelText + "',");
+                        sb.Append("cancel:'" + HttpUtility.JavaScriptStringEncode(this.ConfirmBtnCancelText) + "',");
                     }
                     // The title is always written; an unset title becomes ''.
-                    sb.Append("title:'" + this.ConfirmTitle + "'");
+                    sb.Append("title:'" + HttpUtility.JavaScriptStringEncode(this.ConfirmTitle) + "'");
                     sb.Append("},");
                     sb.Append("theme:{");
                     if (!string.IsNullOrEmpty(ConfirmBtnOKStyle))
