@@ -207,7 +207,7 @@ namespace Bramero.Base.Controls
 			}
 			catch (Exception ex)
 			{
-				cv.ErrorMessage = ex.Message;
+				cv.ErrorMessage = HttpUtility.HtmlEncode(ex.Message);
 				args.IsValid = false;
 			}
 
