@@ -737,7 +737,6 @@ namespace Bramero.Base.Controls_v4
             if (dtFileData != null)
             {
                 var imgWidthBigFile = dtFileData.F_ImgWidth;
-                var imgHeightBigFile = Convert.ToInt32(Convert.ToDouble(imgWidthBigFile) / dtFileData.F_ImgWidth * dtFileData.F_ImgHeight);
                 var cropWidth = !string.IsNullOrEmpty(v4SmallFileWidth) ? Convert.ToInt32(v4SmallFileWidth) : 100;
                 var cropHeight = !string.IsNullOrEmpty(v4SmallFileHeight) ? Convert.ToInt32(v4SmallFileHeight) : 100;
 
@@ -786,8 +785,8 @@ namespace Bramero.Base.Controls_v4
                             bmp.Save(ms, System.Drawing.Imaging.ImageFormat.Jpeg);
                             var outfmt = ms.ToArray();
                             dtBigFile.F_img = outfmt;
-                            dtBigFile.F_ImgHeight = imgHeightBigFile;
-                            dtBigFile.F_ImgWidth = imgWidthBigFile;
+                            dtBigFile.F_ImgHeight = bmp.Height;
+                            dtBigFile.F_ImgWidth = bmp.Width;
                             dtBigFile.F_FileSize = outfmt.Length;
 
                             dtBigFile.DB_Update2();
