@@ -80,8 +80,9 @@ namespace Bramero.Tests
                 vWord = new GalroZaWord { ID = "t10", Value = "<p>f</p>" };
                 foreach (Control c in new Control[] { vText, vMulti, vNumeric, vMask, vPopup, vHidden, vSpin, new GalroZaSQLEditor { ID = "t8" }, vEditor, vWord })
                     p.Form1.Controls.Add(c);
-                // The controls make their validators while the page prerenders.
-                p.PreRenderComplete += (s, e) =>
+                // The controls make their validators while the page loads, so a postback's events
+                // validate against them.
+                p.LoadComplete += (s, e) =>
                 {
                     p.Validate();
                     vInvalid = string.Join(",", p.Validators.Cast<BaseValidator>().Where(v => !v.IsValid).Select(v => v.ID));

@@ -86,8 +86,9 @@ namespace Bramero.Base.Controls
         /// <summary>
         /// Validators, extenders and the binding attribute are built fresh on every request and
         /// only when the control is editable, so a read-only control never validates or suggests.
+        /// They are built at Load, so postback events validate against them.
         /// </summary>
-        protected override void OnPreRender(EventArgs e)
+        protected override void OnLoad(EventArgs e)
         {
             // Multi-line mode and size are forced here, so any TextMode set elsewhere is
             // overridden before rendering.
@@ -293,7 +294,7 @@ namespace Bramero.Base.Controls
                     }
                 }
             }
-            base.OnPreRender(e);
+            base.OnLoad(e);
         }
 
         protected override void Render(HtmlTextWriter writer)

@@ -149,11 +149,13 @@ namespace Bramero.Base.Controls
             return sb.ToString();
         }
         /// <summary>
-        /// Child controls are built on every request during PreRender. They are not restored from
-        /// view state, so their settings come from the current property values each time.
+        /// Child controls are built on every request during Load, before postback events validate
+        /// the page. They are not restored from view state, so their settings come from the
+        /// current property values each time.
         /// </summary>
-        protected override void OnPreRender(EventArgs e)
+        protected override void OnLoad(EventArgs e)
         {
+            EnsureChildControls();
             // The button is always created. Render needs it even when read-only, because the guard
             // around it only checks GalroZaReadOnly.
             this.ib = new ImageButton();
@@ -343,11 +345,11 @@ namespace Bramero.Base.Controls
                     }
                 }
             }
-            base.OnPreRender(e);
+            base.OnLoad(e);
         }
         /// <summary>
         /// This runs only if the calendar already exists at that point. It then replaces the
-        /// "ajax__calendar" class set in PreRender.
+        /// "ajax__calendar" class set in OnLoad.
         /// </summary>
         protected override void CreateChildControls()
         {
@@ -824,7 +826,7 @@ namespace Bramero.Base.Controls
 
         /// <summary>
         /// Null means no grid binding. False and true select the two binding modes used in
-        /// PreRender.
+        /// OnLoad.
         /// </summary>
         public bool? GalroZaGridMultiselectActive
         {

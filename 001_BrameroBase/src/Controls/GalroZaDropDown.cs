@@ -67,9 +67,10 @@ namespace Bramero.Base.Controls
 		private CustomValidator cv;
 		private ValidatorCalloutExtender crf, crv, ccv;
 
-		protected override void OnPreRender(EventArgs e)
+		protected override void OnLoad(EventArgs e)
 		{
-			// Read-only controls get no validators at all.
+			// Read-only controls get no validators at all; the others get them at Load, before
+			// postback events validate the page.
 			if (!GalroZaReadOnly)
 			{
 				if (GalroZaRequire || GalroZaValidateReq != "" || GalroZaCallbackQuery != "")
@@ -180,7 +181,7 @@ namespace Bramero.Base.Controls
 			// The client functions that the render attributes call are registered here under the
 			// control's ClientID, so each instance on the page gets its own block.
 			Page.ClientScript.RegisterClientScriptBlock(this.GetType(), this.ClientID, getJS(), true);
-			base.OnPreRender(e);
+			base.OnLoad(e);
 		}
 
 		protected override void OnInit(EventArgs e)
@@ -1650,7 +1651,7 @@ namespace Bramero.Base.Controls
 			// The script is written with "{0}" markers instead of String.Format because its
 			// JavaScript braces would break a format string. Every function name gets this
 			// control's ClientID as a prefix, so several drop-downs on one page each get their own
-			// functions, and the script registered at OnPreRender is keyed by ClientID.
+			// functions, and the script registered at OnLoad is keyed by ClientID.
 			return jsSetTextBoxDisplayColor.Replace("{0}", this.ClientID);
 		}
 

@@ -154,13 +154,15 @@ namespace Bramero.Base.Controls
         #region - CALENDAR RENDER ENGINE
 
         /// <summary>
-        /// Child controls are rebuilt on every PreRender, after CreateChildControls has created the
-        /// popup panel. pnl must already exist here because the popup extender reads pnl.ID.
+        /// Child controls are rebuilt on every Load, after EnsureChildControls has created the
+        /// popup panel, so postback events validate against them. pnl must already exist here
+        /// because the popup extender reads pnl.ID.
         /// Validators and extenders are only created when the control is editable, so Render finds
         /// them null in read-only mode.
         /// </summary>
-        protected override void OnPreRender(EventArgs e)
+        protected override void OnLoad(EventArgs e)
         {
+            EnsureChildControls();
             ib = new ImageButton();
             ib.ID = this.ClientID + "_ib";
             ib.ImageUrl = this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "Bramero.Base.Controls.Resource.Calendar.png");
@@ -332,11 +334,11 @@ namespace Bramero.Base.Controls
                 }
             }
 
-            base.OnPreRender(e);
+            base.OnLoad(e);
         }
 
         /// <summary>
-        /// The popup panel is created here so that its ID is available when OnPreRender builds the
+        /// The popup panel is created here so that its ID is available when OnLoad builds the
         /// PopupControlExtender targeting it.
         /// </summary>
         protected override void CreateChildControls()

@@ -127,7 +127,7 @@ namespace Bramero.Base.Controls
             return sb.ToString();
         }
 
-		protected override void OnPreRender(EventArgs e)
+		protected override void OnLoad(EventArgs e)
 		{
             // Set on every render, and always ahead of the GalroZaType attribute added in Render.
             Attributes["type"] = "numeric";
@@ -324,9 +324,9 @@ namespace Bramero.Base.Controls
 
 			}//if readonly
 
-			// Called last, so the child controls added above already exist when the base prerender
+			// Called last, so the child controls added above already exist when the base load
 			// runs.
-			base.OnPreRender(e);
+			base.OnLoad(e);
 		}
 
         /// <summary>
@@ -360,7 +360,7 @@ namespace Bramero.Base.Controls
 				if (!GalroZaReadOnly)
 				{
 					// The wrapping table is opened only when a child control was created in
-					// OnPreRender. The closing block after base.Render checks the same fields, so
+					// OnLoad. The closing block after base.Render checks the same fields, so
 					// the opening and closing tags stay balanced. The TABLE_V2 autocomplete sets
 					// none of these fields, so on its own it does not trigger the table.
 					if (ac != null || rv != null || rf != null || cv != null || we != null)
@@ -1029,7 +1029,7 @@ namespace Bramero.Base.Controls
 		public bool? GalroZaGridMultiselectActive
 		{
 			// Stored as a nullable value, so leaving it unset keeps the null state that
-			// OnPreRender checks.
+			// OnLoad checks.
 			get { return (bool?)ViewState["GridMultiselectActive"]; }
 			set { ViewState["GridMultiselectActive"] = value; }
 		}

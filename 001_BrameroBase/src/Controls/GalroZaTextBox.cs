@@ -84,11 +84,11 @@ namespace Bramero.Base.Controls
         }
 
         /// <summary>
-        /// Validators and extenders are created fresh on every request during PreRender and are
-        /// never restored from view state. They are written out by hand in Render. A read-only box
+        /// Validators and extenders are created fresh on every request during Load, before
+        /// postback events validate the page, and are never restored from view state. They are written out by hand in Render. A read-only box
         /// gets none of them.
         /// </summary>
-        protected override void OnPreRender(EventArgs e)
+        protected override void OnLoad(EventArgs e)
         {
             if (!GalroZaReadOnly)
             {
@@ -109,7 +109,7 @@ namespace Bramero.Base.Controls
                             rf = new RequiredFieldValidator();
                             rf.ErrorMessage = GalroZaRequireMsg;
                             // ControlToValidate uses ID, not ClientID, so the box needs an ID
-                            // before PreRender.
+                            // before Load.
                             rf.ControlToValidate = this.ID;
                             rf.ValidationGroup = GalroZaValidateGroup;
                             rf.ID = this.ID + "_rf";
@@ -298,7 +298,7 @@ namespace Bramero.Base.Controls
                     }
                 }
             }
-            base.OnPreRender(e);
+            base.OnLoad(e);
         }
 
         protected override void OnInit(EventArgs e)
@@ -338,7 +338,7 @@ namespace Bramero.Base.Controls
 
         protected override void Render(HtmlTextWriter writer)
         {
-            // The wrapper table is opened only when PreRender created at least one child; the
+            // The wrapper table is opened only when Load created at least one child; the
             // closing block below tests the same condition, so both tests must stay identical or
             // the tags will not balance.
             if (GalroZaVisible && !GalroZaReadOnly)

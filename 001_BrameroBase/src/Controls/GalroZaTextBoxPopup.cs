@@ -121,7 +121,7 @@ namespace Bramero.Base.Controls
 
         #region Init
 
-        protected override void OnPreRender(EventArgs e)
+        protected override void OnLoad(EventArgs e)
         {
 
             // The image button is added to Controls for the life cycle, but the delegate means it
@@ -406,9 +406,9 @@ namespace Bramero.Base.Controls
                 }
             }
 
-            // base.OnPreRender runs after the children are added, so they join the normal
-            // PreRender of the control tree.
-            base.OnPreRender(e);
+            // base.OnLoad runs after the children are added, so they join the normal
+            // life cycle of the control tree and are in place when postback events validate.
+            base.OnLoad(e);
         }
 
         /// <summary>
