@@ -1513,7 +1513,7 @@ namespace Bramero.Base.Controls
 
 		private string getJS()
 		{
-			string jsSetTextBoxDisplayColor = "var _activeComboBoxTextBox = null;\r\n" +
+			string js = "var _activeComboBoxTextBox = null;\r\n" +
 "var _enableAutoComplete = false;\r\n" +
 "\r\n" +
 "function SetActiveComboBoxTextBox(txtBx){_activeComboBoxTextBox=txtBx;}\r\n" +
@@ -1555,13 +1555,13 @@ namespace Bramero.Base.Controls
 			// control. This feeds LoadPostData and SelectedIndexChanged.
 			if (AutoPostBack)
 			{
-				jsSetTextBoxDisplayColor += "\r\n" +
+				js += "\r\n" +
 "    if(textChanged)//Fire onchange event of the TextBox, if AutoPostBack is enabled this will tell the form to PostBack\r\n" +
 "        ";
-				jsSetTextBoxDisplayColor += Page.ClientScript.GetPostBackEventReference(this, null);
-				jsSetTextBoxDisplayColor += ";\r\n";
+				js += Page.ClientScript.GetPostBackEventReference(this, null);
+				js += ";\r\n";
 			}
-			jsSetTextBoxDisplayColor += "\r\n" +
+			js += "\r\n" +
 "    textBx.focus();\r\n" +
 "}\r\n" +
 "function {0}_ListBoxDisplaySelectedTextNoHide(lstBx, textBx, hd)\r\n" +
@@ -1579,14 +1579,14 @@ namespace Bramero.Base.Controls
 			// text box supports fireEvent.
 			if (AutoPostBack)
 			{
-				jsSetTextBoxDisplayColor += "\r\n" +
+				js += "\r\n" +
 "    if(textBx.fireEvent)\r\n" +
 "    {\r\n" +
 "        if(textChanged)//Fire onchange event of the TextBox, if AutoPostBack is enabled this will tell the form to PostBack\r\n" +
 "            " + Page.ClientScript.GetPostBackEventReference(this, null) + ";\r\n" +
 "    }";
 			}
-			jsSetTextBoxDisplayColor += "\r\n" +
+			js += "\r\n" +
 "}\r\n" +
 "function {0}_ListBoxKeyup(lstBx, txtBx, hd, e)\r\n" +
 "{\r\n" +
@@ -1652,7 +1652,7 @@ namespace Bramero.Base.Controls
 			// JavaScript braces would break a format string. Every function name gets this
 			// control's ClientID as a prefix, so several drop-downs on one page each get their own
 			// functions, and the script registered at OnLoad is keyed by ClientID.
-			return jsSetTextBoxDisplayColor.Replace("{0}", this.ClientID);
+			return js.Replace("{0}", this.ClientID);
 		}
 
 		private string _jsNormal2 = "SetActiveComboBoxTextBox(null);";
