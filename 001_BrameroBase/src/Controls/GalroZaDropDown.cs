@@ -67,9 +67,10 @@ namespace Bramero.Base.Controls
 		private CustomValidator cv;
 		private ValidatorCalloutExtender crf, crv, ccv;
 
-		protected override void OnPreRender(EventArgs e)
+		protected override void OnLoad(EventArgs e)
 		{
-			// Read-only controls get no validators at all.
+			// Read-only controls get no validators at all; the others get them at Load, before
+			// postback events validate the page.
 			if (!GalroZaReadOnly)
 			{
 				if (GalroZaRequire || GalroZaValidateReq != "" || GalroZaCallbackQuery != "")
@@ -178,10 +179,9 @@ namespace Bramero.Base.Controls
 			if (String.IsNullOrEmpty(ImageUrl))
 				ImageUrl = Page.ClientScript.GetWebResourceUrl(GetType(), "Bramero.Base.Controls.Resource.DropArrow.png");
 			// The client functions that the render attributes call are registered here under the
-			// control's ID. A second control with the same ID within one page class would get its
-			// block skipped.
-			Page.ClientScript.RegisterClientScriptBlock(this.GetType(), this.ID, getJS(), true);
-			base.OnPreRender(e);
+			// control's ClientID, so each instance on the page gets its own block.
+			Page.ClientScript.RegisterClientScriptBlock(this.GetType(), this.ClientID, getJS(), true);
+			base.OnLoad(e);
 		}
 
 		protected override void OnInit(EventArgs e)
@@ -208,7 +208,7 @@ namespace Bramero.Base.Controls
 			}
 			catch (Exception ex)
 			{
-				cv.ErrorMessage = ex.Message;
+				cv.ErrorMessage = HttpUtility.HtmlEncode(ex.Message);
 				args.IsValid = false;
 			}
 
@@ -281,8 +281,9 @@ namespace Bramero.Base.Controls
 				writer.AddAttribute(HtmlTextWriterAttribute.ReadOnly, "true");
 
 			// The text box takes the control width minus 16 for the arrow image. For example, a
-			// Width of 200px gives 184px. This assumes the Width unit is set.
-			_txt.Width = new Unit(Width.Value - 16.0);
+			// Width of 200px gives 184px. Other widths leave the text box width as it is.
+			if (Width.Type == UnitType.Pixel && Width.Value >= 16.0)
+				_txt.Width = new Unit(Width.Value - 16.0);
 			_txt.RenderControl(writer);
 			// The hidden value box is rendered but not displayed, and it posts the selected value
 			// alongside the visible text.
@@ -316,6 +317,7 @@ namespace Bramero.Base.Controls
 			// The list is a select element sized by Rows. It starts hidden inside an absolutely
 			// positioned wrapper that the arrow toggles.
 			writer.AddAttribute(HtmlTextWriterAttribute.Id, this.ListBoxClientID);
+			writer.AddAttribute(HtmlTextWriterAttribute.Name, this.UniqueID);
 			if (!GalroZaReadOnly)
 			{
 				writer.AddAttribute(HtmlTextWriterAttribute.Onclick, onClickCall);
@@ -770,6 +772,7 @@ namespace Bramero.Base.Controls
 				// The hidden box and the cache are kept in step with the selection. The cache lets
 				// a value set before binding be applied after binding.
 				base.SelectedValue = value;
+				EnsureChildControls();
 				_ID.Text = value;
 				cachedSelectedValue = value;
 			}
@@ -1287,6 +1290,7 @@ namespace Bramero.Base.Controls
 			}
 			set
 			{
+				EnsureChildControls();
 				this._txt.Width = value;
 			}
 		}
@@ -1509,7 +1513,7 @@ namespace Bramero.Base.Controls
 
 		private string getJS()
 		{
-			string jsSetTextBoxDisplayColor = "var _activeComboBoxTextBox = null;\r\n" +
+			string js = "var _activeComboBoxTextBox = null;\r\n" +
 "var _enableAutoComplete = false;\r\n" +
 "\r\n" +
 "function SetActiveComboBoxTextBox(txtBx){_activeComboBoxTextBox=txtBx;}\r\n" +
@@ -1517,7 +1521,7 @@ namespace Bramero.Base.Controls
 "{\r\n" +
 "    if(lstBxWrapper.style.display == 'block')\r\n" +
 "    {\r\n" +
-"        lstBxWrapper.all[0].focus();\r\n" +
+"        lstBxWrapper.getElementsByTagName('*')[0].focus();\r\n" +
 "    }\r\n" +
 "}\r\n" +
 "function {0}_ListBoxHide(lstBxWrapper)\r\n" +
@@ -1533,8 +1537,8 @@ namespace Bramero.Base.Controls
 "        return;\r\n" +
 "    }\r\n" +
 "    lstBxWrapper.style.display = 'block';\r\n" +
-"    lstBxWrapper.all[0].focus();\r\n" +
-"    lstBxWrapper.all[0].style.width = (txtBxWrapper.offsetWidth+18)+'px';\r\n" +
+"    lstBxWrapper.getElementsByTagName('*')[0].focus();\r\n" +
+"    lstBxWrapper.getElementsByTagName('*')[0].style.width = (txtBxWrapper.offsetWidth+18)+'px';\r\n" +
 "}\r\n" +
 "function {0}_ListBoxDisplaySelectedText(lstBx, textBx, hd)\r\n" +
 "{\r\n" +
@@ -1551,13 +1555,13 @@ namespace Bramero.Base.Controls
 			// control. This feeds LoadPostData and SelectedIndexChanged.
 			if (AutoPostBack)
 			{
-				jsSetTextBoxDisplayColor += "\r\n" +
+				js += "\r\n" +
 "    if(textChanged)//Fire onchange event of the TextBox, if AutoPostBack is enabled this will tell the form to PostBack\r\n" +
 "        ";
-				jsSetTextBoxDisplayColor += Page.ClientScript.GetPostBackEventReference(this, null);
-				jsSetTextBoxDisplayColor += ";\r\n";
+				js += Page.ClientScript.GetPostBackEventReference(this, null);
+				js += ";\r\n";
 			}
-			jsSetTextBoxDisplayColor += "\r\n" +
+			js += "\r\n" +
 "    textBx.focus();\r\n" +
 "}\r\n" +
 "function {0}_ListBoxDisplaySelectedTextNoHide(lstBx, textBx, hd)\r\n" +
@@ -1575,14 +1579,14 @@ namespace Bramero.Base.Controls
 			// text box supports fireEvent.
 			if (AutoPostBack)
 			{
-				jsSetTextBoxDisplayColor += "\r\n" +
+				js += "\r\n" +
 "    if(textBx.fireEvent)\r\n" +
 "    {\r\n" +
 "        if(textChanged)//Fire onchange event of the TextBox, if AutoPostBack is enabled this will tell the form to PostBack\r\n" +
-"            textBx.onchange();";
+"            " + Page.ClientScript.GetPostBackEventReference(this, null) + ";\r\n" +
+"    }";
 			}
-			jsSetTextBoxDisplayColor += "\r\n" +
-"    }\r\n" +
+			js += "\r\n" +
 "}\r\n" +
 "function {0}_ListBoxKeyup(lstBx, txtBx, hd, e)\r\n" +
 "{\r\n" +
@@ -1647,8 +1651,8 @@ namespace Bramero.Base.Controls
 			// The script is written with "{0}" markers instead of String.Format because its
 			// JavaScript braces would break a format string. Every function name gets this
 			// control's ClientID as a prefix, so several drop-downs on one page each get their own
-			// functions, and the script registered at OnPreRender is keyed by ID.
-			return jsSetTextBoxDisplayColor.Replace("{0}", this.ClientID);
+			// functions, and the script registered at OnLoad is keyed by ClientID.
+			return js.Replace("{0}", this.ClientID);
 		}
 
 		private string _jsNormal2 = "SetActiveComboBoxTextBox(null);";

@@ -121,7 +121,7 @@ namespace Bramero.Base.Controls
 
         #region Init
 
-        protected override void OnPreRender(EventArgs e)
+        protected override void OnLoad(EventArgs e)
         {
 
             // The image button is added to Controls for the life cycle, but the delegate means it
@@ -406,9 +406,9 @@ namespace Bramero.Base.Controls
                 }
             }
 
-            // base.OnPreRender runs after the children are added, so they join the normal
-            // PreRender of the control tree.
-            base.OnPreRender(e);
+            // base.OnLoad runs after the children are added, so they join the normal
+            // life cycle of the control tree and are in place when postback events validate.
+            base.OnLoad(e);
         }
 
         /// <summary>
@@ -537,7 +537,7 @@ namespace Bramero.Base.Controls
             }
             else
             {
-                writer.Write("<img alt=\"\" src=\"" + this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "Bramero.Base.Controls.Resource.popup.png") + "\" onclick=\"" + this.GalroZaOnClick + "\" style=\"cursor:pointer;\" />");
+                writer.Write("<img alt=\"\" src=\"" + this.Page.ClientScript.GetWebResourceUrl(this.GetType(), "Bramero.Base.Controls.Resource.popup.png") + "\" onclick=\"" + this.GalroZaOnClick + "\" style=\"cursor:pointer;\"" + (ib != null && ib.Attributes["data-bind"] != null ? " data-bind=\"" + ib.Attributes["data-bind"] + "\"" : "") + " />");
             }
             writer.RenderEndTag();
             writer.RenderEndTag();
