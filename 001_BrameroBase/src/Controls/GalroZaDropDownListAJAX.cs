@@ -278,7 +278,8 @@ namespace Bramero.Base.Controls
         protected override void Render(HtmlTextWriter writer)
         {
             // The text box is narrowed by 18 from the control width, presumably room for the
-            // button, and applies only to a pixel width of at least 18. A width of 200 gives a text box of 182.
+            // button, and applies only to a pixel width of at least 18. A width of 200 gives a text
+            // box of 182.
             if (Width.Type == UnitType.Pixel && Width.Value >= 18)
                 TextBoxControl.Width = new Unit(Width.Value -18);
 

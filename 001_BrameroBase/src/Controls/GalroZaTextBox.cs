@@ -85,8 +85,8 @@ namespace Bramero.Base.Controls
 
         /// <summary>
         /// Validators and extenders are created fresh on every request during Load, before
-        /// postback events validate the page, and are never restored from view state. They are written out by hand in Render. A read-only box
-        /// gets none of them.
+        /// postback events validate the page, and are never restored from view state. They are
+        /// written out by hand in Render. A read-only box gets none of them.
         /// </summary>
         protected override void OnLoad(EventArgs e)
         {
