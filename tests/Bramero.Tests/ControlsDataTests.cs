@@ -97,8 +97,12 @@ namespace Bramero.Tests
                 foreach (Control c in new Control[] { new LiteralControl("\n  "), new GalroZaTabItem { Text = "Karta A" }, new LiteralControl("\n  "), new GalroZaTabItem { Text = "Karta B" }, new LiteralControl("\n") })
                     ((IParserAccessor)vTab).AddParsedSubObject(c);
                 p.Form1.Controls.Add(vTab);
+                // A second tab control on the page has its own script.
+                p.Form1.Controls.Add(new GalroZaTab { ID = "tc" });
             });
             Assert.Matches("tb_oc\\(0\\);\" >Karta A</a>\\s*</div><div class=\"GalroZaTab\">\\s*<a href=\"javascript:tb_oc\\(1\\);\" >Karta B</a>", vHtml);
+            Assert.Contains("function tb_oc(id){", vHtml);
+            Assert.Contains("function tc_oc(id){", vHtml);
         }
 
         [Fact]

@@ -92,7 +92,7 @@ namespace Bramero.Base.Controls
 
 		protected override void OnPreRender(EventArgs e) {
 			// Web Callback function
-			this.Page.ClientScript.RegisterStartupScript(typeof (GalroZaGrid), typeof (GalroZaGrid).FullName + "WebDoCallback", this.GenerateJavaOnClick(), true);
+			this.Page.ClientScript.RegisterStartupScript(typeof (GalroZaGrid), typeof (GalroZaGrid).FullName + this.ClientID + "WebDoCallback", this.GenerateJavaOnClick(), true);
 			base.OnPreRender(e);
 		}
 
