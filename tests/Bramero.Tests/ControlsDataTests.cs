@@ -149,6 +149,7 @@ namespace Bramero.Tests
             Assert.Contains("<a href=\"javascript:__doPostBack('g2','sort$name');\">Nazwa</a>", vHtml);
             Assert.Equal("Gamma,Alfa", vRows(vHtml));
             Assert.Contains("<a href=\"javascript:__doPostBack('g2','page$2');\">2</a>", vHtml);
+            Assert.DoesNotContain("TEST", vHtml);
             Assert.Contains("<ul><li>Gamma</li><li>Alfa</li><li>Beta</li></ul>", vHtml);
             Assert.Contains("<table id=\"r2\" class=\"lista\"><thead><tr><th>Nazwa</th></tr></thead><tbody><tr><td>1. Gamma</td></tr><tr><td>2. Alfa</td></tr><tr><td>3. Beta</td></tr></tbody><tfoot><tr><td>koniec</td></tr></tfoot></table>", vHtml);
 
@@ -189,6 +190,69 @@ namespace Bramero.Tests
             string vHtml = WebForm.Post(vBuild, WebForm.Run(vBuild), "__EVENTTARGET", "g2", "__EVENTARGUMENT", "page$2");
             WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "click$1");
             Assert.Equal("4;", vKey);
+        }
+
+        [Fact]
+        public void GridGV2ShowsEmptyCheckAndNumberCellsAndFiltersANumberColumn()
+        {
+            DataTable vTable = new DataTable();
+            vTable.Columns.Add("id", typeof(int));
+            vTable.Columns.Add("name");
+            vTable.Columns.Add("born", typeof(DateTime));
+            vTable.Columns.Add("ok", typeof(int));
+            vTable.Columns.Add("qty", typeof(double));
+            vTable.Rows.Add(3, "Alfa", new DateTime(2000, 1, 1), 1, 2.5);
+            vTable.Rows.Add(13, "Beta", new DateTime(2001, 1, 1), null, null);
+            vTable.Rows.Add(4, "Gamma", new DateTime(2002, 1, 1), 0, 1);
+            Action<WebForm> vBuild = p =>
+            {
+                GalroZaGridGV2 vGrid = new GalroZaGridGV2 { ID = "g2", KeyField = "id", GalroZaMultiSelect = false };
+                vGrid.AddColumn(new GalroZaGridColumn("name", "Nazwa", 100, 0));
+                vGrid.AddColumn(new GalroZaGridColumn("id", "Nr", 50, 1) { AllowFilter = true });
+                // A date column without a filter input.
+                vGrid.AddColumn(new GalroZaGridColumn("born", "Data", 80, 2));
+                vGrid.AddColumn(new GalroZaGridColumn("ok", "Ok", 30, 3) { FieldType = "CHK" });
+                vGrid.AddColumn(new GalroZaGridColumn("qty", "Ilość", 50, 4) { FieldType = "NTX", AllowEdit = true });
+                p.Form1.Controls.Add(vGrid);
+                vGrid.DataSource = vTable.Copy();
+            };
+            Func<string, string> vRows = h => string.Join(",", Regex.Matches(h, "g2_oc\\(this,&quot;\\d+&quot;\\);\"[^>]*>\\s*<td[^>]*><div[^>]*>([^<]*)").Cast<Match>().Select(m => m.Groups[1].Value));
+            string vHtml = WebForm.Run(vBuild);
+            Assert.Equal("Alfa,Beta,Gamma", vRows(vHtml));
+            // Beta's empty check cell is an unchecked box, and its empty number cell a box too.
+            Assert.Matches(">Beta<(?:(?!<tr).)*<input type=\"checkbox\" disabled=\"disabled\"  />", vHtml);
+            Assert.Contains("name=\"g2qty1\" id=\"g2qty1\"", vHtml);
+
+            vHtml = WebForm.Post(vBuild, vHtml, "__EVENTTARGET", "g2", "__EVENTARGUMENT", "filter");
+            vHtml = WebForm.Post(vBuild, vHtml, "g2id", "3", "__EVENTTARGET", "g2", "__EVENTARGUMENT", "filterDoSearch");
+            Assert.Equal("Alfa,Beta", vRows(vHtml));
+        }
+
+        [Fact]
+        public void GridGV2WithSqlPagingClosesItsPager()
+        {
+            DataTable vTable = new DataTable();
+            vTable.Columns.Add("id", typeof(int));
+            vTable.Columns.Add("name");
+            vTable.Rows.Add(1, "Alfa");
+            vTable.Rows.Add(2, "Beta");
+            Configure.AllowSQLPaging = true;
+            try
+            {
+                string vHtml = WebForm.Run(p =>
+                {
+                    // The data source holds the page that the query read; the total counts all rows.
+                    GalroZaGridGV2 vGrid = new GalroZaGridGV2 { ID = "g2", KeyField = "id", GalroZaAllowPaging = true, GalroZaPageSize = 2, GalroZaTotalRows = 5, GalroZaMultiSelect = false };
+                    vGrid.AddColumn(new GalroZaGridColumn("name", "Nazwa", 100, 0));
+                    p.Form1.Controls.Add(vGrid);
+                    vGrid.DataSource = vTable;
+                });
+                Assert.Matches("page\\$3'\\);\">3</a></td><td style=\"width:10px; border:none 0px;\">&nbsp;</td><td style=\"margin-left:10px;\">[^<]*5[^<]*</td>\\s*</tr>\\s*</table>\\s*</td>\\s*</tr>\\s*</table>\\s*</div>", vHtml);
+            }
+            finally
+            {
+                Configure.AllowSQLPaging = false;
+            }
         }
 
         [Fact]

@@ -409,11 +409,11 @@ namespace Bramero.Base.Controls
                                 fieldsText.RenderControl(output);
                                 break;
                             case "CHK":
-                                GalroZaCheckBox fieldsCHK = new GalroZaCheckBox() { ID = strID, GalroZaValue = int.Parse(tCell.Text), GalroZaWidth = new Unit(wField) };
+                                GalroZaCheckBox fieldsCHK = new GalroZaCheckBox() { ID = strID, GalroZaValue = value == "&nbsp;" ? null : (object)int.Parse(tCell.Text), GalroZaWidth = new Unit(wField) };
                                 fieldsCHK.RenderControl(output);
                                 break;
                             case "NTX":
-                                GalroZaNumericBox fieldsNTX = new GalroZaNumericBox() { ID = strID, GalroZaValue = double.Parse(tCell.Text), GalroZaWidth = new Unit(wField), GalroZaValidateReq = ColumnsGV[i].ValidateReq };
+                                GalroZaNumericBox fieldsNTX = new GalroZaNumericBox() { ID = strID, GalroZaValue = value == "&nbsp;" ? null : (object)double.Parse(tCell.Text), GalroZaWidth = new Unit(wField), GalroZaValidateReq = ColumnsGV[i].ValidateReq };
                                 fieldsNTX.RenderControl(output);
                                 break;
                         }
@@ -425,7 +425,7 @@ namespace Bramero.Base.Controls
                         if (ColumnsGV[i].FieldType == "CHK")
                         {
                             output.Write("<input type=\"checkbox\" disabled=\"disabled\" ");
-                            output.Write(int.Parse(tCell.Text) == 0 ? "" : "checked=\"checked\"");
+                            output.Write(tCell.Text == "&nbsp;" || int.Parse(tCell.Text) == 0 ? "" : "checked=\"checked\"");
                             output.Write(" />");
                         }
                         else
@@ -570,7 +570,7 @@ namespace Bramero.Base.Controls
                         }
                         else
                         {
-                            rFilter += " AND " + col.FieldName + " LIKE '%" + EscapeLikeValue(this.quickFilters[i]) + "%'";
+                            rFilter += " AND Convert(" + col.FieldName + ",'System.String') LIKE '%" + EscapeLikeValue(this.quickFilters[i]) + "%'";
                         }
                     }
                 }
@@ -1074,10 +1074,6 @@ namespace Bramero.Base.Controls
                         writer.RenderEndTag();
                     }
 
-                    writer.RenderBeginTag(HtmlTextWriterTag.Td);
-                    writer.Write("<p>TEST<p/>");
-                    writer.RenderEndTag();
-                    
                     writer.AddAttribute(HtmlTextWriterAttribute.Style, "width:10px; border:none 0px;");
                     writer.RenderBeginTag(HtmlTextWriterTag.Td);
                     writer.Write("&nbsp;");
@@ -1088,11 +1084,6 @@ namespace Bramero.Base.Controls
                     writer.Write(string.Format(GalroZaRecordCountPrompt, this.GalroZaTotalRows));
                     writer.RenderEndTag();
 
-                    writer.RenderBeginTag(HtmlTextWriterTag.Td);
-                    writer.Write("TEST");
-                    writer.RenderEndTag();
-
-                    writer.RenderEndTag();
                     writer.RenderEndTag();
                     writer.RenderEndTag();
                     writer.RenderEndTag();
@@ -1164,10 +1155,6 @@ namespace Bramero.Base.Controls
                         writer.RenderEndTag();
                     }
 
-                    writer.RenderBeginTag(HtmlTextWriterTag.Td);
-                    writer.Write("<p>TEST<p/>");
-                    writer.RenderEndTag();
-                    
                     writer.AddAttribute(HtmlTextWriterAttribute.Style, "width:10px; border:none 0px;");
                     writer.RenderBeginTag(HtmlTextWriterTag.Td);
                     writer.Write("&nbsp;");
@@ -1207,7 +1194,8 @@ namespace Bramero.Base.Controls
         /// </summary>
         protected override void RaiseCallbackEvent(string eventArgument)
         {
-            this.GalroZaSelectedKeyValue = this.Keys[int.Parse(eventArgument)];
+            int rowIndex = int.Parse(eventArgument);
+            this.GalroZaSelectedKeyValue = this.Keys[this.AllowPaging ? rowIndex % this.PageSize : rowIndex];
         }
         #endregion
 
@@ -1281,7 +1269,9 @@ namespace Bramero.Base.Controls
 
                 case "click":
                     GalroZaSelectedIndex = int.Parse(ps[1]);
-                    GalroZaSelectedKeyValue = Keys[GalroZaSelectedIndex];
+                    // The row's index counts from the first row of the data (under Mono's GridView, from
+                    // the first row of the page), and Keys holds the keys of the page shown.
+                    GalroZaSelectedKeyValue = Keys[AllowPaging ? GalroZaSelectedIndex % PageSize : GalroZaSelectedIndex];
                     OnClick(EventArgs.Empty);
                     break;
                 case "sort":
@@ -1334,7 +1324,7 @@ namespace Bramero.Base.Controls
                         {
                             try
                             {
-                                fields[i] = Context.Request.Form[this.ClientID + col.FieldName].ToString();
+                                fields[i] = Context.Request.Form[this.ClientID + col.FieldName] ?? "";
                             }
                             catch (Exception) { }
                         }
