@@ -137,6 +137,13 @@ namespace Bramero.Tests
                 vImg = vLatin1.GetBytes(vLatin1.GetString(vImg).Replace("Umowa 100", "Umowa 900"));
                 Assert.StartsWith("DOKUMENT ZMIENIONY PO PODPISANIU", vSign.SignVerify("p1", "c1"));
                 Assert.False(vSign.IsVeryfity);
+
+                // Signed again after the change: the new signature holds, the first one still fails.
+                string[] vBefore = Directory.GetFiles(vTmp, "*.pdf");
+                Assert.True(vSign.Sign("p1", "c1"));
+                vImg = File.ReadAllBytes(Directory.GetFiles(vTmp, "*.pdf").Except(vBefore).Single());
+                Assert.Equal("DOKUMENT ZMIENIONY PO PODPISANIU\r\nTest\r\nTest\r\n", vSign.SignVerify("p1", "c1"));
+                Assert.False(vSign.IsVeryfity);
             }
         }
     }

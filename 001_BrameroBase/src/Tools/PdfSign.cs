@@ -167,6 +167,8 @@ namespace Bramero.Base.Tools
                 System.Collections.Generic.IList<string> names = af.GetSignatureNames();
                 if (names.Count > 0)
                 {
+                    // The document is verified only when every signature is.
+                    IsVeryfity = true;
                     // 每一个签名
                     foreach (string element in names)
                     {
@@ -188,7 +190,6 @@ namespace Bramero.Base.Tools
                         else
                         {
                             dest2 += $"{pk.SignName}\r\n";
-                            IsVeryfity = true;
                         }
                     }
                 }
