@@ -59,8 +59,12 @@ namespace Bramero.Tests
         {
             string vFile = Path.Combine(Tools.NewFolder(), "a.xlsx");
             VisionEPPlusWorkBook vBook = new VisionEPPlusWorkBook();
+            ExcelWorksheet vSheet = (ExcelWorksheet)vBook.AddWorkSheet();
             // EPPlus takes a formula without the leading "=" that NativeExcel (like Excel) wants.
-            Fill(new VisionEPPlusWorkSheet(vBook.AddWorkSheet()), "SUM(A2:A3)");
+            Fill(new VisionEPPlusWorkSheet(vSheet), "SUM(A2:A3)");
+            // Weight 0 with a continuous line is a thin border.
+            new VisionEPPlusWorkSheet(vSheet).Range("A2").BorderTop("0", "continuous");
+            Assert.Equal(ExcelBorderStyle.Thin, vSheet.Cells["A2"].Style.Border.Top.Style);
             Assert.True(vBook.SaveAs(vFile, "XLSX"));
             AssertSaved(vFile);
 

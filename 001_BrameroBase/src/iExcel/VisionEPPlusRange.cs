@@ -287,6 +287,25 @@ namespace iExcel
 
         #region Border Method
         /// <summary>
+        /// The continuous line of the given weight: "0" or "thin" is Thin, "2" or "thick" is
+        /// Thick, and any other weight is Medium.
+        /// </summary>
+        private static ExcelBorderStyle ContinuousStyle(string weight)
+        {
+            switch ((weight ?? "").ToLower())
+            {
+                case "0":
+                case "thin":
+                    return ExcelBorderStyle.Thin;
+                case "2":
+                case "thick":
+                    return ExcelBorderStyle.Thick;
+                default:
+                    return ExcelBorderStyle.Medium;
+            }
+        }
+
+        /// <summary>
         ///  Border weigth:
         ///  0 = Thin
         ///  1 = Medium
@@ -305,20 +324,18 @@ namespace iExcel
         public void BorderTop(string weight, string style, Color color)
         {
             // A null or empty style leaves the border and its colour untouched. The colour is
-            // applied only when a style is given. The weight argument is never read, so thickness
-            // follows the style mapping alone.
+            // applied only when a style is given. The weight is read for a continuous line only.
             if (style != null && style != "")
             {
-                // Matching ignores case. "continuous", "slantdashdot" and unknown names map to
-                // Medium or MediumDashDot, so these borders come out heavier than the name
-                // suggests.
+                // Matching ignores case. "slantdashdot" and unknown names map to MediumDashDot or
+                // Medium, so these borders come out heavier than the name suggests.
                 switch (style.ToLower())
                 {
                     case "dash":
                         _range.Style.Border.Top.Style = ExcelBorderStyle.Dashed;
                         break;
                     case "continuous":
-                        _range.Style.Border.Top.Style = ExcelBorderStyle.Medium;
+                        _range.Style.Border.Top.Style = ContinuousStyle(weight);
                         break;
                     case "dashdot":
                         _range.Style.Border.Top.Style = ExcelBorderStyle.DashDot;
@@ -363,7 +380,7 @@ namespace iExcel
                         _range.Style.Border.Top.Style = ExcelBorderStyle.Dashed;
                         break;
                     case "continuous":
-                        _range.Style.Border.Top.Style = ExcelBorderStyle.Medium;
+                        _range.Style.Border.Top.Style = ContinuousStyle(weight);
                         break;
                     case "dashdot":
                         _range.Style.Border.Top.Style = ExcelBorderStyle.DashDot;
@@ -404,7 +421,7 @@ namespace iExcel
                         _range.Style.Border.Right.Style = ExcelBorderStyle.Dashed;
                         break;
                     case "continuous":
-                        _range.Style.Border.Right.Style = ExcelBorderStyle.Medium;
+                        _range.Style.Border.Right.Style = ContinuousStyle(weight);
                         break;
                     case "dashdot":
                         _range.Style.Border.Right.Style = ExcelBorderStyle.DashDot;
@@ -443,7 +460,7 @@ namespace iExcel
                         _range.Style.Border.Right.Style = ExcelBorderStyle.Dashed;
                         break;
                     case "continuous":
-                        _range.Style.Border.Right.Style = ExcelBorderStyle.Medium;
+                        _range.Style.Border.Right.Style = ContinuousStyle(weight);
                         break;
                     case "dashdot":
                         _range.Style.Border.Right.Style = ExcelBorderStyle.DashDot;
@@ -484,7 +501,7 @@ namespace iExcel
                         _range.Style.Border.Left.Style = ExcelBorderStyle.Dashed;
                         break;
                     case "continuous":
-                        _range.Style.Border.Left.Style = ExcelBorderStyle.Medium;
+                        _range.Style.Border.Left.Style = ContinuousStyle(weight);
                         break;
                     case "dashdot":
                         _range.Style.Border.Left.Style = ExcelBorderStyle.DashDot;
@@ -523,7 +540,7 @@ namespace iExcel
                         _range.Style.Border.Left.Style = ExcelBorderStyle.Dashed;
                         break;
                     case "continuous":
-                        _range.Style.Border.Left.Style = ExcelBorderStyle.Medium;
+                        _range.Style.Border.Left.Style = ContinuousStyle(weight);
                         break;
                     case "dashdot":
                         _range.Style.Border.Left.Style = ExcelBorderStyle.DashDot;
@@ -564,7 +581,7 @@ namespace iExcel
                         _range.Style.Border.Bottom.Style = ExcelBorderStyle.Dashed;
                         break;
                     case "continuous":
-                        _range.Style.Border.Bottom.Style = ExcelBorderStyle.Medium;
+                        _range.Style.Border.Bottom.Style = ContinuousStyle(weight);
                         break;
                     case "dashdot":
                         _range.Style.Border.Bottom.Style = ExcelBorderStyle.DashDot;
@@ -603,7 +620,7 @@ namespace iExcel
                         _range.Style.Border.Bottom.Style = ExcelBorderStyle.Dashed;
                         break;
                     case "continuous":
-                        _range.Style.Border.Bottom.Style = ExcelBorderStyle.Medium;
+                        _range.Style.Border.Bottom.Style = ContinuousStyle(weight);
                         break;
                     case "dashdot":
                         _range.Style.Border.Bottom.Style = ExcelBorderStyle.DashDot;
