@@ -272,6 +272,16 @@ namespace Bramero.Base.Controls
             Keys.Add(key);
         }
 
+        /// <summary>
+        /// The key of the row of the given index. The index counts from the first row of the data
+        /// (under Mono's GridView, from the first row of the page), and Keys holds the keys of the
+        /// page shown.
+        /// </summary>
+        private string KeyOfRow(int rowIndex)
+        {
+            return Keys[AllowPaging ? rowIndex % PageSize : rowIndex];
+        }
+
 
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
@@ -1194,8 +1204,7 @@ namespace Bramero.Base.Controls
         /// </summary>
         protected override void RaiseCallbackEvent(string eventArgument)
         {
-            int rowIndex = int.Parse(eventArgument);
-            this.GalroZaSelectedKeyValue = this.Keys[this.AllowPaging ? rowIndex % this.PageSize : rowIndex];
+            this.GalroZaSelectedKeyValue = KeyOfRow(int.Parse(eventArgument));
         }
         #endregion
 
@@ -1269,9 +1278,7 @@ namespace Bramero.Base.Controls
 
                 case "click":
                     GalroZaSelectedIndex = int.Parse(ps[1]);
-                    // The row's index counts from the first row of the data (under Mono's GridView, from
-                    // the first row of the page), and Keys holds the keys of the page shown.
-                    GalroZaSelectedKeyValue = Keys[AllowPaging ? GalroZaSelectedIndex % PageSize : GalroZaSelectedIndex];
+                    GalroZaSelectedKeyValue = KeyOfRow(GalroZaSelectedIndex);
                     OnClick(EventArgs.Empty);
                     break;
                 case "sort":
